@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ClickOnManager : MonoBehaviour {
+	
+	/// <summary>
+	/// One static slot shared by everything; whichever code sets it last wins.
+	/// </summary>
+	public static GameObject currentItem;
+	
+}

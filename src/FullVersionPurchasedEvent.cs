@@ -1,0 +1,6 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries no data; its type alone is the signal.
+/// </summary>
+public class FullVersionPurchasedEvent : GameEvent { }

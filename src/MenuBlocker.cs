@@ -1,0 +1,45 @@
+using UnityEngine;
+using System;
+using UniRx;
+
+public class MenuBlocker : MonoBehaviour
+{
+	private BoxCollider2D box;
+   
+
+	private void Start()
+	{
+		MenuEvents.instance.showMenu.Subscribe(val => {
+			Activate();
+		});
+
+		MenuEvents.instance.showMenuWithMessage.Subscribe(val => {
+			Activate();
+		});
+
+		ViewBindings.DisposeWith(MenuEvents.instance.hideMenu.Subscribe(val => {
+			Deactivate();
+		}), gameObject);
+
+		// The collider starts off, turns on for either show event and off on hide, so it catches
+		// clicks only while a menu is showing.
+		box = GetComponent<BoxCollider2D>();
+
+		box.enabled = false;
+
+		
+        Debug.Log("start getting called");
+	}
+
+	private void Activate()
+	{
+        Debug.Log("getting called");
+		box.enabled = true;
+	}
+
+	private void Deactivate()
+	{
+        Debug.Log("de getting called");
+		box.enabled = false;
+	}
+}

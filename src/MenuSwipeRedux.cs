@@ -1,0 +1,26 @@
+using UnityEngine;
+using UniRx;
+using System.Linq;
+
+public class MenuSwipeRedux : MonoBehaviour {
+  Transform trans;
+  Vector3 prevMouse = new Vector3();
+  Vector3 deltaMouse = new Vector3();
+  void Awake() {
+    trans = transform;
+  }
+  void Start() {
+    // After the first button press, every later frame gets through, whether or not the button is
+    // still held.
+    Observable.EveryUpdate().SkipWhile(_ => !Input.GetMouseButtonDown(0)).Subscribe(_ => {
+      var pos = trans.localPosition;
+      CalcMouseDelta();
+      trans.localPosition = new Vector3(pos.x + deltaMouse.x, pos.y, pos.z);
+    });
+  }
+  void CalcMouseDelta() {
+    deltaMouse = Input.mousePosition - prevMouse;
+    print(deltaMouse);
+    prevMouse = Input.mousePosition;
+  }
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+using UniRx;
+using System.Xml.Schema;
+
+namespace boots {
+	/// <summary>
+	/// Shares SceneSelectScreenController with the menu and forward button views.
+	/// </summary>
+	public class BackButtonViewViewBase : SceneSelectScreenViewBase 
+	{
+		public BackButtonViewViewBase() : base() { }
+
+		public override ViewModel CreateModel()
+		{
+				return RequestViewModel(GameManager.Container.Resolve<SceneSelectScreenController>());
+		}
+
+		public override void Bind()
+		{
+			base.Bind();
+		}
+				
+	}
+}

@@ -1,0 +1,151 @@
+using UnityEngine;
+using System;
+using System.Collections.Generic;
+
+namespace boots
+{
+    /// <summary>
+    /// View model for the clothing menu. Its ClothMenuStateMachine tracks the menu state, and the
+    /// five body-part commands forward to the controller with this menu as sender.
+    /// </summary>
+    public class ClothingMenuControlViewModel : ClothingMenuControlViewModelBase
+    {
+
+        public ClothingMenuControlViewModel(ClothingMenuControlControllerBase controller, bool initialize = true) : 
+                base(controller, initialize) {
+        }
+
+        public ClothingMenuControlViewModel() {
+        }
+
+        public virtual ClothMenuStateMachine StateProperty {
+            get {
+                return this._StateProperty;
+            }
+        }
+
+        public virtual Invert.StateMachine.State State {
+            get {
+                return this._StateProperty.Value;
+            }
+            set {
+                this._StateProperty.Value = value;
+            }
+        }
+
+        public virtual CommandWithSender<ClothingMenuControlViewModel> Head {
+            get {
+                return this._Head;
+            }
+            set {
+                this._Head = value;
+            }
+        }
+
+        public virtual CommandWithSender<ClothingMenuControlViewModel> Legs {
+            get {
+                return this._Legs;
+            }
+            set {
+                this._Legs = value;
+            }
+        }
+
+        public virtual CommandWithSender<ClothingMenuControlViewModel> Feet {
+            get {
+                return this._Feet;
+            }
+            set {
+                this._Feet = value;
+            }
+        }
+
+        public virtual CommandWithSender<ClothingMenuControlViewModel> Chest {
+            get {
+                return this._Chest;
+            }
+            set {
+                this._Chest = value;
+            }
+        }
+
+        public virtual CommandWithSender<ClothingMenuControlViewModel> Back {
+            get {
+                return this._Back;
+            }
+            set {
+                this._Back = value;
+            }
+        }
+
+
+        protected override void WireCommands(Controller controller) {
+
+            // Requires a ClothingMenuControlControllerBase. Any other controller type gives null
+            // from the cast, and the first delegate binding throws before the rest are set.
+            ClothingMenuControlControllerBase castController = controller as ClothingMenuControlControllerBase;
+            this.Head = new CommandWithSender<ClothingMenuControlViewModel>(this, (System.Action<ClothingMenuControlViewModel>)castController.Head);
+            this.Legs = new CommandWithSender<ClothingMenuControlViewModel>(this, (System.Action<ClothingMenuControlViewModel>)castController.Legs);
+            this.Feet = new CommandWithSender<ClothingMenuControlViewModel>(this, (System.Action<ClothingMenuControlViewModel>)castController.Feet);
+            this.Chest = new CommandWithSender<ClothingMenuControlViewModel>(this, (System.Action<ClothingMenuControlViewModel>)castController.Chest);
+            this.Back = new CommandWithSender<ClothingMenuControlViewModel>(this, (Action<ClothingMenuControlViewModel>)castController.Back);
+        }
+
+        public override void Write(ISerializerStream stream) {
+            base.Write(stream);
+            // Saved by state name, so State must be set before writing. State names must stay
+            // stable, or older saves hold names that no longer match.
+            stream.SerializeString("State",this.State.Name);
+        }
+
+        public override void Read(ISerializerStream stream) {
+            base.Read(stream);
+            // The saved name goes back through SetState, the counterpart of writing State.Name.
+            this._StateProperty.SetState(stream.DeserializeString("State"));
+        }
+
+        public override void Unbind() {
+            base.Unbind();
+        }
+
+        /// <summary>
+        /// Only the state machine is a bindable property. The five commands are listed in
+        /// FillCommands.
+        /// </summary>
+        protected override void FillProperties(System.Collections.Generic.List<ViewModelPropertyInfo> list) {
+            base.FillProperties(list);
+            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs0 = list;
+            ViewModelPropertyInfo itemAs0 = new ViewModelPropertyInfo(this._StateProperty, false, false, false, false);
+            listedAs0.Add(itemAs0);
+        }
+
+        /// <summary>
+        /// Must run after WireCommands, since each entry takes the command its property holds at
+        /// that moment; earlier calls would list null.
+        /// </summary>
+        protected override void FillCommands(System.Collections.Generic.List<ViewModelCommandInfo> list) {
+            base.FillCommands(list);
+            System.Collections.Generic.List<ViewModelCommandInfo> listedAs0 = list;
+            ViewModelCommandInfo itemAs0 = new ViewModelCommandInfo("Head", this.Head);
+            // typeof(void) marks a command with no argument besides the sender.
+            itemAs0.ParameterType = typeof(void);
+            listedAs0.Add(itemAs0);
+            System.Collections.Generic.List<ViewModelCommandInfo> listedAs1 = list;
+            ViewModelCommandInfo itemAs1 = new ViewModelCommandInfo("Legs", this.Legs);
+            itemAs1.ParameterType = typeof(void);
+            listedAs1.Add(itemAs1);
+            System.Collections.Generic.List<ViewModelCommandInfo> listedAs2 = list;
+            ViewModelCommandInfo itemAs2 = new ViewModelCommandInfo("Feet", this.Feet);
+            itemAs2.ParameterType = typeof(void);
+            listedAs2.Add(itemAs2);
+            System.Collections.Generic.List<ViewModelCommandInfo> listedAs3 = list;
+            ViewModelCommandInfo itemAs3 = new ViewModelCommandInfo("Chest", this.Chest);
+            itemAs3.ParameterType = typeof(void);
+            listedAs3.Add(itemAs3);
+            System.Collections.Generic.List<ViewModelCommandInfo> listedAs4 = list;
+            ViewModelCommandInfo itemAs4 = new ViewModelCommandInfo("Back", this.Back);
+            itemAs4.ParameterType = typeof(void);
+            listedAs4.Add(itemAs4);
+        }
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+namespace boots
+{
+    public class ContinueFromLastScreenView : ContinueFromLastScreenViewViewBase
+    {
+    }
+}

@@ -1,0 +1,81 @@
+namespace boots
+{
+    using Invert.Data;
+    using Invert.Core;
+    using Invert.Common;
+    using Invert.StateMachine;
+    using System;
+    using System.ComponentModel;
+    using System.Linq;
+    
+    
+    /// <summary>
+    /// Provides base functionality for the InGameScreen view, override this class to
+    /// implement a view for a different platform.
+    /// </summary>
+    [DiagramInfoAttribute("PussInBoots")]
+    public abstract class InGameScreenViewBase : MenuScreenViewBase {
+        
+        /// <summary>
+        /// Default no-arg constructor
+        /// </summary>
+        protected InGameScreenViewBase() {
+        }
+        
+        /// <summary>
+        /// Returns the view model used by this view
+        /// </summary>
+        public override System.Type ViewModelType {
+            get {
+                // This must match the InGameScreen cast and be a type the base menu initializer
+                // accepts.
+                return typeof(boots.InGameScreenViewModel);
+            }
+        }
+        
+        /// <summary>
+        /// Gets or sets the current view model that is bound to this view.
+        /// </summary>
+        public InGameScreenViewModel InGameScreen {
+            get {
+                // A view model of another type throws InvalidCastException. Null means no view
+                // model is bound.
+                return ((InGameScreenViewModel)(this.ViewModelObject));
+            }
+            set {
+                this.ViewModelObject = value;
+            }
+        }
+        
+        /// <summary>
+        /// This must be implement to provide a valid view model for this view. Normally
+        /// the implementation just resolves the controller from the container and calls
+        /// RequestViewModel.
+        /// </summary>
+        /// <returns>
+        /// Returns the view model instance for this view
+        /// </summary>
+        public override ViewModel CreateModel() {
+            // InGameScreenController must be registered in the container before this view creates
+            // its model.
+            return RequestViewModel(GameManager.Container.Resolve<boots.InGameScreenController>());
+        }
+        
+        /// <summary>
+        /// This method is called just before the view is bound to its view
+        /// model. Any properties that have been changed in the inspector get
+        /// copied to the view model here. 
+        /// </summary>
+        /// <param name="viewModel">
+        /// The view model instance
+        /// </param>
+        /// <remarks>
+        /// There should never be a reason to remove this method. 
+        /// </remarks>
+        protected override void InitializeViewModel(ViewModel viewModel) {
+            // This screen adds no values of its own. Keeping the base call lets the inherited menu
+            // values still reach the view model.
+            base.InitializeViewModel(viewModel);
+        }
+    }
+}
