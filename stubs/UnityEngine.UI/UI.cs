@@ -1,0 +1,72 @@
+// Stand-in for Unity's UI (UnityEngine.UI) and UnityEvent (UnityEngine.Events): only the members this game
+// calls. A UI button's click is `onClick.Invoke()`; a slider's move is setting `value`.
+using System;
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.Events
+{
+	public delegate void UnityAction();
+	public delegate void UnityAction<T0>(T0 arg0);
+
+	public partial class UnityEvent
+	{
+		readonly List<UnityAction> listeners = new List<UnityAction>();
+		public void AddListener(UnityAction a) => listeners.Add(a);
+		public void RemoveListener(UnityAction a) => listeners.Remove(a);
+		public void RemoveAllListeners() => listeners.Clear();
+		public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
+	}
+
+	public partial class UnityEvent<T0>
+	{
+		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
+		public void AddListener(UnityAction<T0> a) => listeners.Add(a);
+		public void RemoveListener(UnityAction<T0> a) => listeners.Remove(a);
+		public void RemoveAllListeners() => listeners.Clear();
+		public void Invoke(T0 arg) { foreach (var l in listeners.ToArray()) l(arg); }
+	}
+}
+
+namespace UnityEngine.UI
+{
+	public partial class Graphic : Behaviour
+	{
+		public Color color = Color.white;
+		public Material material;
+	}
+	public partial class Image : Graphic
+	{
+		public Sprite sprite;
+		public float fillAmount = 1f;
+	}
+	public partial class RawImage : Graphic { public Texture texture; }
+	public partial class Text : Graphic { public string text = ""; }
+
+	public partial class Selectable : Behaviour { public bool interactable = true; }
+	public partial class Button : Selectable
+	{
+		public partial class ButtonClickedEvent : UnityEvent { }
+		public ButtonClickedEvent onClick = new ButtonClickedEvent();
+	}
+	public partial class Slider : Selectable
+	{
+		public partial class SliderEvent : UnityEvent<float> { }
+		public SliderEvent onValueChanged = new SliderEvent();
+		float _value;
+		public float minValue, maxValue = 1f;
+		public float value { get => _value; set { var v = Mathf.Clamp(value, minValue, maxValue); if (v == _value) return; _value = v; onValueChanged.Invoke(v); } }
+	}
+	public partial class Toggle : Selectable
+	{
+		public partial class ToggleEvent : UnityEvent<bool> { }
+		public ToggleEvent onValueChanged = new ToggleEvent();
+		bool _isOn;
+		public bool isOn { get => _isOn; set { if (value == _isOn) return; _isOn = value; onValueChanged.Invoke(value); } }
+	}
+}
+
+namespace UnityEngine.UI
+{
+	public partial class Scrollbar : Selectable { public float value, size; }
+}

@@ -1,0 +1,197 @@
+// Stand-in for Unity's renderers, materials, textures, cameras, lights, audio, animation and 2D physics:
+// plain data holders with only the members this game calls; nothing is drawn, heard or simulated.
+using System;
+using System.Collections.Generic;
+using System.IO;
+
+namespace UnityEngine
+{
+	public partial class Renderer : Component
+	{
+		public bool enabled = true;
+		public int sortingOrder;
+		public string sortingLayerName = "Default";
+		Material _material;
+		public Material sharedMaterial;
+		public Material material { get => _material ??= sharedMaterial != null ? new Material(sharedMaterial) : new Material(); set => _material = value; }
+		public bool isVisible => enabled && gameObject.activeInHierarchy;
+	}
+	public partial class SpriteRenderer : Renderer
+	{
+		public Sprite sprite;
+		public Color color = Color.white;
+	}
+	public partial class MeshRenderer : Renderer { }
+
+	public partial class Material : Object
+	{
+		public Color color = Color.white;
+		public Texture mainTexture;
+		public Vector2 mainTextureOffset;
+		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+		public Material() { }
+		public Material(Material m) { if (m == null) return; color = m.color; mainTexture = m.mainTexture; mainTextureOffset = m.mainTextureOffset; name = m.name; }
+		public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; if (property == "_MainTex") mainTextureOffset = offset; }
+		public Vector2 GetTextureOffset(string property) => offsets.TryGetValue(property, out var v) ? v : Vector2.zero;
+	}
+
+	public partial class Texture : Object
+	{
+		public virtual int width { get; protected set; }
+		public virtual int height { get; protected set; }
+	}
+
+	public partial class Texture2D : Texture
+	{
+		byte[] data;
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		/// <summary>Keeps the bytes and reads the size from a PNG header.</summary>
+		public bool LoadImage(byte[] bytes)
+		{
+			if (bytes == null || bytes.Length < 24 || bytes[1] != 'P' || bytes[2] != 'N' || bytes[3] != 'G') { width = height = 8; data = null; return false; }
+			data = bytes;
+			width = bytes[16] << 24 | bytes[17] << 16 | bytes[18] << 8 | bytes[19];
+			height = bytes[20] << 24 | bytes[21] << 16 | bytes[22] << 8 | bytes[23];
+			return true;
+		}
+		public byte[] EncodeToPNG() => data ?? Png.Blank(width, height);
+		public void Apply() { }
+	}
+
+	public partial class RenderTexture : Texture
+	{
+		public RenderTexture(int width, int height, int depth) { this.width = width; this.height = height; }
+		public static RenderTexture active;
+	}
+
+	public partial class Sprite : Object
+	{
+		public Texture2D texture { get; private set; }
+		public Rect rect { get; private set; }
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) => new Sprite { texture = texture, rect = rect, name = texture?.name };
+	}
+
+	public partial class Camera : Behaviour
+	{
+		public static Camera main => FindObjectsOfType(typeof(Camera)) is var all && all.Length > 0
+			? Array.Find(all, c => ((Camera)c).CompareTag("MainCamera")) as Camera ?? (Camera)all[0] : null;
+		public float aspect = 4f / 3f;
+		public float orthographicSize = 5f;
+		public bool orthographic = true;
+		public RenderTexture targetTexture;
+		public Color backgroundColor;
+		/// <summary>How many times the camera was asked to render.</summary>
+		public int renders;
+		public void Render() => renders++;
+		public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3(p.x, p.y, p.z);
+		public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(p.x, p.y, p.z);
+	}
+
+	public partial class Light : Behaviour
+	{
+		public Color color = Color.white;
+		public float intensity = 1f;
+	}
+
+	public partial class AudioClip : Object
+	{
+		public float length;
+		public static AudioClip Create(string name, float length) => new AudioClip { name = name, length = length };
+	}
+
+	public partial class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f;
+		public bool loop, playOnAwake = true, mute;
+		bool playing;
+		float startedAt;
+		public bool isPlaying => playing && clip != null && (loop || Time.time - startedAt < clip.length);
+		public void Play() { playing = true; startedAt = Time.time; }
+		public void Stop() => playing = false;
+		public void Pause() => playing = false;
+		public void PlayOneShot(AudioClip c) { }
+		public void PlayOneShot(AudioClip c, float v) { }
+		void Awake() { if (playOnAwake && clip != null) Play(); }
+	}
+
+	public partial class Animator : Behaviour
+	{
+		public float speed = 1f;
+		/// <summary>What the game set: parameters by name, and the states it asked to play.</summary>
+		public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
+		public readonly List<string> played = new List<string>();
+		public void SetBool(string n, bool v) => parameters[n] = v;
+		public bool GetBool(string n) => parameters.TryGetValue(n, out var v) && (bool)v;
+		public void SetFloat(string n, float v) => parameters[n] = v;
+		public void SetInteger(string n, int v) => parameters[n] = v;
+		public void SetTrigger(string n) => parameters[n] = true;
+		public void Play(string state) => played.Add(state);
+		public void Play(string state, int layer, float time) => played.Add(state);
+	}
+
+	public partial class Collider2D : Behaviour
+	{
+		public bool isTrigger;
+		public Vector2 offset;
+	}
+	public partial class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one; }
+	public partial class CircleCollider2D : Collider2D { public float radius = 0.5f; }
+
+	public enum ForceMode2D { Force, Impulse }
+	public partial class Rigidbody2D : Component
+	{
+		public Vector2 velocity;
+		public float mass = 1f, gravityScale = 1f;
+		public bool isKinematic;
+		public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
+		public void AddForce(Vector2 force, ForceMode2D mode) => velocity += mode == ForceMode2D.Impulse ? force / mass : force * Time.deltaTime / mass;
+	}
+
+	public partial class Collision2D
+	{
+		public GameObject gameObject => collider ? collider.gameObject : null;
+		public Collider2D collider;
+		public Transform transform => gameObject?.transform;
+		public Collision2D(Collider2D collider) { this.collider = collider; }
+	}
+
+	public partial class Canvas : Behaviour { }
+	public partial class CanvasGroup : Component
+	{
+		public float alpha = 1f;
+		public bool interactable = true, blocksRaycasts = true;
+	}
+
+	static class Png
+	{
+		/// <summary>A valid, blank (transparent) PNG of the given size.</summary>
+		public static byte[] Blank(int w, int h)
+		{
+			var raw = new byte[(w * 4 + 1) * h];
+			var ms = new MemoryStream();
+			void Chunk(string type, byte[] body)
+			{
+				var t = System.Text.Encoding.ASCII.GetBytes(type);
+				WriteInt(ms, body.Length); ms.Write(t); ms.Write(body);
+				var crcData = new byte[t.Length + body.Length]; t.CopyTo(crcData, 0); body.CopyTo(crcData, t.Length);
+				WriteInt(ms, (int)Crc(crcData));
+			}
+			ms.Write(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 });
+			var ihdr = new MemoryStream(); WriteInt(ihdr, w); WriteInt(ihdr, h); ihdr.Write(new byte[] { 8, 6, 0, 0, 0 });
+			Chunk("IHDR", ihdr.ToArray());
+			var z = new MemoryStream();
+			using (var d = new System.IO.Compression.ZLibStream(z, System.IO.Compression.CompressionLevel.Fastest, true)) d.Write(raw);
+			Chunk("IDAT", z.ToArray());
+			Chunk("IEND", new byte[0]);
+			return ms.ToArray();
+		}
+		static uint Crc(byte[] data)
+		{
+			uint c = 0xFFFFFFFF;
+			foreach (var b in data) { c ^= b; for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? 0xEDB88320 ^ (c >> 1) : c >> 1; }
+			return ~c;
+		}
+		static void WriteInt(Stream s, int v) { s.WriteByte((byte)(v >> 24)); s.WriteByte((byte)(v >> 16)); s.WriteByte((byte)(v >> 8)); s.WriteByte((byte)v); }
+	}
+}

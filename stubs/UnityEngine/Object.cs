@@ -1,0 +1,370 @@
+// Stand-in for Unity's object model (Object, GameObject, Component, Behaviour, MonoBehaviour):
+// only the members this game calls. Messages (Awake, OnEnable, Start, Update, ...) are found by name
+// with reflection on the most derived type and sent as Unity sends them; PlayerLoop drives the frames.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+
+namespace UnityEngine
+{
+	public partial class Object
+	{
+		static int nextId;
+		readonly int id = ++nextId;
+		string _name;
+		internal bool destroyed;
+
+		public virtual string name { get => _name ?? ""; set => _name = value; }
+		public int GetInstanceID() => id;
+		public override string ToString() => name + " (" + GetType().Name + ")";
+
+		public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
+		public static bool operator ==(Object a, Object b)
+		{
+			bool an = ReferenceEquals(a, null) || a.destroyed, bn = ReferenceEquals(b, null) || b.destroyed;
+			if (an || bn) return an && bn;
+			return ReferenceEquals(a, b);
+		}
+		public static bool operator !=(Object a, Object b) => !(a == b);
+		public override bool Equals(object o) => o is Object other ? this == other : (o == null && destroyed);
+		public override int GetHashCode() => id;
+
+		public static void Destroy(Object o) => Destroy(o, 0f);
+		public static void Destroy(Object o, float t)
+		{
+			if (!o) return;
+			if (t <= 0f) PlayerLoop.pendingDestroy.Add(o);
+			else PlayerLoop.Schedule(Time.time + t, () => { if (o) PlayerLoop.pendingDestroy.Add(o); });
+		}
+		public static void DestroyImmediate(Object o) { if (o) o.DestroyNow(); }
+		internal virtual void DestroyNow() { destroyed = true; }
+		public static void DontDestroyOnLoad(Object o) { }
+
+		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
+		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
+		{
+			var clone = Instantiate(original);
+			var t = clone is GameObject g ? g.transform : ((Component)clone).transform;
+			t.position = position; t.rotation = rotation;
+			return clone;
+		}
+		public static Object Instantiate(Object original)
+		{
+			if (original is GameObject go) return Cloner.Clone(go, null);
+			if (original is Component c) { var g = Cloner.Clone(c.gameObject, null); return g.GetComponent(c.GetType()); }
+			var copy = (Object)Activator.CreateInstance(original.GetType());
+			Cloner.CopyFields(original, copy, null);
+			copy.name = original.name + "(Clone)";
+			return copy;
+		}
+
+		public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).OfType<T>().FirstOrDefault();
+		public static Object FindObjectOfType(Type t) => FindObjectsOfType(t).FirstOrDefault();
+		public static Object[] FindObjectsOfType(Type t) =>
+			GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components)
+				.Where(c => t.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)).Cast<Object>().ToArray();
+		public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
+	}
+
+	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
+
+	public partial class GameObject : Object
+	{
+		internal static readonly List<GameObject> all = new List<GameObject>();
+		internal readonly List<Component> components = new List<Component>();
+		bool _active = true;
+		public string tag = "Untagged";
+		public int layer;
+
+		public GameObject() : this("New Game Object") { }
+		public GameObject(string name, params Type[] types)
+		{
+			this.name = name;
+			all.Add(this);
+			AddComponentInternal(typeof(Transform), false);
+			foreach (var t in types) AddComponent(t);
+		}
+
+		public Transform transform => (Transform)components[0];
+		public GameObject gameObject => this;
+		public bool activeSelf => _active;
+		public bool activeInHierarchy => _active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		public bool CompareTag(string t) => tag == t;
+
+		public void SetActive(bool value)
+		{
+			if (_active == value) return;
+			var before = Descendants().Where(g => g.activeInHierarchy).ToList();
+			_active = value;
+			if (value) foreach (var g in Descendants().Where(g => g.activeInHierarchy).ToList()) g.Activate();
+			else foreach (var g in before) foreach (var c in g.components.ToList()) if (c is Behaviour b && b.enabled) b.Send("OnDisable");
+		}
+		internal IEnumerable<GameObject> Descendants()
+		{
+			yield return this;
+			foreach (var c in transform.children.ToList()) foreach (var g in c.gameObject.Descendants()) yield return g;
+		}
+		internal void Activate()
+		{
+			foreach (var c in components.ToList()) if (c is Behaviour b) b.AwakeIfNeeded();
+			foreach (var c in components.ToList()) if (c is Behaviour b && b.enabled && !b.destroyed) b.Send("OnEnable");
+		}
+
+		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
+		public Component AddComponent(Type t) => AddComponentInternal(t, true);
+		internal Component AddComponentInternal(Type t, bool wake)
+		{
+			if (t == typeof(RectTransform)) return transform.ToRect();
+			var c = (Component)Activator.CreateInstance(t, true);
+			c.Attach(this);
+			if (wake && activeInHierarchy && c is Behaviour b) { b.AwakeIfNeeded(); if (b.enabled && !b.destroyed) b.Send("OnEnable"); }
+			return c;
+		}
+		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
+		public Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
+		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed);
+		public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
+		public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
+		public T GetComponentInParent<T>() => transform.GetComponentInParent<T>();
+
+		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			bool found = false;
+			foreach (var c in components.ToList())
+				if (c is MonoBehaviour m && !m.destroyed && m.SendWith(method, value)) found = true;
+			if (!found && options == SendMessageOptions.RequireReceiver)
+				Debug.LogError("SendMessage " + method + " has no receiver!");
+		}
+		public void SendMessage(string method, SendMessageOptions options) => SendMessage(method, null, options);
+		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
+		{
+			foreach (var g in Descendants().Where(g => g.activeInHierarchy).ToList()) g.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
+		}
+
+		public static GameObject Find(string name)
+		{
+			if (name.Contains("/"))
+			{
+				var parts = name.Trim('/').Split('/');
+				var root = all.FirstOrDefault(g => g.activeInHierarchy && g.transform.parent == null && g.name == parts[0]);
+				var t = root ? root.transform.Find(string.Join("/", parts.Skip(1))) : null;
+				return t && t.gameObject.activeInHierarchy ? t.gameObject : null;
+			}
+			return all.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
+		}
+		public static GameObject FindWithTag(string tag) => all.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
+		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
+		public static GameObject[] FindGameObjectsWithTag(string tag) => all.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
+
+		internal override void DestroyNow()
+		{
+			if (destroyed) return;
+			foreach (var c in transform.children.ToList()) c.gameObject.DestroyNow();
+			bool wasActive = activeInHierarchy;
+			foreach (var c in components.ToList()) c.DestroyComponent(wasActive);
+			destroyed = true;
+			transform.SetParentInternal(null);
+			all.Remove(this);
+		}
+	}
+
+	public partial class Component : Object
+	{
+		internal GameObject go;
+		internal virtual void Attach(GameObject g) { go = g; g.components.Add(this); }
+		public GameObject gameObject => go;
+		public Transform transform => go?.transform;
+		public override string name { get => go?.name ?? base.name; set { if (go != null) go.name = value; else base.name = value; } }
+		public string tag { get => go.tag; set => go.tag = value; }
+		public bool CompareTag(string t) => go.tag == t;
+		public T GetComponent<T>() => go.GetComponent<T>();
+		public Component GetComponent(Type t) => go.GetComponent(t);
+		public Component GetComponent(string t) => go.GetComponent(t);
+		public T[] GetComponents<T>() => go.GetComponents<T>();
+		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
+		public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
+			go.Descendants().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
+		public T GetComponentInParent<T>()
+		{
+			for (var t = transform; t != null; t = t.parent) { var c = t.GetComponent<T>(); if (c != null) return c; }
+			return default;
+		}
+		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessage(method, value, options);
+		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(method, value, options);
+
+		internal override void DestroyNow()
+		{
+			if (destroyed) return;
+			if (this is Transform) { go.DestroyNow(); return; }
+			DestroyComponent(go.activeInHierarchy);
+		}
+		internal void DestroyComponent(bool wasActive)
+		{
+			if (destroyed) return;
+			if (this is Behaviour b && wasActive && b.awoken)
+			{
+				if (b.enabled) b.Send("OnDisable");
+				b.Send("OnDestroy");
+			}
+			destroyed = true;
+			if (!(this is Transform)) go.components.Remove(this);
+			PlayerLoop.coroutines.RemoveAll(r => r.owner == this);
+		}
+	}
+
+	public partial class Behaviour : Component
+	{
+		bool _enabled = true;
+		internal bool awoken, started;
+		public bool enabled
+		{
+			get => _enabled;
+			set
+			{
+				if (_enabled == value) return;
+				_enabled = value;
+				if (go != null && go.activeInHierarchy && awoken) Send(value ? "OnEnable" : "OnDisable");
+			}
+		}
+		public bool isActiveAndEnabled => enabled && go != null && go.activeInHierarchy;
+
+		internal void AwakeIfNeeded()
+		{
+			if (awoken || destroyed) return;
+			awoken = true;
+			Send("Awake");
+		}
+
+		static readonly Dictionary<(Type, string), MethodInfo> cache = new Dictionary<(Type, string), MethodInfo>();
+		internal static MethodInfo FindMessage(Type type, string name)
+		{
+			if (cache.TryGetValue((type, name), out var m)) return m;
+			for (var t = type; t != null && t != typeof(Behaviour); t = t.BaseType)
+			{
+				m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+					.Where(x => x.Name == name && x.GetParameters().Length <= 1 && !x.IsGenericMethodDefinition)
+					.OrderBy(x => x.GetParameters().Length).FirstOrDefault();
+				if (m != null) break;
+			}
+			return cache[(type, name)] = m;
+		}
+		internal bool Send(string name) => SendWith(name, null);
+		internal bool SendWith(string name, object arg)
+		{
+			var m = FindMessage(GetType(), name);
+			if (m == null) return false;
+			var ps = m.GetParameters();
+			var result = m.Invoke(this, ps.Length == 0 ? null : new[] { arg });
+			if (result is IEnumerator e && this is MonoBehaviour mb) mb.StartCoroutine(e);
+			return true;
+		}
+	}
+
+	public partial class MonoBehaviour : Behaviour
+	{
+		public Coroutine StartCoroutine(IEnumerator routine)
+		{
+			var c = new Coroutine { owner = this, stack = { routine } };
+			c.Advance();
+			if (!c.done) PlayerLoop.coroutines.Add(c);
+			return c;
+		}
+		public Coroutine StartCoroutine(string method)
+		{
+			var m = FindMessage(GetType(), method);
+			return StartCoroutine((IEnumerator)m.Invoke(this, null));
+		}
+		public void StopCoroutine(Coroutine c) { if (c != null) { c.done = true; PlayerLoop.coroutines.Remove(c); } }
+		public void StopCoroutine(IEnumerator e) => PlayerLoop.coroutines.Where(c => c.stack.Count > 0 && c.stack[0] == e).ToList().ForEach(StopCoroutine);
+		public void StopCoroutine(string method) => PlayerLoop.coroutines.Where(c => c.owner == this).ToList().ForEach(StopCoroutine);
+		public void StopAllCoroutines() => PlayerLoop.coroutines.Where(c => c.owner == this).ToList().ForEach(StopCoroutine);
+
+		public void Invoke(string method, float time) => PlayerLoop.AddTimer(this, method, time, -1f);
+		public void InvokeRepeating(string method, float time, float rate) => PlayerLoop.AddTimer(this, method, time, rate);
+		public void CancelInvoke() => PlayerLoop.timers.RemoveAll(t => t.owner == this);
+		public void CancelInvoke(string method) => PlayerLoop.timers.RemoveAll(t => t.owner == this && t.method == method);
+		public bool IsInvoking(string method) => PlayerLoop.timers.Any(t => t.owner == this && t.method == method);
+
+		public static void print(object message) => Debug.Log(message);
+	}
+
+	public class ScriptableObject : Object
+	{
+		public static T CreateInstance<T>() where T : ScriptableObject, new() => new T();
+	}
+
+	static class Cloner
+	{
+		public static GameObject Clone(GameObject original, Transform parent)
+		{
+			var map = new Dictionary<object, object>();
+			var clone = CloneTree(original, map);
+			clone.name = original.name + "(Clone)";
+			foreach (var pair in map)
+				if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, map);
+			var ct = clone.transform; var ot = original.transform;
+			ct.localPosition = ot.position; ct.localRotation = ot.rotation; ct.localScale = ot.localScale;
+			if (parent != null) ct.SetParent(parent, false);
+			if (clone.activeInHierarchy) foreach (var g in clone.Descendants().Where(g => g.activeInHierarchy).ToList()) g.Activate();
+			return clone;
+		}
+		static GameObject CloneTree(GameObject o, Dictionary<object, object> map)
+		{
+			var g = new GameObject(o.name) { tag = o.tag, layer = o.layer };
+			g.SetActiveSilently(o.activeSelf);
+			map[o] = g; map[o.transform] = g.transform;
+			g.transform.localPosition = o.transform.localPosition;
+			g.transform.localRotation = o.transform.localRotation;
+			g.transform.localScale = o.transform.localScale;
+			if (o.transform is RectTransform ro) { var rt = g.transform.ToRect(); rt.sizeDelta = ro.sizeDelta; rt.anchoredPosition = ro.anchoredPosition; }
+			foreach (var c in o.components.Skip(1))
+			{
+				var copy = (Component)Activator.CreateInstance(c.GetType(), true);
+				if (c is Behaviour b) ((Behaviour)copy).SetEnabledSilently(b.enabled);
+				copy.Attach(g);
+				map[c] = copy;
+			}
+			foreach (var child in o.transform.children) CloneTree(child.gameObject, map).transform.SetParentInternal(g.transform);
+			return g;
+		}
+		static bool Serialized(FieldInfo f) =>
+			!f.IsStatic && !f.IsInitOnly && !f.IsNotSerialized &&
+			(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.Name.Contains("<");
+		public static void CopyFields(object from, object to, Dictionary<object, object> map)
+		{
+			for (var t = from.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (Serialized(f)) f.SetValue(to, Remap(f.GetValue(from), map));
+		}
+		static object Remap(object v, Dictionary<object, object> map)
+		{
+			if (v == null || map == null) return v;
+			if (map.TryGetValue(v, out var r)) return r;
+			if (v is IList list && v.GetType().IsGenericType)
+			{
+				var copy = (IList)Activator.CreateInstance(v.GetType());
+				foreach (var x in list) copy.Add(Remap(x, map));
+				return copy;
+			}
+			if (v is Array a && !(v is string))
+			{
+				var copy = (Array)a.Clone();
+				for (int i = 0; i < a.Length; i++) copy.SetValue(Remap(a.GetValue(i), map), i);
+				return copy;
+			}
+			return v;
+		}
+	}
+
+	public partial class GameObject
+	{
+		internal void SetActiveSilently(bool value) => _active = value;
+	}
+	public partial class Behaviour
+	{
+		internal void SetEnabledSilently(bool value) => _enabled = value;
+	}
+}

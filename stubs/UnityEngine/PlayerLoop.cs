@@ -1,0 +1,137 @@
+// Stand-in for Unity's engine loop, driven by the host (the example or a test): each Step is one frame.
+// Step advances Time, runs pending Starts, Updates, coroutines, Invoke timers, the frame subscribers
+// (UniRx's clock), LateUpdates, then destroys what Destroy marked. Reset clears the whole world.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public static partial class PlayerLoop
+	{
+		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
+		internal static readonly List<Timer> timers = new List<Timer>();
+		internal static readonly List<Object> pendingDestroy = new List<Object>();
+		static readonly List<(float time, Action action)> scheduled = new List<(float, Action)>();
+
+		/// <summary>Raised once a frame after the Updates and coroutines: the clock of UniRx's EveryUpdate, Timer and Interval.</summary>
+		public static event Action Updated;
+
+		internal sealed class Timer { public MonoBehaviour owner; public string method; public float due, rate; }
+
+		public static void Step(float seconds)
+		{
+			Time.deltaTime = seconds;
+			Time.time += seconds;
+			Time.frameCount++;
+			var live = Behaviours();
+			foreach (var b in live) if (!b.started && Alive(b)) { b.started = true; b.Send("Start"); }
+			foreach (var b in live) if (b.started && Alive(b)) b.Send("Update");
+			foreach (var c in coroutines.ToList()) if (!c.done && c.owner.isActiveAndEnabled) c.Tick();
+			coroutines.RemoveAll(c => c.done);
+			foreach (var t in timers.Where(t => t.due <= Time.time + 1e-6f).OrderBy(t => t.due).ToList())
+			{
+				if (t.rate < 0f) timers.Remove(t); else t.due += Math.Max(t.rate, 1e-4f);
+				if (t.owner) t.owner.Send(t.method);
+			}
+			foreach (var s in scheduled.Where(s => s.time <= Time.time + 1e-6f).ToList()) { scheduled.Remove(s); s.action(); }
+			Updated?.Invoke();
+			foreach (var b in live) if (b.started && Alive(b)) b.Send("LateUpdate");
+			while (pendingDestroy.Count > 0)
+			{
+				var list = pendingDestroy.ToList(); pendingDestroy.Clear();
+				foreach (var o in list) o.DestroyNow();
+			}
+		}
+
+		/// <summary>Runs frames of the given length until the given seconds have passed.</summary>
+		public static void Run(float seconds, float frame = 1f / 30f)
+		{
+			for (float t = 0; t < seconds - 1e-5f; t += frame) Step(frame);
+		}
+
+		/// <summary>Clears every object, timer and clock: a fresh, empty scene.</summary>
+		public static void Reset()
+		{
+			foreach (var g in GameObject.all.ToList()) g.destroyed = true;
+			GameObject.all.Clear();
+			coroutines.Clear(); timers.Clear(); pendingDestroy.Clear(); scheduled.Clear();
+			Updated = null;
+			Time.time = 0; Time.deltaTime = 0; Time.frameCount = 0;
+			Resources.registered.Clear();
+			Input.Clear();
+			OnReset?.Invoke();
+		}
+		/// <summary>Raised by Reset, for other stand-ins that keep state of their own.</summary>
+		public static event Action OnReset;
+
+		static bool Alive(Behaviour b) => !b.destroyed && b.enabled && b.go != null && b.go.activeInHierarchy;
+		static List<Behaviour> Behaviours() =>
+			GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Behaviour>().Where(b => b.awoken).ToList();
+
+		internal static void AddTimer(MonoBehaviour owner, string method, float time, float rate) =>
+			timers.Add(new Timer { owner = owner, method = method, due = Time.time + time, rate = rate });
+		internal static void Schedule(float time, Action action) => scheduled.Add((time, action));
+	}
+
+	public static partial class Time
+	{
+		public static float time { get; internal set; }
+		public static float deltaTime { get; internal set; }
+		public static int frameCount { get; internal set; }
+		public static float timeScale = 1f;
+		public static float timeSinceLevelLoad => time;
+		public static float realtimeSinceStartup => time;
+		public static float unscaledDeltaTime => deltaTime;
+	}
+
+	public class YieldInstruction { }
+	public class WaitForSeconds : YieldInstruction
+	{
+		internal readonly float seconds;
+		public WaitForSeconds(float seconds) { this.seconds = seconds; }
+	}
+	public class WaitForEndOfFrame : YieldInstruction { }
+	public class WaitForFixedUpdate : YieldInstruction { }
+
+	public partial class AsyncOperation : YieldInstruction
+	{
+		public bool isDone { get; internal set; }
+		public float progress { get; internal set; }
+		public bool allowSceneActivation = true;
+		public int priority;
+	}
+
+	public sealed class Coroutine : YieldInstruction
+	{
+		internal MonoBehaviour owner;
+		internal readonly List<IEnumerator> stack = new List<IEnumerator>();
+		internal bool done;
+		object waitFor;
+		float waitUntil;
+
+		internal void Tick()
+		{
+			if (waitFor is WaitForSeconds && Time.time + 1e-5f < waitUntil) return;
+			if (waitFor is AsyncOperation op && !op.isDone) return;
+			if (waitFor is Coroutine c && !c.done) return;
+			Advance();
+		}
+		internal void Advance()
+		{
+			waitFor = null;
+			while (stack.Count > 0)
+			{
+				var top = stack[stack.Count - 1];
+				if (!top.MoveNext()) { stack.RemoveAt(stack.Count - 1); continue; }
+				var y = top.Current;
+				if (y is IEnumerator nested) { stack.Add(nested); continue; }
+				waitFor = y;
+				if (y is WaitForSeconds w) waitUntil = Time.time + w.seconds;
+				return;
+			}
+			done = true;
+		}
+	}
+}

@@ -1,0 +1,113 @@
+// Stand-in for Unity's Transform and RectTransform: only the members this game calls.
+// Local position, rotation and scale are kept; world values are worked out through the parents.
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace UnityEngine
+{
+	public partial class Transform : Component, IEnumerable
+	{
+		internal readonly List<Transform> children = new List<Transform>();
+		Transform _parent;
+		public Vector3 localPosition;
+		public Quaternion localRotation = Quaternion.identity;
+		public Vector3 localScale = Vector3.one;
+
+		public Transform parent { get => _parent; set => SetParent(value, true); }
+		public Transform root => _parent == null ? this : _parent.root;
+		public int childCount => children.Count;
+		public Transform GetChild(int i) => children[i];
+		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
+		public int GetSiblingIndex() => _parent == null ? 0 : _parent.children.IndexOf(this);
+		public void SetSiblingIndex(int i) { if (_parent == null) return; _parent.children.Remove(this); _parent.children.Insert(System.Math.Min(i, _parent.children.Count), this); }
+		public void SetAsLastSibling() => SetSiblingIndex(int.MaxValue);
+		public void SetAsFirstSibling() => SetSiblingIndex(0);
+
+		public void SetParent(Transform p) => SetParent(p, true);
+		public void SetParent(Transform p, bool worldPositionStays)
+		{
+			var pos = position; var rot = rotation; var scale = lossyScale;
+			bool wasActive = gameObject.activeInHierarchy;
+			SetParentInternal(p);
+			if (worldPositionStays)
+			{
+				position = pos; rotation = rot;
+				var ps = p == null ? Vector3.one : p.lossyScale;
+				localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
+			}
+			bool isActive = gameObject.activeInHierarchy;
+			if (!wasActive && isActive) foreach (var g in gameObject.Descendants().Where(g => g.activeInHierarchy).ToList()) g.Activate();
+			if (wasActive && !isActive) foreach (var g in gameObject.Descendants().ToList()) foreach (var c in g.components.ToList()) if (c is Behaviour b && b.enabled && b.awoken) b.Send("OnDisable");
+		}
+		static float Div(float a, float b) => b == 0 ? a : a / b;
+		internal void SetParentInternal(Transform p)
+		{
+			_parent?.children.Remove(this);
+			_parent = p;
+			p?.children.Add(this);
+		}
+
+		public Vector3 position
+		{
+			get => _parent == null ? localPosition : _parent.TransformPoint(localPosition);
+			set => localPosition = _parent == null ? value : _parent.InverseTransformPoint(value);
+		}
+		public Quaternion rotation
+		{
+			get => _parent == null ? localRotation : _parent.rotation * localRotation;
+			set => localRotation = _parent == null ? value : Quaternion.Inverse(_parent.rotation) * value;
+		}
+		public Vector3 eulerAngles { get => rotation.eulerAngles; set => rotation = Quaternion.Euler(value); }
+		public Vector3 localEulerAngles { get => localRotation.eulerAngles; set => localRotation = Quaternion.Euler(value); }
+		public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
+		public Vector3 right => rotation * Vector3.right;
+		public Vector3 up => rotation * Vector3.up;
+		public Vector3 forward => rotation * Vector3.forward;
+
+		public Vector3 TransformPoint(Vector3 p) => position + rotation * Vector3.Scale(lossyScale, p);
+		public Vector3 InverseTransformPoint(Vector3 p)
+		{
+			var s = lossyScale;
+			var v = Quaternion.Inverse(rotation) * (p - position);
+			return new Vector3(Div(v.x, s.x), Div(v.y, s.y), Div(v.z, s.z));
+		}
+		public void Translate(Vector3 v) => position += rotation * v;
+		public void Translate(float x, float y, float z) => Translate(new Vector3(x, y, z));
+		public void Rotate(Vector3 euler) => localRotation = localRotation * Quaternion.Euler(euler);
+		public void Rotate(float x, float y, float z) => Rotate(new Vector3(x, y, z));
+
+		public Transform Find(string path)
+		{
+			Transform t = this;
+			foreach (var part in path.Split('/'))
+			{
+				t = t.children.FirstOrDefault(c => c.name == part);
+				if (t == null) return null;
+			}
+			return t;
+		}
+		public Transform FindChild(string path) => Find(path);
+		public bool IsChildOf(Transform p) { for (var t = this; t != null; t = t._parent) if (t == p) return true; return false; }
+
+		internal RectTransform ToRect()
+		{
+			if (this is RectTransform r) return r;
+			r = new RectTransform { localPosition = localPosition, localRotation = localRotation, localScale = localScale };
+			r.go = go; go.components[0] = r;
+			r.SetParentInternal(_parent); _parent?.children.Remove(this);
+			if (r._parent != null) { r._parent.children.Remove(r); r._parent.children.Insert(0, r); }
+			foreach (var c in children.ToList()) c.SetParentInternal(r);
+			destroyed = true;
+			return r;
+		}
+	}
+
+	public partial class RectTransform : Transform
+	{
+		public Vector2 sizeDelta;
+		public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f);
+		public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
+		public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
+	}
+}
