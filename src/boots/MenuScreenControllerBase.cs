@@ -55,10 +55,10 @@ namespace boots {
         [Inject]
         public UIRootController UIRootController { get; set; }
 
-		/// <summary>
-		/// There is no CreateEmpty override in this class, so the cast holds only when a subclass
-		/// supplies one returning this type.
-		/// </summary>
+		public override ViewModel CreateEmpty() {
+			return new MenuScreenViewModel(this, true);
+		}
+
 		public virtual MenuScreenViewModel CreateMenuScreen() {
 		    return (MenuScreenViewModel) this.Create();
 		}

@@ -1,0 +1,14 @@
+namespace boots {
+public class AutoPlayScreenController : AutoPlayScreenControllerBase
+{
+    public AutoPlayScreenController()
+    {
+    }
+
+    public override void InitializeAutoPlayScreen(AutoPlayScreenViewModel autoPlayScreen)
+    {
+        
+    }
+    
+}
+}
