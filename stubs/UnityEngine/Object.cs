@@ -28,7 +28,7 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public override bool Equals(object o) => o is Object other ? this == other : (o == null && destroyed);
+		public override bool Equals(object o) => o is Object ? ReferenceEquals(this, o) : (o == null && destroyed);
 		public override int GetHashCode() => id;
 
 		public static void Destroy(Object o) => Destroy(o, 0f);
@@ -267,7 +267,7 @@ namespace UnityEngine
 	{
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			var c = new Coroutine { owner = this, stack = { routine } };
+			var c = new Coroutine { owner = this, stack = { routine }, startFrame = Time.frameCount };
 			c.Advance();
 			if (!c.done) PlayerLoop.coroutines.Add(c);
 			return c;

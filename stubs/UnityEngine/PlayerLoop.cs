@@ -108,11 +108,13 @@ namespace UnityEngine
 		internal MonoBehaviour owner;
 		internal readonly List<IEnumerator> stack = new List<IEnumerator>();
 		internal bool done;
+		internal int startFrame;
 		object waitFor;
 		float waitUntil;
 
 		internal void Tick()
 		{
+			if (startFrame == Time.frameCount) return;
 			if (waitFor is WaitForSeconds && Time.time + 1e-5f < waitUntil) return;
 			if (waitFor is AsyncOperation op && !op.isDone) return;
 			if (waitFor is Coroutine c && !c.done) return;
