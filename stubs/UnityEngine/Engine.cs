@@ -66,8 +66,15 @@ namespace UnityEngine
 		internal static readonly Dictionary<string, Object> registered = new Dictionary<string, Object>();
 		/// <summary>The folders searched for files after what the host registered.</summary>
 		public static readonly List<string> folders = new List<string> { "Resources" };
-		/// <summary>The host's part: an asset of the scene data (a prefab) served under a path.</summary>
-		public static void Register(string path, Object asset) => registered[path] = asset;
+		/// <summary>The host's part: an asset of the scene data (a prefab) served under a path. A prefab is built
+		/// inactive, so that nothing in it wakes; registered, it leaves the scene and its clones start active.</summary>
+		public static void Register(string path, Object asset)
+		{
+			registered[path] = asset;
+			if (!(asset is GameObject prefab)) return;
+			foreach (var g in prefab.Descendants().ToList()) { g.isAsset = true; GameObject.all.Remove(g); }
+			prefab.SetActiveSilently(true);
+		}
 		public static Object Load(string path) => Load(path, typeof(Object));
 		public static T Load<T>(string path) where T : Object => Load(path, typeof(T)) as T;
 		public static Object Load(string path, Type type)

@@ -90,7 +90,8 @@ namespace UnityEngine
 		public Transform transform => (Transform)components[0];
 		public GameObject gameObject => this;
 		public bool activeSelf => _active;
-		public bool activeInHierarchy => _active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		internal bool isAsset;
+		public bool activeInHierarchy => _active && !destroyed && !isAsset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public bool CompareTag(string t) => tag == t;
 
 		public void SetActive(bool value)
