@@ -93,3 +93,20 @@ namespace UniRx
 		public static CoroutineHost Instance => instance ? instance : (instance = new GameObject("UniRxCoroutineHost").AddComponent<CoroutineHost>());
 	}
 }
+
+/// <summary>
+/// UniRx's Subscribe(onNext, ...) for the game's files that import UniRx without System, where Rx keeps
+/// them (System.ObservableExtensions). Declared in the global namespace so that files importing both
+/// find this one first instead of an ambiguity.
+/// </summary>
+public static class UniRxSubscribeExtensions
+{
+	public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext) =>
+		System.ObservableExtensions.Subscribe(source, onNext);
+	public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError) =>
+		System.ObservableExtensions.Subscribe(source, onNext, onError);
+	public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action onCompleted) =>
+		System.ObservableExtensions.Subscribe(source, onNext, onCompleted);
+	public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted) =>
+		System.ObservableExtensions.Subscribe(source, onNext, onError, onCompleted);
+}

@@ -1,0 +1,20 @@
+using System;
+
+/// <summary>
+/// Handed back by LensedValue.AddLens: disposing it takes the lens off again, once.
+/// </summary>
+public class LenseToken : IDisposable {
+	Action onRemove;
+
+	public LenseToken(Action onRemove){
+		this.onRemove = onRemove;
+	}
+
+	public void Dispose(){
+		if(onRemove == null)
+			return;
+		var remove = onRemove;
+		onRemove = null;
+		remove();
+	}
+}
