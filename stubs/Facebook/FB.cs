@@ -2,6 +2,7 @@
 // game calls. A plain sign-in service with no network: Init answers at once; nobody is logged in,
 // and Login answers as a login the player cancelled, until a test's own call (TestAcceptLogin)
 // makes the player accept. Everything sent is recorded (LoginScopes, Feeds, AppActivations).
+// PlayerLoop.Reset returns it to its first state.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -33,6 +34,16 @@ public class FBFeedPost
 public static class FB
 {
 	static bool loginAccepted;
+
+	static FB()
+	{
+		PlayerLoop.OnReset += () => {
+			IsInitialized = IsLoggedIn = loginAccepted = false;
+			LoginScopes.Clear();
+			Feeds.Clear();
+			AppActivations = 0;
+		};
+	}
 
 	public static bool IsInitialized { get; private set; }
 	public static bool IsLoggedIn { get; private set; }

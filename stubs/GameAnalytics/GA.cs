@@ -1,10 +1,16 @@
 // Stand-in for the GameAnalytics add-on (GA.API.Design): only the members this game calls.
-// Nothing is sent anywhere: the design events are recorded in order in GA.API.Design.Events.
+// Nothing is sent anywhere: the design events are recorded in order in GA.API.Design.Events,
+// which PlayerLoop.Reset empties.
 using System.Collections.Generic;
 
 public class GA
 {
 	public static GA_API API = new GA_API();
+
+	static GA()
+	{
+		UnityEngine.PlayerLoop.OnReset += () => API.Design.Events.Clear();
+	}
 
 	public class GA_API
 	{

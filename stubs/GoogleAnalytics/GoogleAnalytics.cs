@@ -1,5 +1,6 @@
 // Stand-in for the Google Analytics add-on: only the members this game calls. Nothing is sent
-// anywhere: each hit is built field by field and recorded in GoogleAnalytics.Client.SentHits on Send.
+// anywhere: each hit is built field by field and recorded in GoogleAnalytics.Client.SentHits on Send,
+// which PlayerLoop.Reset empties.
 using System.Collections.Generic;
 
 public enum GoogleAnalyticsHitType { APPVIEW, EVENT }
@@ -7,6 +8,11 @@ public enum GoogleAnalyticsHitType { APPVIEW, EVENT }
 public class GoogleAnalytics
 {
 	public static GoogleAnalyticsClient Client = new GoogleAnalyticsClient();
+
+	static GoogleAnalytics()
+	{
+		UnityEngine.PlayerLoop.OnReset += () => Client.SentHits.Clear();
+	}
 }
 
 /// <summary>One hit: its type and the fields set on it.</summary>

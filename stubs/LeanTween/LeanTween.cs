@@ -2,7 +2,7 @@
 // this game calls. Tweens run on the engine clock: once a frame (PlayerLoop.Updated) every tween
 // advances by Time.deltaTime, sets its object or calls its update action, and when its time is up
 // calls its complete action. A tween made during a frame starts counting on the next frame; a tween
-// whose object was destroyed stops.
+// whose object was destroyed stops. PlayerLoop.Reset drops every tween.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -13,6 +13,11 @@ public static class LeanTween
 {
 	static readonly List<LTDescr> tweens = new List<LTDescr>();
 	static bool hooked;
+
+	static LeanTween()
+	{
+		PlayerLoop.OnReset += () => { tweens.Clear(); hooked = false; };
+	}
 
 	/// <summary>Tweens a number from one value to another, handing each value to setOnUpdate's action.</summary>
 	public static LTDescr value(GameObject gameObject, float from, float to, float time)

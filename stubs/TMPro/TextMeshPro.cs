@@ -11,9 +11,9 @@ namespace TMPro
 	}
 
 	/// <summary>A UI text component; the game sets its text.</summary>
-	public class TextMeshProUGUI : MonoBehaviour
+	public class TextMeshProUGUI : UnityEngine.UI.Graphic
 	{
-		public string text;
+		public string text = "";
 	}
 
 	/// <summary>A font asset; the game only holds it in a field.</summary>
