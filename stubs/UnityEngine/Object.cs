@@ -332,7 +332,7 @@ namespace UnityEngine
 			return g;
 		}
 		static bool Serialized(FieldInfo f) =>
-			!f.IsStatic && !f.IsInitOnly && !f.IsNotSerialized &&
+			!f.IsStatic && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) &&
 			(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.Name.Contains("<");
 		public static void CopyFields(object from, object to, Dictionary<object, object> map)
 		{
