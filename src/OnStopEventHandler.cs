@@ -1,0 +1,4 @@
+/// <summary>
+/// Called when an AfterEffectElement stops.
+/// </summary>
+public delegate void OnStopEventHandler();
