@@ -28,7 +28,7 @@ namespace UnityEngine
 			return ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) => !(a == b);
-		public override bool Equals(object o) => o is Object other ? this == other : (o == null && destroyed);
+		public override bool Equals(object o) => o is Object ? ReferenceEquals(this, o) : (o == null && destroyed);
 		public override int GetHashCode() => id;
 
 		public static void Destroy(Object o) => Destroy(o, 0f);
@@ -90,7 +90,8 @@ namespace UnityEngine
 		public Transform transform => (Transform)components[0];
 		public GameObject gameObject => this;
 		public bool activeSelf => _active;
-		public bool activeInHierarchy => _active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		internal bool isAsset;
+		public bool activeInHierarchy => _active && !destroyed && !isAsset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 		public bool CompareTag(string t) => tag == t;
 
 		public void SetActive(bool value)
@@ -267,7 +268,7 @@ namespace UnityEngine
 	{
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			var c = new Coroutine { owner = this, stack = { routine } };
+			var c = new Coroutine { owner = this, stack = { routine }, startFrame = Time.frameCount };
 			c.Advance();
 			if (!c.done) PlayerLoop.coroutines.Add(c);
 			return c;
@@ -331,7 +332,7 @@ namespace UnityEngine
 			return g;
 		}
 		static bool Serialized(FieldInfo f) =>
-			!f.IsStatic && !f.IsInitOnly && !f.IsNotSerialized &&
+			!f.IsStatic && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) &&
 			(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.Name.Contains("<");
 		public static void CopyFields(object from, object to, Dictionary<object, object> map)
 		{
