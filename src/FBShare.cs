@@ -61,9 +61,9 @@ public class FBShare : MonoBehaviour
 			FB.Init(FBInited);
 		}
 
-		// Sharing defaults to Engish. With ignoreLanguage set, no subscription is made and the
+		// Sharing defaults to English. With ignoreLanguage set, no subscription is made and the
 		// language never changes.
-		lang = boots.Lang.Engish;
+		lang = boots.Lang.English;
 
 		// The subscription is disposed with the game object, so it stops updating lang once the
 		// object is destroyed.
@@ -86,9 +86,9 @@ public class FBShare : MonoBehaviour
 		if (IncludeFeedProperties)
 			feedProperties = FeedProperties;
 
-		// Only Engish and Russian post a feed. AnalyticsEvents.FBShare runs for every language
+		// Only English and Russian post a feed. AnalyticsEvents.FBShare runs for every language
 		// either way.
-		if(lang == boots.Lang.Engish)
+		if(lang == boots.Lang.English)
 			CallEng ();
 
 		if(lang == boots.Lang.Russian)

@@ -11,9 +11,9 @@ namespace boots
             eng.SetActive(false);
             rus.SetActive(false);
 
-            // Every value other than Engish shows the Russian object, so exactly one of the two is
+            // Every value other than English shows the Russian object, so exactly one of the two is
             // active.
-            if (value == Lang.Engish)
+            if (value == Lang.English)
             {
                 eng.SetActive(true);
             }

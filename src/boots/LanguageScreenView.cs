@@ -19,7 +19,7 @@ namespace boots
         {
             // The language goes out through LanguageEvents and is not set on this view model
             // directly.
-            LanguageEvents.instance.usingLang.OnNext(Lang.Engish);
+            LanguageEvents.instance.usingLang.OnNext(Lang.English);
         }
 
         public void IsRussain()

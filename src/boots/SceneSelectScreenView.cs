@@ -65,7 +65,7 @@ namespace boots {
 		    if (SceneSelectScreen.ForwardSelected) {
 				pageTurnAnim.gameObject.SetActive(true);
 		        pageTurnAnim.Render();
-		        pageTurnAnim.Play(forward: true);
+		        pageTurnAnim.Play(true);
 		    }
 		    else {
 			    // Backward turns skip the animation and load after one second; forward turns wait
