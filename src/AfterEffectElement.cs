@@ -76,7 +76,7 @@ public class AfterEffectElement : Element {
 				}
 			}
 			// A frame lower than last update's means the animation wrapped round.
-			if (!loop && !mouseHeldDownLoop && afterAffectAnim.currentFrame < frameFromLastUpdate)  //  We're brute-forcing looping here.
+			if (isPlaying && !loop && !mouseHeldDownLoop && afterAffectAnim.currentFrame < frameFromLastUpdate)  //  We're brute-forcing looping here.
 				Stop ();
 			
 			frameFromLastUpdate = afterAffectAnim.currentFrame;
@@ -100,7 +100,6 @@ public class AfterEffectElement : Element {
 		if (pauseOnStop)
 		{
 			afterAffectAnim.Stop();
-			InvokeOnStopEvent();
 		}
 		else
 		{
