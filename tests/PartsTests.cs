@@ -58,6 +58,45 @@ public class PartsTests
 		Assert.Same(a, PoolManager.Spawn(prefab.transform));
 	}
 
+	[Fact]
+	public void DecorationsMoveFadeAndReparentOnTheEngineClock()
+	{
+		Scene.Fresh();
+		var sparkle = Scene.Add<UnityEngine.UI.Image>("Sparkle");
+		var show = sparkle.gameObject.AddComponent<ParticleShow>();
+		show.shift = 1f; show.rotFactor = 90f; show.offset = 0.5f;
+		var dancer = Scene.Add<RandomPos>("Dancer");
+		dancer.anim = dancer.gameObject.AddComponent<Animator>();
+		dancer.animLen = 0.125f;
+		dancer.transform.localPosition = new Vector3(100, 5, 0);
+		var strip = Scene.Add<UVTranslate>("Strip");
+		strip.ammount = 1f;
+		strip.end = Scene.Add<Transform>("End");
+		strip.end.localPosition = new Vector3(3, 0, 0);
+		var shelf = Scene.Add<Transform>("Shelf");
+		var moved = Scene.Add<ChangeParentOnStart>("Moved");
+		moved.parentToChangeTo = shelf; moved.alsoDisable = true;
+		var zero = Scene.Add<SetLocalZero>("Zero");
+		zero.transform.localPosition = Vector3.one;
+		zero.set = true;
+
+		PlayerLoop.Step(0.125f);
+		Assert.Equal(AnimatorRecorderMode.Playback, dancer.anim.recorderMode);
+		Assert.True(moved.transform.parent == shelf && !moved.gameObject.activeSelf);
+		Assert.Equal(Vector3.zero, zero.transform.localPosition);
+		var stripX = new HashSet<float>();
+		for (int i = 0; i < 11; i++) { PlayerLoop.Step(0.125f); stripX.Add(strip.transform.localPosition.x); }
+		Assert.Equal(0f, sparkle.canvasRenderer.GetAlpha(), 2);
+		Assert.Equal(135f, sparkle.transform.eulerAngles.z, 1);
+		PlayerLoop.Run(1f, 0.125f);
+		Assert.Equal(1f, sparkle.canvasRenderer.GetAlpha(), 2);
+		Assert.Equal(AnimatorRecorderMode.Offline, dancer.anim.recorderMode);
+		Assert.InRange(dancer.transform.localPosition.x, -150f, 350f);
+		Assert.NotEqual(100f, dancer.transform.localPosition.x);
+		Assert.Equal(5f, dancer.transform.localPosition.y);
+		Assert.Equal(new HashSet<float> { 0, 1, 2 }, stripX);
+	}
+
 	class Receiver : MonoBehaviour
 	{
 		public List<string> heard = new List<string>();
