@@ -71,21 +71,50 @@ public class PartsTests
 		dancer.transform.localPosition = new Vector3(100, 5, 0);
 		var strip = Scene.Add<UVTranslate>("Strip");
 		strip.ammount = 1f;
-		strip.end = Scene.Add<Transform>("End");
+		strip.end = new GameObject("End").transform;
 		strip.end.localPosition = new Vector3(3, 0, 0);
-		var shelf = Scene.Add<Transform>("Shelf");
+		var shelf = new GameObject("Shelf").transform;
 		var moved = Scene.Add<ChangeParentOnStart>("Moved");
 		moved.parentToChangeTo = shelf; moved.alsoDisable = true;
 		var zero = Scene.Add<SetLocalZero>("Zero");
 		zero.transform.localPosition = Vector3.one;
 		zero.set = true;
 
+		var cart = new GameObject("Cart").transform;
+		var lamp = Scene.Add<Light>("Lamp", cart);
+		var path = lamp.gameObject.AddComponent<MoveAlongPath>();
+		path.time = 1f;
+		path.waypoints.Add(new GameObject("A").transform); path.waypoints[0].position = new Vector3(10, 0, 0);
+		path.colorList.Add(Color.red);
+		var runner = Scene.Add<StagerAnim>("Runner");
+		runner.range = 0f; runner.time = 1f;
+		runner.xGeo = new GameObject("Goal"); runner.xGeo.transform.position = new Vector3(8, 0, 0);
+		var logo = Scene.Add<TMPro.TextMeshPro>("Logo");
+		logo.fontSharedMaterial = new Material();
+		logo.gameObject.AddComponent<TMProUV>().ammount = 0.5f;
+		logo.GetComponent<TMProUV>().m_textMeshPro = logo;
+		var cloud = Scene.Add<MoveConstant>("Cloud");
+		Scene.Add<Camera>("Camera");
+		var bell = Scene.Add<Element>("Bell");
+		bell.gameObject.AddComponent<RegisterElement>();
+		var goat = Scene.Add<MoveWithClick>("Goat");
+		goat.elementToPlay = "Bell";
+
 		PlayerLoop.Step(0.125f);
 		Assert.Equal(AnimatorRecorderMode.Playback, dancer.anim.recorderMode);
 		Assert.True(moved.transform.parent == shelf && !moved.gameObject.activeSelf);
 		Assert.Equal(Vector3.zero, zero.transform.localPosition);
+		Input.mousePosition = new Vector3(6, 3, 0);
+		Input.SetMouseButton(0, true);
 		var stripX = new HashSet<float>();
 		for (int i = 0; i < 11; i++) { PlayerLoop.Step(0.125f); stripX.Add(strip.transform.localPosition.x); }
+		Assert.Equal(new Vector3(3, 0, 0), runner.transform.position);
+		Assert.Equal(new Vector3(10, 0, 0), cart.position);
+		Assert.True(lamp.color.r == 1f && lamp.color.g < 0.05f && lamp.color.b < 0.05f);
+		Assert.Equal(6f, logo.fontSharedMaterial.GetTextureOffset("_FaceTex").x, 3);
+		Assert.Equal(-4f * 1.5f, cloud.transform.position.x, 3);
+		Assert.Equal(new Vector3(6, 0, 0), goat.transform.position);
+		Assert.True(bell.isPlaying);
 		Assert.Equal(0f, sparkle.canvasRenderer.GetAlpha(), 2);
 		Assert.Equal(135f, sparkle.transform.eulerAngles.z, 1);
 		PlayerLoop.Run(1f, 0.125f);
@@ -95,6 +124,39 @@ public class PartsTests
 		Assert.NotEqual(100f, dancer.transform.localPosition.x);
 		Assert.Equal(5f, dancer.transform.localPosition.y);
 		Assert.Equal(new HashSet<float> { 0, 1, 2 }, stripX);
+	}
+
+	[Fact]
+	public void ADraggedRowSnapsToTheNearestIndexAndAToggleScrollsTheIcons()
+	{
+		Scene.Fresh();
+		var snap = Scene.Add<SnapPosition>("Row");
+		for (int i = 0; i < 4; i++) new GameObject("Tile" + i).transform.SetParent(snap.transform);
+		snap.space = 200f; snap.isPosPositive = true;
+		snap.sound = Scene.Add<Element>("Click");
+		snap.gameObject.AddComponent<MenuSwipeRedux>();
+		var picked = new List<int>();
+		using var _ = SnapPosition.indexSelected.Subscribe(picked.Add);
+		PlayerLoop.Step(0.1f);
+		Input.mousePosition = new Vector3(500, 0, 0);
+		Input.SetMouseButton(0, true);
+		foreach (var x in new[] { 500, 300, 50 }) { Input.mousePosition = new Vector3(x, 0, 0); PlayerLoop.Step(0.1f); }
+		Input.SetMouseButton(0, false);
+		PlayerLoop.Step(0.1f);
+		Input.mousePosition = Vector3.zero;
+		PlayerLoop.Run(0.3f);
+		Assert.Equal(-400f, snap.transform.localPosition.x, 2);
+		Assert.Equal(new[] { 0, 1, 2 }, picked.Distinct());
+		Assert.True(snap.sound.isPlaying);
+
+		var icons = Scene.Add<ScrollPageIcons>("Icons");
+		icons.space = 100f;
+		var toggle = Scene.Add<UnityEngine.UI.Toggle>("Page3");
+		var pageToggle = toggle.gameObject.AddComponent<PageToggle>();
+		pageToggle.scrollPageIcons = icons; pageToggle.index = 3;
+		toggle.isOn = true;
+		PlayerLoop.Run(0.3f);
+		Assert.Equal(-300f, icons.transform.localPosition.x, 2);
 	}
 
 	class Receiver : MonoBehaviour
