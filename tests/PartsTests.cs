@@ -159,6 +159,39 @@ public class PartsTests
 		Assert.Equal(-300f, icons.transform.localPosition.x, 2);
 	}
 
+	[Fact]
+	public void TheLoadingBarLetsTheMenuInWhenItsTweenEndsAndPagesLoadOnce()
+	{
+		Scene.Fresh();
+		Application.RegisterLevel("MainMenu", () => new GameObject("Menu"));
+		Application.RegisterLevel("Page2", () => new GameObject("Page2Root"));
+		int loadedBefore = Application.loadedLevels.Count;
+		var screen = new GameObject("Loading");
+		screen.SetActive(false);
+		var load = screen.AddComponent<GameLoad>();
+		load.img = new GameObject("Bar").transform;
+		load.start = new GameObject("Start").transform;
+		load.end = new GameObject("End").transform;
+		load.end.localPosition = new Vector3(100, 0, 0);
+		screen.AddComponent<TextMeshBuild>();
+		screen.SetActive(true);
+		var pageLoader = new GameObject("PageLoader");
+		pageLoader.SetActive(false);
+		pageLoader.AddComponent<LoadPageAdditive>().page = "Page2";
+		pageLoader.SetActive(true);
+		Object.Instantiate(pageLoader);
+
+		PlayerLoop.Run(0.4f, 0.1f);
+		Assert.InRange(load.img.localPosition.x, 1f, 89f);
+		Assert.Null(GameObject.Find("Menu"));
+		PlayerLoop.Run(0.4f, 0.1f);
+		Assert.NotNull(GameObject.Find("Menu"));
+		PlayerLoop.Run(0.6f, 0.1f);
+		Assert.Equal(100f, load.img.localPosition.x, 2);
+		Assert.Equal(new[] { "Page2", "MainMenu" }, Application.loadedLevels.Skip(loadedBefore).Where(l => l == "Page2" || l == "MainMenu"));
+		Assert.Equal(3, Application.loadedLevels.Count - loadedBefore);
+	}
+
 	class Receiver : MonoBehaviour
 	{
 		public List<string> heard = new List<string>();
