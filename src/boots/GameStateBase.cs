@@ -4,8 +4,8 @@ using Invert.StateMachine;
 namespace boots
 {
 	/// <summary>
-	/// A mini-game's machine: it waits for the page to start, plays, pauses in the menu, and ends in Win or
-	/// Louse; Reset takes an ended game back to Playing.
+	/// A mini-game's machine: it waits for the page to start, plays, pauses in the menu, and ends in
+	/// Win or Louse; Reset takes an ended game back to Playing.
 	/// </summary>
 	public class GameStateBase : StateMachine
 	{
