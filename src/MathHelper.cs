@@ -119,8 +119,7 @@ public class MathHelper{
 		int next = 0;
 		for (int i = 0; i < num; i++)
 		{
-			// The int overload of Random.Range excludes max, so max can only be reached by
-			// CircularNextInt stepping.
+			// The int overload of Random.Range excludes max, and so does the CircularNextInt stepping.
 			next = UnityEngine.Random.Range(min, max);
 			int innerCounter = 0;
 			for (int b = 0; b < 4; b++)
@@ -133,7 +132,7 @@ public class MathHelper{
 			}
 			while (taken.Contains(next))
 			{
-				next = CircularNextInt(next, min, max);
+				next = CircularNextInt(next, min, max - 1);
 				innerCounter++;
 				// Gives up after a full cycle so the loop cannot spin forever. The value is then
 				// added as it stands.

@@ -168,6 +168,7 @@ namespace CleanRouteGame
 			holesObjectPool.DisableAll();
 			// nextObject is the first obstacle in line; nextObjectQueue holds the ones behind it.
 			nextObject = null;
+			nextObjectQueue.Clear();
 		}
 
 		void	ResetScore()

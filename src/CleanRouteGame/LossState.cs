@@ -24,6 +24,7 @@ namespace CleanRouteGame
 			// Stopped here because leaving this state happens through a reset.
 			CleanRouteGameManager.instance.BadGuyOnLossSequence.Stop();
 			CleanRouteGameManager.instance.GoatLossSequence.Stop();
+			CleanRouteGameManager.instance.ResetButton.SetActive(false);
 		}
 
 	}

@@ -100,7 +100,7 @@ namespace UnityEngine
 			var before = Descendants().Where(g => g.activeInHierarchy).ToList();
 			_active = value;
 			if (value) foreach (var g in Descendants().Where(g => g.activeInHierarchy).ToList()) g.Activate();
-			else foreach (var g in before) foreach (var c in g.components.ToList()) if (c is Behaviour b && b.enabled) b.Send("OnDisable");
+			else foreach (var g in before) foreach (var c in g.components.ToList()) if (c is Behaviour b && b.enabled && b.awoken) b.Send("OnDisable");
 		}
 		internal IEnumerable<GameObject> Descendants()
 		{
@@ -109,6 +109,7 @@ namespace UnityEngine
 		}
 		internal void Activate()
 		{
+			if (!activeInHierarchy) return; // an Awake before this one may have deactivated it
 			foreach (var c in components.ToList()) if (c is Behaviour b) b.AwakeIfNeeded();
 			foreach (var c in components.ToList()) if (c is Behaviour b && b.enabled && !b.destroyed) b.Send("OnEnable");
 		}
@@ -344,6 +345,13 @@ namespace UnityEngine
 		{
 			if (v == null || map == null) return v;
 			if (map.TryGetValue(v, out var r)) return r;
+			if (v.GetType().IsClass && v.GetType().IsSerializable && !(v is Object) && !(v is string) && !(v is Delegate) && !(v is IList))
+			{
+				// A [Serializable] class is saved by value, as Unity does: the clone gets its own copy.
+				var copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(v.GetType());
+				CopyFields(v, copy, map);
+				return copy;
+			}
 			if (v is IList list && v.GetType().IsGenericType)
 			{
 				var copy = (IList)Activator.CreateInstance(v.GetType());

@@ -1,0 +1,10 @@
+namespace BarrelsGame
+{
+	/// <summary>
+	/// Raised by a tapped barrel.
+	/// </summary>
+	public class BarrelChoiceEvent : GameEvent
+	{
+		public Barrel barrel;
+	}
+}
