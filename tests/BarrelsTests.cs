@@ -60,6 +60,7 @@ public class BarrelsTests
 		int t = Index(m, m.targetSet);
 		Assert.Equal(new[] { "Up" + t, "Down" + t }, played.Where(p => p != "ResetAnim"));
 		Assert.Equal(barrelsInPlay, m.barrelSets.Count);
+		Assert.Equal(barrelsInPlay, m.allBarrelSets.Count(s => s.barrel.gameObject.activeSelf));
 		Assert.Equal(2 * m.timesToMixBarrels, moves);
 		Assert.All(m.barrelSets, s => Assert.Equal(s.barrel.spot.position, s.barrel.transform.position));
 		Assert.Equal(m.barrelSets.Count, m.barrelSets.Select(s => s.barrel.spot).Distinct().Count());
