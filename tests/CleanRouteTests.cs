@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using CatlikeCoding.TextBox;
 using CleanRouteGame;
 using GameBasics;
 using UnityEngine;
@@ -42,7 +43,9 @@ public class CleanRouteTests
 		edit.badGuy.transformToMove = edit.badGuy.transform;
 		edit.badGuy.transform.position = new Vector3(-20, 0, 0);
 		edit.badGuy.amountNeededToCatchUp = 10f;
-		edit.scoreTextBox = Scene.Add<TextBoxController>("Score");
+		var box = Scene.Add<TextBox>("Score");
+		box.styleCollection = new TextStyleCollection { styles = new[] { new TextStyle() } };
+		edit.scoreTextBox = box.gameObject.AddComponent<TextBoxController>();
 		edit.scoreNeededToWin = 3;
 		edit.minTimeBetweenHoles = edit.maxTimeBetweenHoles = 1f;
 		edit.extraTimeForVictory = 2f;
@@ -100,7 +103,7 @@ public class CleanRouteTests
 	public void TwoRunsTheBadGuyCatchesTheIdleGoatThenResetAndFillingEveryHoleWins()
 	{
 		var m = Play();
-		var score = m.scoreTextBox;
+		var score = m.scoreTextBox.GetComponent<TextBox>();
 		PlayUntil<LossState>(m, fill: false, jump: false);
 		Assert.Contains(typeof(HitState), seen);
 		Assert.Contains(typeof(GettingUpState), seen);
@@ -108,14 +111,14 @@ public class CleanRouteTests
 
 		m.ResetButton.SendMessage("OnMouseDown");
 		Assert.IsType<RunningState>(m.goatBehaviour.state.State);
-		Assert.Equal("0", score.content);
+		Assert.Equal("0", score.RenderedText);
 		Assert.Equal(-20f, m.badGuy.transform.position.x);
 		Assert.False(m.ResetButton.activeSelf);
 
 		PlayUntil<VictoryState>(m, fill: true, jump: true);
 		Assert.DoesNotContain(typeof(HitState), seen);
 		Assert.Contains(typeof(JumpingState), seen);
-		Assert.Equal("3", score.content);
+		Assert.Equal("3", score.RenderedText);
 		Assert.True(m.ResetButton.activeSelf);
 	}
 
