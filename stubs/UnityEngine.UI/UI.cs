@@ -30,6 +30,7 @@ namespace UnityEngine.Events
 
 namespace UnityEngine.UI
 {
+	[RequireComponent(typeof(RectTransform))]
 	public partial class Graphic : Behaviour
 	{
 		public Color color = Color.white;
@@ -43,6 +44,7 @@ namespace UnityEngine.UI
 	public partial class RawImage : Graphic { public Texture texture; }
 	public partial class Text : Graphic { public string text = ""; }
 
+	[RequireComponent(typeof(RectTransform))]
 	public partial class Selectable : Behaviour { public bool interactable = true; }
 	public partial class Button : Selectable
 	{

@@ -119,7 +119,10 @@ namespace UnityEngine
 		internal Component AddComponentInternal(Type t, bool wake)
 		{
 			if (t == typeof(RectTransform)) return transform.ToRect();
+			foreach (RequireComponent r in t.GetCustomAttributes(typeof(RequireComponent), true))
+				if (GetComponent(r.type) == null) AddComponentInternal(r.type, wake);
 			var c = (Component)Activator.CreateInstance(t, true);
+			Cloner.SerializedDefaults(c);
 			c.Attach(this);
 			if (wake && activeInHierarchy && c is Behaviour b) { b.AwakeIfNeeded(); if (b.enabled && !b.destroyed) b.Send("OnEnable"); }
 			return c;
@@ -335,6 +338,18 @@ namespace UnityEngine
 		static bool Serialized(FieldInfo f) =>
 			!f.IsStatic && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) &&
 			(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.Name.Contains("<");
+		// Unity's serializer leaves no serialized field null: strings are empty, lists and arrays empty.
+		public static void SerializedDefaults(object o)
+		{
+			for (var t = o.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if (!Serialized(f) || f.GetValue(o) != null) continue;
+					if (f.FieldType == typeof(string)) f.SetValue(o, "");
+					else if (f.FieldType.IsArray) f.SetValue(o, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(o, Activator.CreateInstance(f.FieldType));
+				}
+		}
 		public static void CopyFields(object from, object to, Dictionary<object, object> map)
 		{
 			for (var t = from.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
