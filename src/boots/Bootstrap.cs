@@ -291,11 +291,11 @@ public class MasterCatController : MasterCatControllerBase
         base.CatSing(masterCat);
         var cbd = new CompositeDisposable();
         Observable.Interval(System.TimeSpan.FromSeconds(2)).Subscribe(_=>{
-            WinGame(masterCat);
+            ExecuteCommand(masterCat.WinGame);
             MenuCallback callback = new MenuCallback();
             callback.Name = "TryAgainScreen";
             callback.callBack = (target)=>{
-                ResetGame(masterCat);
+                ExecuteCommand(masterCat.ResetGame);
             };
             UIRoot.ShowMenu.Execute(callback);
             cbd.Dispose();

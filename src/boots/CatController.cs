@@ -24,6 +24,7 @@ namespace boots{
 		public override void Reset(CatViewModel cat){
 			base.Reset(cat);
 			cat.played = false;
+			cat.AllCatsFound = false;
 		}
 	}
 }

@@ -15,6 +15,8 @@ namespace boots
         public override void StateChanged(State value)
         {
             base.StateChanged(value);
+            if (value is Walk) walkAnim.Play();
+            if (value is Sing) singAnim.Play();
         }
 
         /// <summary>

@@ -1,0 +1,174 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using boots;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// The uFrame mini-games, each played as a child plays it on its page in the main scene: taps, frames,
+// the try-again screen's button, a second round, and the menu opened and closed mid-game.
+public class CatGamesTests
+{
+	// The main scene: the scene manager, the UI root with the try-again screen and the menu the Menu button
+	// opens, the Menu button, and the page the test fills. Built inactive, then loaded; then the page starts.
+	sealed class Stage
+	{
+		public MainScene scene;
+		public UIRootView ui;
+		public TryAgainScreenAView tryAgain;
+		public Text message;
+		public Button tryAgainButton;
+		public MenuButtonView menuButton;
+
+		public bool TryAgainShown => tryAgain.MenuScreen.Shown;
+		public void TapTryAgain() => tryAgainButton.onClick.Invoke();
+		public void OpenMenu() => menuButton.SendMessage("OnMouseUp");
+	}
+
+	static Stage Build(Action<Transform> page)
+	{
+		Scene.Fresh();
+		UnityEngine.Random.InitState(7);
+		var root = new GameObject("Scene");
+		root.SetActive(false);
+		var s = new Stage { scene = Scene.Add<MainScene>("MainScene", root.transform) };
+		s.ui = Scene.Add<UIRootView>("UIRoot", root.transform);
+		s.ui.Identifier = "UIRoot";
+		s.ui._ScreensSceneFirst = true;
+		s.tryAgain = Screen<TryAgainScreenAView>("TryAgainScreen", s.ui.transform);
+		s.message = s.tryAgain.messageText = Scene.Add<Text>("Message", s.tryAgain.transform);
+		s.tryAgainButton = Scene.Add<Button>("TryAgain", s.tryAgain.transform);
+		s.tryAgainButton.onClick.AddListener(() => s.tryAgain.ExecuteDoAction("TryAgain"));
+		Screen<InGameScreenView>("SceneSelectScreen", s.ui.transform);
+		s.menuButton = Scene.Add<MenuButtonView>("MenuButton", root.transform);
+		s.menuButton.Identifier = "SceneSelectScreen";
+		s.menuButton._CanTurnPages = true;
+		var pageRoot = new GameObject("Page");
+		pageRoot.transform.SetParent(root.transform, false);
+		page(pageRoot.transform);
+		root.SetActive(true);
+		PlayerLoop.Step(0.02f);
+		PlayerLoop.Step(0.02f);
+		PageEvents.instance.pageStart.OnNext(System.Reactive.Unit.Default);
+		return s;
+	}
+
+	static T Screen<T>(string name, Transform parent) where T : Component
+	{
+		var screen = Scene.Add<T>(name, parent);
+		screen.gameObject.AddComponent<RectTransform>();
+		screen.gameObject.AddComponent<CanvasGroup>();
+		return screen;
+	}
+
+	// An After Effects clip played as an element: frames/10 seconds long.
+	static AfterEffectElement Anim(string name, Transform parent, int frames = 10)
+	{
+		var clip = Scene.Add<AfterEffectAnimation>(name, parent);
+		clip.totalFrames = frames;
+		clip.frameRate = 10;
+		return clip.gameObject.AddComponent<AfterEffectElement>();
+	}
+
+	static void Run(float seconds) => PlayerLoop.Run(seconds, 0.1f);
+
+	[Fact]
+	public void FindTheCats_TappedCatsWalkAndAreFound_AllFoundSingAndWin_TryAgainResetsThem()
+	{
+		var cats = new List<CatView>();
+		var s = Build(page =>
+		{
+			var master = Scene.Add<MasterCatView>("MasterCat", page);
+			master._CatSceneFirst = true;
+			for (int i = 0; i < 2; i++)
+			{
+				var cat = Scene.Add<CatView>("Cat" + i, master.transform);
+				cat.gameObject.AddComponent<BoxCollider2D>();
+				cat.walkAnim = Anim("Walk" + i, cat.transform);
+				cat.singAnim = Anim("Sing" + i, cat.transform, 30);
+				cats.Add(cat);
+			}
+		});
+		var masterCat = s.scene.MasterCat;
+		Assert.Equal(cats.Select(c => c.Cat), masterCat.Cat);
+		for (int round = 1; round <= 2; round++)
+		{
+			Assert.IsType<Playing>(masterCat.gameState);
+			cats[0].SendMessage("OnMouseDown");
+			Assert.IsType<Walk>(cats[0].Cat.State);
+			Assert.True(cats[0].walkAnim.isPlaying);
+			Run(0.5f);
+			if (round == 2)
+			{
+				s.OpenMenu();
+				Assert.True(s.scene.UIRoot.MenuOpen);
+				Assert.IsType<MenuOpen>(masterCat.gameState);
+				s.ui.ExecuteHideMenu();
+			}
+			Run(1f);
+			Assert.True(cats[0].Cat.played);
+			Assert.False(cats[1].Cat.played);
+			cats[1].SendMessage("OnMouseDown");
+			Run(1.5f);
+			Assert.All(cats, c => { Assert.IsType<Sing>(c.Cat.State); Assert.True(c.singAnim.isPlaying); });
+			Assert.False(s.TryAgainShown);
+			Run(2f);
+			Assert.True(s.TryAgainShown);
+			if (round == 1) Assert.IsType<Win>(masterCat.gameState);
+
+			s.TapTryAgain();
+			Assert.False(s.TryAgainShown);
+			Assert.All(cats, c => { Assert.IsType<Idle>(c.Cat.State); Assert.False(c.Cat.played); });
+			if (round == 1) Assert.IsType<Playing>(masterCat.gameState);
+		}
+	}
+
+	[Fact]
+	public void ADayWithTheCat_TappedItemsPressAndPlay_AllPressedWin_TryAgainUnpresses()
+	{
+		var items = new List<CatDayMenuItemView>();
+		var s = Build(page =>
+		{
+			var day = Scene.Add<CatDayRootView>("CatDay", page);
+			day._MenuItemsSceneFirst = true;
+			foreach (var name in new[] { "Breakfast", "Walk", "Sleep" })
+			{
+				var item = Scene.Add<CatDayMenuItemView>(name, day.transform);
+				item.gameObject.AddComponent<SpriteRenderer>();
+				item.gameObject.AddComponent<BoxCollider2D>();
+				item.animation = Anim(name + "Anim", item.transform);
+				item.idleAnim = Anim(name + "Idle", item.transform, 30);
+				item.pressedCollor = Color.gray;
+				items.Add(item);
+			}
+		});
+		Assert.Equal(3, s.scene.CatDayRoot.MenuItems.Count);
+		for (int round = 1; round <= 2; round++)
+		{
+			foreach (var item in items)
+			{
+				Assert.False(s.TryAgainShown);
+				item.SendMessage("OnMouseDown");
+				Assert.True(item.CatDayMenuItem.Pressed);
+				Assert.False(item.GetComponent<BoxCollider2D>().enabled);
+				Assert.Equal(Color.gray, item.GetComponent<SpriteRenderer>().color);
+				Assert.True(item.animation.isPlaying);
+				if (round == 2 && item == items[0])
+				{
+					s.OpenMenu();
+					Assert.True(s.scene.UIRoot.MenuOpen);
+					s.ui.ExecuteHideMenu();
+				}
+				Run(1.2f);
+				Assert.True(item.idleAnim.isPlaying);
+			}
+			Assert.True(s.TryAgainShown);
+			Assert.Equal("Spent a day with the cat!", s.message.text);
+
+			s.TapTryAgain();
+			Assert.False(s.TryAgainShown);
+			Assert.All(items, i => { Assert.False(i.CatDayMenuItem.Pressed); Assert.True(i.GetComponent<BoxCollider2D>().enabled); });
+		}
+	}
+}
