@@ -171,4 +171,99 @@ public class CatGamesTests
 			Assert.All(items, i => { Assert.False(i.CatDayMenuItem.Pressed); Assert.True(i.GetComponent<BoxCollider2D>().enabled); });
 		}
 	}
+
+	[Fact]
+	public void JumpingCat_ClickJumpsGatherablesScoreInstaKillTakesALife_NoLivesLeftShowsTheScore_TryAgainRestarts()
+	{
+		JumpCatView cat = null;
+		CameraFollowView cam = null;
+		GatherableView fish = null;
+		Collider2D ground = null, pit = null;
+		var bar = new List<GameObject>();
+		var s = Build(page =>
+		{
+			var root = Scene.Add<JumpCatRootView>("JumpCatRoot", page);
+			root.Identifier = "GCRoot";
+			root._Lives = 3;
+			root._GatherablesSceneFirst = true;
+			cat = Scene.Add<JumpCatView>("Cat", root.transform);
+			cat.Identifier = "Player";
+			cat._Speed = 5;
+			cat.gameObject.AddComponent<Rigidbody2D>();
+			cat.gameObject.AddComponent<BoxCollider2D>();
+			cam = Scene.Add<CameraFollowView>("Camera", cat.transform);
+			cam.target = cat.gameObject;
+			cam._Dampening = 10;
+			fish = Scene.Add<GatherableView>("Fish", root.transform);
+			fish._scoreValue = 10;
+			fish.gameObject.AddComponent<BoxCollider2D>();
+			ground = Scene.Add<BoxCollider2D>("Ground", page);
+			ground.gameObject.AddComponent<Ground>();
+			pit = Scene.Add<BoxCollider2D>("Pit", page);
+			pit.isTrigger = true;
+			pit.gameObject.AddComponent<InstaKill>();
+			var lives = Scene.Add<JumpCatLivesView>("Lives", page);
+			lives._Lives = 3;
+			for (int i = 0; i < 3; i++) bar.Add(new GameObject("Life" + i));
+			lives.barList = bar;
+		});
+		var game = s.scene.JumpCatRoot;
+		var player = cat.JumpCat;
+		var body = cat.GetComponent<Rigidbody2D>();
+		Assert.Same(player, game.Player);
+		Assert.Same(player, s.scene.CameraFollow.FollowTarget);
+		Assert.Same(cat.transform.parent.parent, cam.transform.parent);
+		for (int round = 1; round <= 2; round++)
+		{
+			for (int life = 3; life > 0; life--)
+			{
+				Assert.Equal(life, game.Lives);
+				Assert.Equal(life, bar.Count(b => b.activeSelf));
+				Assert.IsType<CatStationary>(player.ActionState);
+				Input.SetMouseButton(0, true);
+				PlayerLoop.Step(0.1f);
+				Input.SetMouseButton(0, false);
+				Assert.IsType<InAir>(player.ActionState);
+				Assert.True(body.velocity.y > 0);
+				cat.SendMessage("OnCollisionEnter2D", new Collision2D(ground));
+				Assert.IsType<Running>(player.ActionState);
+				PlayerLoop.Step(0.1f);
+				Assert.True(body.velocity.x > 0);
+				if (life == 3)
+				{
+					cat.SendMessage("OnCollisionEnter2D", new Collision2D(fish.GetComponent<Collider2D>()));
+					Assert.Equal(10, game.Score);
+					Assert.False(fish.gameObject.activeSelf);
+				}
+				if (round == 2 && life == 2)
+				{
+					s.OpenMenu();
+					Assert.True(s.scene.UIRoot.MenuOpen);
+					s.ui.ExecuteHideMenu();
+					Assert.IsType<Running>(player.ActionState);
+				}
+				// The cat runs on; the camera follows it.
+				cat.transform.position = new Vector3(4, 1, 0);
+				Run(1f);
+				Assert.True(Vector3.Distance(cam.transform.position, cat.transform.position) < 1f);
+				cat.SendMessage("OnTriggerEnter2D", pit);
+				Assert.IsType<Dead>(player.ActionState);
+				Assert.Equal(life - 1, game.Lives);
+				var camAt = cam.transform.position;
+				Run(1f);
+				Assert.Equal(camAt, cam.transform.position);
+				Run(1.2f);
+				Assert.Equal(life > 1, !s.TryAgainShown);
+				if (life > 1) Assert.Equal(Vector3.zero, cat.transform.position);
+			}
+			Assert.Equal("Better Luck next Time! Score: 10", s.message.text);
+			Assert.IsType<Dead>(player.ActionState);
+
+			s.TapTryAgain();
+			Assert.False(s.TryAgainShown);
+			Assert.Equal(0, game.Score);
+			Assert.True(fish.gameObject.activeSelf);
+			Assert.Equal(Vector3.zero, cat.transform.position);
+		}
+	}
 }

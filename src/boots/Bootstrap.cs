@@ -203,7 +203,9 @@ public class JumpCatRootController : JumpCatRootControllerBase
         foreach(var g in jumpCatRoot.collected){
             ExecuteCommand(g.Reset);
         }
-        ExecuteCommand(UIRoot.HideMenu);
+        jumpCatRoot.Lives = 3;
+        jumpCatRoot.Score = 0;
+        ExecuteCommand(jumpCatRoot.Restart);
     }
  
     private void BindPlayer(JumpCatRootViewModel jumpCatRoot, JumpCatViewModel player){
