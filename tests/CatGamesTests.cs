@@ -266,4 +266,166 @@ public class CatGamesTests
 			Assert.Equal(Vector3.zero, cat.transform.position);
 		}
 	}
+
+	// The catch-the-rabbits page: the field (a rabbit, or hog, prefab and two holes) and the bubbles bar.
+	static Stage RabbitField(List<GameObject> bar, bool hog = false)
+	{
+		return Build(page =>
+		{
+			var prefab = new GameObject("Rabbit");
+			prefab.SetActive(false);
+			var rabbit = prefab.AddComponent<CatchableView>();
+			rabbit._IsHog = hog;
+			prefab.AddComponent<BoxCollider2D>();
+			rabbit.moveToGeo = new GameObject("Target").transform;
+			rabbit.moveToGeo.SetParent(prefab.transform, false);
+			rabbit.moveToGeo.localPosition = new Vector3(-3, 0, 0);
+			var run = Anim("Run", prefab.transform);
+			run.loop = true;
+			rabbit.runAnim = run;
+			rabbit.bubbleAnim = Anim("Bubble", prefab.transform);
+			Resources.Register("Rabbit", prefab);
+			var field = Scene.Add<CatchRabbitsView>("Field", page);
+			field.Identifier = "GRoot";
+			field._Bubbles = 7;
+			field._SpeedOfNextSpawn = 0.25f;
+			field._SpawnPointsSceneFirst = true;
+			field.prefabList.Add(prefab);
+			foreach (var x in new[] { -5, 5 })
+			{
+				var hole = Scene.Add<CatchableSpawnPointView>("Hole", field.transform);
+				hole.transform.position = new Vector3(x, 0, 0);
+				hole._SendDirection = x < 0 ? RunDirection.Right : RunDirection.Left;
+			}
+			var bubbles = Scene.Add<BaseImageBar>("Bubbles", page);
+			bubbles._BindCaught = false;
+			for (int i = 0; i < 7; i++) bar.Add(new GameObject("Bubble" + i));
+			bubbles.barImages = bar;
+		});
+	}
+
+	static IEnumerable<CatchableView> Running() =>
+		UnityEngine.Object.FindObjectsOfType<CatchableView>().Where(r => r.GetComponent<BoxCollider2D>().enabled);
+
+	[Fact]
+	public void CatchTheRabbits_RabbitsSpawnAndRun_TapsCatchThem_EnoughCaughtWins_TooManyEscapedLoses_TryAgainPlaysOn()
+	{
+		var bar = new List<GameObject>();
+		var s = RabbitField(bar);
+		var game = s.scene.CatchRabbits;
+		var holes = new HashSet<float>();
+		game.Rabbits.CollectionChanged += a => { if (a.NewItems != null) foreach (CatchableViewModel r in a.NewItems) holes.Add(r.position.x); };
+		Run(0.5f);
+		for (int round = 1; round <= 2; round++)
+		{
+			Assert.Equal(7, bar.Count(b => b.activeSelf));
+			string message;
+			if (round == 1)
+			{
+				// Every rabbit is tapped as it comes out: the fifth caught wins.
+				for (int i = 0; i < 10 && game.Caught < 5; i++)
+				{
+					Run(1f);
+					var rabbit = Assert.Single(Running());
+					rabbit.SendMessage("OnMouseDown");
+				}
+				Assert.Equal(5, game.Caught);
+				Assert.Equal(2, bar.Count(b => b.activeSelf));
+				message = "You Win!";
+			}
+			else
+			{
+				// Nothing is tapped: the rabbits run off, and the fifth to escape loses the round.
+				Run(1f);
+				Assert.Single(Running());
+				s.OpenMenu();
+				Assert.True(s.scene.UIRoot.MenuOpen);
+				s.ui.ExecuteHideMenu();
+				Run(12f);
+				Assert.Equal(5, game.RabbitsSeen);
+				message = "You missed too many rabbits";
+			}
+			Assert.Empty(game.Rabbits);
+			Assert.Empty(Running());
+			Assert.False(s.TryAgainShown);
+			Run(17f);
+			Assert.True(s.TryAgainShown);
+			Assert.Equal(message, s.message.text);
+
+			s.TapTryAgain();
+			Assert.False(s.TryAgainShown);
+			Assert.Equal(new[] { 0, 7, 0 }, new[] { game.Caught, game.Bubbles, game.RabbitsSeen });
+			Assert.IsType<Playing>(game.State);
+		}
+		Assert.Equal(new[] { -5f, 5f }, holes.OrderBy(x => x));
+	}
+
+	[Fact]
+	public void CatchTheRabbits_EveryTapCostsABubble_HogsNeitherCountCaughtNorEscaped_NoBubblesLeftLoses()
+	{
+		var bar = new List<GameObject>();
+		var s = RabbitField(bar, hog: true);
+		var game = s.scene.CatchRabbits;
+		Run(0.5f);
+		for (int i = 0; i < 12 && game.Bubbles > 0; i++)
+		{
+			Run(1f);
+			Running().First().SendMessage("OnMouseDown");
+		}
+		Assert.Equal(new[] { 0, 0, 0 }, new[] { game.Caught, game.Bubbles, game.RabbitsSeen });
+		Assert.Equal(0, bar.Count(b => b.activeSelf));
+		Assert.IsType<Louse>(game.State);
+		Run(17f);
+		Assert.Equal("You used all your bubbles", s.message.text);
+	}
+
+	// The clothing views do nothing of their own on a state change yet: these record what they are told.
+	sealed class ToldMenu : ClothingMenuControlView
+	{
+		public readonly List<string> told = new List<string>();
+		public override void StateChanged(Invert.StateMachine.State value) { base.StateChanged(value); told.Add(value.Name); }
+	}
+
+	sealed class ToldPair : ClothingActivationPairView
+	{
+		public readonly List<string> told = new List<string>();
+		public override void StateChanged(Invert.StateMachine.State value) { base.StateChanged(value); told.Add(value.Name); }
+	}
+
+	[Fact]
+	public void ClothingMenu_CategoryButtonsOpenACategoryAndBackCloses_ToggleFlipsAPair_TheViewsAreTold()
+	{
+		ToldMenu menu = null;
+		ToldPair pair = null;
+		var buttons = new Dictionary<string, Button>();
+		var s = Build(page =>
+		{
+			menu = Scene.Add<ToldMenu>("ClothingMenu", page);
+			pair = Scene.Add<ToldPair>("Hat", page);
+			foreach (var (name, tap) in new (string, UnityEngine.Events.UnityAction)[] { ("Head", menu.ExecuteHead), ("Chest", menu.ExecuteChest),
+				("Legs", menu.ExecuteLegs), ("Feet", menu.ExecuteFeet), ("Back", menu.ExecuteBack), ("Toggle", pair.ExecuteToggle) })
+				(buttons[name] = Scene.Add<Button>(name, menu.transform)).onClick.AddListener(tap);
+		});
+		void Tap(string name) => buttons[name].onClick.Invoke();
+		Assert.Same(s.scene.ClothingMenuControl, menu.ClothingMenuControl);
+		foreach (var category in new[] { "Head", "Chest", "Legs", "Feet" })
+		{
+			Tap(category);
+			Tap(category == "Head" ? "Feet" : "Head");
+			Assert.Equal(category, menu.ClothingMenuControl.State.Name);
+			if (category == "Legs")
+			{
+				s.OpenMenu();
+				Assert.True(s.scene.UIRoot.MenuOpen);
+				s.ui.ExecuteHideMenu();
+			}
+			Tap("Back");
+			Assert.IsType<Root>(menu.ClothingMenuControl.State);
+		}
+		Tap("Toggle");
+		Assert.IsType<Tails>(pair.ClothingActivationPair.State);
+		Tap("Toggle");
+		Assert.Equal(new[] { "Root", "Head", "Root", "Chest", "Root", "Legs", "Root", "Feet", "Root" }, menu.told);
+		Assert.Equal(new[] { "Heads", "Tails", "Heads" }, pair.told);
+	}
 }

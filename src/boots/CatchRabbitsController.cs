@@ -25,7 +25,7 @@ namespace boots{
             UIRoot.MenuOpenProperty.Subscribe(p => {
                 foreach (var r in catchRabbits.Rabbits)
                     r.GamePaused = p;
-                if(p)
+                if(!p)
                     SetupSpawnCycle(catchRabbits);
                 else
                     garbage.Dispose();

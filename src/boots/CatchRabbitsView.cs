@@ -50,9 +50,8 @@ namespace boots
             spawnPnt.Spawn.Execute(vm);
             CatchRabbits.Rabbits.Add(vm);
 
-            // The next spawn point is random, and Random.Range on ints excludes its upper bound,
-            // so the last point is never chosen; with one point the result is always 0.
-            spawnIdx = Random.Range(0, CatchRabbits.SpawnPoints.Count - 1);
+            // The next spawn point is random: the int Random.Range leaves out its upper bound.
+            spawnIdx = Random.Range(0, CatchRabbits.SpawnPoints.Count);
         }
 
     }
