@@ -7,8 +7,8 @@ using System;
 
 public class CrossConnect : ObservableMonoBehaviour
 {
-	public const string _promoList = "https://promote-ellemex.example/get_promo_list/";
-	public const string _promoImgs = "https://promote-ellemex.example/img/";
+	public static string _promoList = "https://promote-ellemex.example/get_promo_list/";
+	public static string _promoImgs = "https://promote-ellemex.example/img/";
 	public const string _downAtLeastOnce = "download atleast once";
 	public const string _rawJson		 = "rawJsonFromServer";
 		

@@ -145,7 +145,7 @@ public class PromoData
 		{
 			return;
 		}
-		DownloadImg.GetWWW("https://promote-ellemex.example/img/"+sys_name).Subscribe(
+		DownloadImg.GetWWW(CrossConnect._promoImgs+sys_name).Subscribe(
 		x =>
 		{
 			GenSprite(x);

@@ -73,7 +73,7 @@ public class InfoDisplay : MonoBehaviour {
 		evt.dataUpdate.Subscribe(dat=>{
 			// Only English uses the plain title; every other language falls back to the ruTitle
 			// field.
-			if(language == Lang.en){
+			if(language == Lang.English){
 				titleBox.text = dat.tale.title;
 			}else{
 				titleBox.text = dat.tale.ruTitle;

@@ -27,7 +27,7 @@ namespace king{
 			return System.IO.File.Exists( ImgPath( sys_name ) );
 		}
 		static void DLImg(string sys_name, int version, Action<Sprite> cb){
-			var url = "https://promote.example/img/" + sys_name;
+			var url = JsonPersistance._promoImgs + sys_name;
 			DownloadImg.GetWWW(url).Subscribe(x => {
 							
 				cb.Invoke(GenSprite(x));

@@ -16,8 +16,8 @@ namespace king{
 	}
 
 	public static class JsonPersistance{
-		public const string _promoList = "https://promote.example/get_promo_list/";
-		public const string _promoImgs = "https://promote.example/img/";
+		public static string _promoList = "https://promote.example/get_promo_list/";
+		public static string _promoImgs = "https://promote.example/img/";
 		public const string _downAtLeastOnce = "download atleast once";
 		public const string _rawJson = "rawJsonFromServer";
 		public static void BeginJsonDownload(Action<List<TaleData>> cb){
