@@ -162,6 +162,7 @@ public class PromoData
 	void SaveImg()
 	{
 		var path = ImgPath();
+		File.WriteAllBytes(path, img.EncodeToPNG());
 	}
 
 	void LoadImg()

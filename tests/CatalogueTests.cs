@@ -134,8 +134,8 @@ public class CatalogueTests : IDisposable
 
 		public KingScene()
 		{
-			var crossData = Catalogue(Tales);
 			Png(Path.Combine(Img, "robin_hood"), 3);
+			var crossData = Catalogue(Tales);
 			var canvas = new GameObject("Canvas");
 			canvas.SetActive(false);
 			change = Scene.Add<ScreenChange>("Screens", canvas.transform);
@@ -166,6 +166,7 @@ public class CatalogueTests : IDisposable
 			tiles.prefabToSapwn = tile;
 			tiles.crossData = crossData;
 			tiles.screenChange = change;
+			change.spawnTales = tiles;
 			var row = Scene.Add<SnapPosition>("Row", tiles.transform);
 			row.space = 300;
 			row.sound = click;
@@ -197,12 +198,15 @@ public class CatalogueTests : IDisposable
 			values.crossData = crossData;
 			values.screenChange = change;
 			values.sound = click;
+			change.spawnValues = values;
 
 			about = roots["Info"].gameObject.AddComponent<InfoPageSet>();
 			about.engTitle = "About"; about.rusTitle = "О книге";
 			about.engInfo = "Tales of kingdoms"; about.rusInfo = "Сказки королевств";
 			about.title = Scene.Add<TextMeshProUGUI>("AboutTitle", about.transform);
-			about.textBody = Scene.Add<TextBox>("AboutBody", about.transform).gameObject.AddComponent<TextBoxController>();
+			var body = Scene.Add<TextBox>("AboutBody", about.transform);
+			body.styleCollection = vt.mainCol;
+			about.textBody = body.gameObject.AddComponent<TextBoxController>();
 
 			canvas.SetActive(true);
 			PlayerLoop.Step(0.1f);

@@ -326,13 +326,14 @@ namespace king
 
 		public void LoadImages()
 		{
-			foreach (var pi in persistedImages)
+			foreach (var tale in taleList)
 			{
 				// The image arrives by callback, possibly after BuildCompleTaleList has already
-				// run, so dComplete can hold the older sprite.
-				ImagePersitance.GetImg(pi.sys_name, ImagePersitance.SavedVer(pi.sys_name), spr=>
+				// run, so dComplete is built again with it.
+				ImagePersitance.GetImg(tale.sys_name, tale.imgVer, spr=>
 				                       {
-					UpdateImage(pi.sys_name, spr);
+					UpdateImage(tale.sys_name, spr);
+					BuildCompleTaleList();
 				});
 			}
 		}
