@@ -89,16 +89,15 @@ public class AnalyticsEvents
 		
 		instance.tirggersInScene = triggersInScene;
 
-		// Only the first interaction after NarrationStopped counts as "pre"; the flag is cleared
-		// after every interaction.
+		// Interactions after NarrationStopped count as "post", the ones before it as "pre"; the
+		// flag is cleared with the counters on the next page turn.
 		if(instance.narrationStopped)
 		{
-			instance.totalPreNarrationInterractions++;
+			instance.totalPostNarrationInterractions++;
 		}else
 		{
-			instance.totalPostNarrationInterractions++;
+			instance.totalPreNarrationInterractions++;
 		}
-		instance.narrationStopped = false;
 	}
 
 
@@ -159,6 +158,7 @@ public class AnalyticsEvents
 		instance.totalPlays = 0;
 		instance.totalPreNarrationInterractions = 0;
 		instance.totalPostNarrationInterractions = 0;
+		instance.narrationStopped = false;
 	}
 
 

@@ -8,6 +8,6 @@ public class FakeStartEvent : MonoBehaviour {
 		// Raises page start on both event systems so listeners of either one begin.
 		Events.instance.Raise(new PageStartEvent());
 
-		PageEvents.instance.pageStart.OnNext(new UniRx.Unit());
+		PageEvents.instance.pageStart.OnNext(new Unit());
 	}
 }

@@ -148,13 +148,13 @@ public class GAnalyticsController : MonoBehaviour {
     }
     string _pageName = string.Empty;
     /// <summary>
-    /// A story page counts as finished when the cached narration length is greater than the time
-    /// spent on the page.
+    /// A story page counts as finished when the time spent on the page reaches the cached narration
+    /// length.
     /// </summary>
     void SendStory(float time)
     {
         string word = "not finished";
-        if (narrationLenght > time)
+        if (time >= narrationLenght)
             word = "finished";
         api.Design.NewEvent("pageType:story:" + word + ":" + _pageName);
         Debug.Log("pageType:story:" + word + ":" + _pageName);

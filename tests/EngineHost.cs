@@ -9,7 +9,7 @@ static class Scene
 		PlayerPrefs.path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-prefs.json");
 		PlayerPrefs.DeleteAll();
 		// The game's event hubs live as long as the game does; a fresh world starts them anew.
-		foreach (var hub in new[] { typeof(PageEvents), typeof(MenuEvents), typeof(LanguageEvents), typeof(SoundEvents), typeof(Events) })
+		foreach (var hub in new[] { typeof(PageEvents), typeof(MenuEvents), typeof(LanguageEvents), typeof(SoundEvents), typeof(Events), typeof(AnalyticsEvents) })
 			hub.GetField("_inst", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
 	}
 

@@ -22,22 +22,22 @@ namespace analytics {
             // Repeats of the page being viewed are dropped, so only real changes are reported.
             var pageChanges = PageEvents.instance.currentPage.Where(FuncFilterDuplicates);
             pageChanges.Subscribe((pageName) => {
-                if (pageViewing == string.Empty)
-                    pageViewing = pageName;
                 // Changes arriving within a tenth of a second are ignored, and pageViewing stays
                 // on the old page.
-                if (time < 0.1)
+                if (time < 0.1 && pageViewing != string.Empty)
                     return;
                 string type = "story";
                 if (gameList.Contains(pageViewing))
                     type = "game";
-                // The page being left is reported, with the time accumulated on it.
+                // The page being left is reported, with the time accumulated on it; the first page
+                // shown leaves none.
+                if (pageViewing != string.Empty)
                 AnalyticsEvents.PageTurn(pageViewing,
                     System.Enum.GetName(typeof(boots.Lang), usedLang),
                     time, type);
                 time = 0;
                 pageViewing = pageName;
-                pageType = type;
+                pageType = gameList.Contains(pageName) ? "game" : "story";
             });
 
             LanguageEvents.instance.usingLang.Subscribe(lang =>
