@@ -81,10 +81,10 @@ namespace UniRx
 
 	public class ObservableMonoBehaviour : MonoBehaviour
 	{
-		readonly System.Reactive.Subjects.Subject<System.Reactive.Unit> update = new System.Reactive.Subjects.Subject<System.Reactive.Unit>();
+		readonly System.Reactive.Subjects.Subject<Unit> update = new System.Reactive.Subjects.Subject<Unit>();
 		public virtual void Awake() { }
-		public virtual void Update() => update.OnNext(System.Reactive.Unit.Default);
-		public IObservable<System.Reactive.Unit> UpdateAsObservable() => update;
+		public virtual void Update() => update.OnNext(Unit.Default);
+		public IObservable<Unit> UpdateAsObservable() => update;
 	}
 
 	class CoroutineHost : MonoBehaviour
@@ -109,4 +109,17 @@ public static class UniRxSubscribeExtensions
 		System.ObservableExtensions.Subscribe(source, onNext, onCompleted);
 	public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted) =>
 		System.ObservableExtensions.Subscribe(source, onNext, onError, onCompleted);
+}
+
+namespace UniRx
+{
+	/// <summary>UniRx's Unit: the one value of a signal that carries nothing.</summary>
+	public struct Unit : IEquatable<Unit>
+	{
+		public static readonly Unit Default = new Unit();
+		public bool Equals(Unit other) => true;
+		public override bool Equals(object obj) => obj is Unit;
+		public override int GetHashCode() => 0;
+		public override string ToString() => "()";
+	}
 }
