@@ -70,4 +70,37 @@ public class AnalyticsTests
 			"APPVIEW Barrels", "EVENT Language/Using Language/English" },
 			GoogleAnalytics.Client.SentHits.Select(h => h.HitType + " " + (h.ScreenName ?? h.EventCategory + "/" + h.EventAction + "/" + h.EventLabel)));
 	}
+	[Fact]
+	public void ShareLogsInFirstThenPostsInTheReadersLanguageAndInstallAndBuyReachTheirServices()
+	{
+		Scene.Fresh();
+		LanguageEvents.instance.usingLang.OnNext(Lang.Russian);
+		var shareButton = Scene.Add<UnityEngine.UI.Button>("Share");
+		var share = shareButton.gameObject.AddComponent<FBShare>();
+		share.FeedLink = "http://127.0.0.1/book"; share.FeedPicture = "http://127.0.0.1/book.png";
+		shareButton.onClick.AddListener(share.ShareIt);
+		Scene.Add<FBInstall>("Install");
+		var buyButton = Scene.Add<UnityEngine.UI.Button>("Buy");
+		buyButton.onClick.AddListener(buyButton.gameObject.AddComponent<FBBuy>().Buy);
+		int shares = 0, calls = Application.externalCalls.Count;
+		AnalyticsEvents.instance.fbShare.Subscribe(_ => shares++);
+		PlayerLoop.Step(0.1f);
+		Assert.True(shareButton.interactable);
+		Assert.Equal(1, FB.AppActivations);
+
+		shareButton.onClick.Invoke();
+		Assert.Empty(FB.Feeds);
+		FB.TestAcceptLogin();
+		shareButton.onClick.Invoke();
+		LanguageEvents.instance.usingLang.OnNext(Lang.English);
+		shareButton.onClick.Invoke();
+		Assert.Equal(new[] { share.rFeedLinkName, share.FeedLinkName }, FB.Feeds.Select(f => f.LinkName));
+		Assert.Equal(new[] { share.rFeedLinkDescription, share.FeedLinkDescription }, FB.Feeds.Select(f => f.LinkDescription));
+		Assert.All(FB.Feeds, f => Assert.Equal("http://127.0.0.1/book", f.Link));
+		Assert.Equal(new[] { "public_profile,email,user_friends", "public_profile,email,user_friends" }, FB.LoginScopes);
+		Assert.Equal(2, shares);
+
+		buyButton.onClick.Invoke();
+		Assert.Equal(new[] { "purchaseApp" }, Application.externalCalls.Skip(calls));
+	}
 }
