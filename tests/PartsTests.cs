@@ -174,6 +174,10 @@ public class PartsTests
 		load.end = new GameObject("End").transform;
 		load.end.localPosition = new Vector3(100, 0, 0);
 		screen.AddComponent<TextMeshBuild>();
+		screen.AddComponent<FakeStartEvent>();
+		int starts = 0;
+		PageEvents.instance.pageStart.Subscribe(_ => starts++);
+		Events.instance.AddListener<PageStartEvent>(_ => starts++);
 		screen.SetActive(true);
 		var pageLoader = new GameObject("PageLoader");
 		pageLoader.SetActive(false);
@@ -190,6 +194,42 @@ public class PartsTests
 		Assert.Equal(100f, load.img.localPosition.x, 2);
 		Assert.Equal(new[] { "Page2", "MainMenu" }, Application.loadedLevels.Skip(loadedBefore).Where(l => l == "Page2" || l == "MainMenu"));
 		Assert.Equal(3, Application.loadedLevels.Count - loadedBefore);
+		Assert.Equal(2, starts);
+	}
+
+	[Fact]
+	public void TickingTakeShotWritesTheCurrentPageAndLanguageScreenshot()
+	{
+		Scene.Fresh();
+		var shot = Scene.Add<TakeScreenshot>("Camera");
+		shot.forPlatform = "ipad"; shot.sizeScale = 2;
+		PlayerLoop.Step(0.1f);
+		LanguageEvents.instance.usingLang.OnNext(boots.Lang.Russian);
+		PageEvents.instance.currentPage.OnNext("Barrels");
+		shot.takeShot = true;
+		PlayerLoop.Step(0.1f);
+		PlayerLoop.Step(0.1f);
+		var png = new Texture2D(2, 2);
+		Assert.True(png.LoadImage(System.IO.File.ReadAllBytes("ipadBarrelsRussian.png")));
+		System.IO.File.Delete("ipadBarrelsRussian.png");
+		Assert.Equal((Screen.width * 2, Screen.height * 2), (png.width, png.height));
+		Assert.False(shot.takeShot);
+	}
+
+	[Fact]
+	public void ObjectsGoOnAForwardOrBackPressAndWhenTheUploadScreenShows()
+	{
+		Scene.Fresh();
+		var hint = Scene.Add<DestroyOnPageTurn>("SwipeHint");
+		var spinner = Scene.Add<DestroyOnUplaoding>("Spinner");
+		PlayerLoop.Step(0.1f);
+		PreClickEvent.buttonHit.OnNext(UniRx.Unit.Default);
+		PlayerLoop.Step(0.1f);
+		Assert.False(hint.gameObject);
+		Assert.True(spinner.gameObject);
+		PageEvents.instance.uploadingShow.OnNext(UniRx.Unit.Default);
+		PlayerLoop.Step(0.1f);
+		Assert.False(spinner.gameObject);
 	}
 
 	class Receiver : MonoBehaviour
