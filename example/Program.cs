@@ -12,7 +12,7 @@ static class Program
 		string[] pages = { "Title", "Meadow", "Castle" };
 		foreach (var page in pages) MainSceneObjects.Page(page);
 		var scene = MainSceneObjects.Build(pages);
-		PlayerLoop.Run(2f);
+		PlayerLoop.Run(3f);
 		System.Console.WriteLine("--- tap on Forward");
 		scene.forward.SendMessage("OnMouseDown");
 		PlayerLoop.Run(4f);

@@ -105,8 +105,6 @@ namespace boots {
 			if (btn == null) {
 				return;
 			}
-			// The click is wired twice, through the observable and through AddListener.
-			btn.onClick.AsObservable().Subscribe(_ => TryDoTransition());
 			btn.onClick.AddListener(TryDoTransition);
 			Events.instance.AddListener<FullVersionPurchasedEvent>(OnFullVersionPurchased);
 		}

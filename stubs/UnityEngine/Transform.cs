@@ -95,8 +95,8 @@ namespace UnityEngine
 			if (this is RectTransform r) return r;
 			r = new RectTransform { localPosition = localPosition, localRotation = localRotation, localScale = localScale };
 			r.go = go; go.components[0] = r;
-			r.SetParentInternal(_parent); _parent?.children.Remove(this);
-			if (r._parent != null) { r._parent.children.Remove(r); r._parent.children.Insert(0, r); }
+			r._parent = _parent;
+			if (_parent != null) _parent.children[_parent.children.IndexOf(this)] = r;
 			foreach (var c in children.ToList()) c.SetParentInternal(r);
 			destroyed = true;
 			return r;
