@@ -19,9 +19,12 @@ public class MainSceneObjects
 	public MenuButtonView menu;
 	public readonly List<TransitionTilesView> tiles = new List<TransitionTilesView>();
 	public LanguageScreenView language;
+	public Button english, russian;
+	public EnableOnLangView flag;
 	public SoundScreenView sound;
 	public RotatePage pageTurn;
 	public PopUpManager popUps;
+	public Button noThanks, buy;
 
 	/// <summary>A page prefab: built inactive, registered where the scene-select screen loads pages from.</summary>
 	public static GameObject Page(string name)
@@ -63,10 +66,22 @@ public class MainSceneObjects
 		}
 		Screen<InGameScreenView>("MainButtons", s.uiRoot.transform);
 		s.language = Screen<LanguageScreenView>("LanguageScreen", s.uiRoot.transform);
+		s.english = Add<Button>("English", s.language.transform);
+		s.english.onClick.AddListener(s.language.IsEnglish);
+		s.russian = Add<Button>("Russian", s.language.transform);
+		s.russian.onClick.AddListener(s.language.IsRussain);
+		s.flag = Add<EnableOnLangView>("Flag", s.language.transform);
+		s.flag.eng = new GameObject("English flag");
+		s.flag.rus = new GameObject("Russian flag");
+		s.flag.eng.transform.SetParent(s.flag.transform, false);
+		s.flag.rus.transform.SetParent(s.flag.transform, false);
 		s.sound = Screen<SoundScreenView>("SoundScreen", s.uiRoot.transform);
 		s.sound.sfx = Add<Slider>("SFX", s.sound.transform);
+		s.sound.sfx.onValueChanged.AddListener(s.sound.ChangeSFX);
 		s.sound.narration = Add<Slider>("Narration", s.sound.transform);
+		s.sound.narration.onValueChanged.AddListener(s.sound.ChangeNarration);
 		s.sound.music = Add<Slider>("Music", s.sound.transform);
+		s.sound.music.onValueChanged.AddListener(s.sound.ChangeMusic);
 
 		var buttons = new GameObject("PageButtons").transform;
 		buttons.SetParent(root.transform, false);
@@ -86,6 +101,13 @@ public class MainSceneObjects
 		s.popUps.transparencyPopUp = PopUp("TransparencyPopUp", s.popUps.transform);
 		s.popUps.popUpMenuBlocker = new GameObject("PopUpMenuBlocker");
 		s.popUps.popUpMenuBlocker.transform.SetParent(s.popUps.transform, false);
+		s.buy = Add<Button>("Buy", s.popUps.purchasePopUp.transform);
+		s.buy.gameObject.AddComponent<DisableButtonOnFullVersion>();
+		s.noThanks = Add<Button>("NoThanks", s.popUps.purchasePopUp.transform);
+		var noThanks = s.noThanks.gameObject.AddComponent<NoThanksButton>();
+		noThanks.sceneSelect = s.sceneSelect;
+		noThanks.popUpToClose = s.popUps.purchasePopUp;
+		s.noThanks.onClick.AddListener(noThanks.OnButtonPress);
 
 		root.SetActive(true);
 		return s;
