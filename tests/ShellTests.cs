@@ -23,6 +23,15 @@ public class ShellTests
 
 	static string Shown() => string.Join(",", Pages.Where(p => GameObject.Find(p + "(Clone)") != null));
 
+	/// <summary>A part of a page prefab: made inside the inactive prefab, so nothing in it wakes.</summary>
+	static GameObject Part(GameObject page, string name, params System.Type[] components)
+	{
+		var part = new GameObject(name);
+		part.transform.SetParent(page.transform);
+		foreach (var c in components) part.AddComponent(c);
+		return part;
+	}
+
 	static void Tap(Component button, float seconds = 3.5f)
 	{
 		button.SendMessage(button is MenuButtonView ? "OnMouseUp" : "OnMouseDown");
@@ -106,11 +115,9 @@ public class ShellTests
 		Scene.Fresh();
 		var page = MainSceneObjects.Page("Meadow");
 		var sign = page.AddComponent<ObjectLanguageSwitch>();
-		var label = new GameObject("Label").AddComponent<EnableOnLangView>();
-		label.transform.SetParent(page.transform);
-		foreach (var o in new[] { "Hello", "Privet" }) new GameObject(o).transform.SetParent(page.transform);
-		sign.englishObject = label.eng = page.transform.Find("Hello").gameObject;
-		sign.russianObject = label.rus = page.transform.Find("Privet").gameObject;
+		var label = Part(page, "Label", typeof(EnableOnLangView)).GetComponent<EnableOnLangView>();
+		sign.englishObject = label.eng = Part(page, "Hello");
+		sign.russianObject = label.rus = Part(page, "Privet");
 		MainSceneObjects.Page("Title");
 		var scene = MainSceneObjects.Build(new[] { "Title", "Meadow" });
 		var russianThumb = scene.tiles[0].russianThumb = new Sprite { name = "TitleRu" };	// none for Meadow
@@ -134,5 +141,143 @@ public class ShellTests
 			Assert.Equal("Title", Thumb(0).sprite.name);
 			Tap(scene.forward);
 		}
+	}
+
+	[Fact]
+	public void APageStartsItsNarrationAndSoundsAtTheVolumesSetAndAutoplayTurnsAfterTheNarration()
+	{
+		Scene.Fresh();
+		var page = MainSceneObjects.Page("Meadow");
+		var narration = Part(page, "Narration", typeof(AudioSource), typeof(PlaySoundOnPageStart), typeof(DetectAudioLenght)).GetComponent<PlaySoundOnPageStart>();
+		narration.EnglishClip = AudioClip.Create("hello", 5);
+		narration.RussianClip = AudioClip.Create("privet", 6);
+		var rain = Part(page, "RainMusic", typeof(AudioSource), typeof(SoundElement), typeof(PlayElementOnPageStart));
+		rain.GetComponent<AudioSource>().clip = AudioClip.Create("rain", 30);
+		rain.GetComponent<AudioSource>().volume = 0.5f;
+		rain.GetComponent<SoundElement>().soundType = SoundType.Music;
+		foreach (var p in new[] { "Title", "Castle" }) MainSceneObjects.Page(p);
+		var scene = MainSceneObjects.Build(new[] { "Title", "Meadow", "Castle" });
+		PlayerLoop.Run(3f);
+		AudioSource Source(string name) => GameObject.Find("Meadow(Clone)/" + name).GetComponent<AudioSource>();
+
+		scene.sound.music.value = 0.5f;	// on a page with no sounds: the next page's sounds take it
+		scene.sceneSelect.ToggleAutoPlayOn(true);
+		Tap(scene.forward);
+		Assert.True(Source("Narration").isPlaying && Source("RainMusic").isPlaying);
+		Assert.Equal("hello", Source("Narration").clip.name);
+		Assert.Equal(0.25f, Source("RainMusic").volume, 3);
+		scene.sound.narration.value = 0.4f;
+		Assert.Equal(0.4f, Source("Narration").volume, 3);
+
+		PlayerLoop.Run(6f);	// the narration lasts 5 s; the page turns 3 s after it
+		Assert.Equal("Meadow", scene.sceneSelect.SceneSelectScreen.ViewingPage);
+		PlayerLoop.Run(1.2f);
+		Assert.Equal("Castle", scene.sceneSelect.SceneSelectScreen.ViewingPage);
+
+		PlayerLoop.Run(3f);
+		scene.sceneSelect.ToggleAutoPlayOn(false);
+		scene.russian.onClick.Invoke();
+		Tap(scene.back);
+		Assert.Equal("privet", Source("Narration").clip.name);
+		Assert.True(Source("Narration").isPlaying);
+		Assert.Equal(0.4f, Source("Narration").volume, 3);
+	}
+
+	[Fact]
+	public void UnpaidAPaidPageOffersThePurchaseAndTheGrantedFullVersionUnlocksIt()
+	{
+		var scene = Open("Castle");
+		var castle = scene.tiles[3];
+		var popUp = scene.popUps.purchasePopUp;
+		string Overlay(TransitionTilesView tile) => tile.transform.Find("grayPanel").GetComponent<Image>().sprite.name;
+		Assert.Equal(new[] { "frame", "filter" }, new[] { Overlay(scene.tiles[1]), Overlay(castle) });
+
+		Tap(scene.forward);
+		Tap(scene.forward, 2.2f);
+		Assert.Equal("Castle", Shown());
+		Assert.Equal(0f, popUp.alpha);
+		PlayerLoop.Run(2f);
+		Assert.Equal(1f, popUp.alpha);
+		Assert.Equal(2, starts);	// the paid page never started
+		Assert.Equal("Meadow", PlayerPrefs.GetString("SceneSelect-LastSeen"));
+		scene.noThanks.onClick.Invoke();	// no menu open: to the title page
+		PlayerLoop.Run(3f);
+		Assert.Equal(0f, popUp.alpha);
+		Assert.Equal("Title", Shown());
+
+		Tap(scene.menu, 0.1f);
+		castle.GetComponent<Button>().onClick.Invoke();
+		Assert.Equal(1f, popUp.alpha);
+		scene.noThanks.onClick.Invoke();	// a menu is open: the page stays
+		PlayerLoop.Run(3f);
+		Assert.Equal(0f, popUp.alpha);
+		Assert.Equal(3, starts);
+
+		InAppPurchaseHandler.instance.TestSetFullVersion(true);
+		Events.instance.Raise(new FullVersionPurchasedEvent());
+		Assert.Equal("frame", Overlay(castle));
+		Assert.False(scene.buy.gameObject.activeSelf);
+	}
+
+	[Fact]
+	public void ForwardTurnsTheRenderedPageOverTwoSecondsBeforeTheNextLoadsBackAndTilesDoNot()
+	{
+		var scene = Open();
+		int turned = 0;
+		Events.instance.AddListener<PageTurnedEvent>(e => turned++);
+		var turn = scene.pageTurn;
+
+		for (int round = 1; round <= 2; round++)
+		{
+			scene.forward.SendMessage("OnMouseDown");
+			PlayerLoop.Run(1f);
+			scene.forward.SendMessage("OnMouseDown");	// a tap during the turn is let go
+			Assert.Equal(round, scene.pageTurn.renderCamera.renders);
+			Assert.True(turn.IsRotating() && turn.GetComponent<MeshMorpher>().enabled && turn.GetComponent<MeshRenderer>().enabled);
+			Assert.NotEqual(Quaternion.identity, turn.transform.rotation);
+			Assert.Equal(round - 1, turned);
+			PlayerLoop.Run(1.2f);
+			Assert.False(turn.IsRotating() || turn.GetComponent<MeshRenderer>().enabled);
+			Assert.Equal(Quaternion.identity, turn.transform.rotation);
+			Assert.Equal(round, turned);
+			Assert.Equal(round == 1 ? "Meadow" : "Castle", Shown());
+			PlayerLoop.Run(1.5f);
+		}
+		Tap(scene.back);
+		scene.tiles[0].GetComponent<Button>().onClick.Invoke();
+		PlayerLoop.Run(3f);
+		Assert.Equal("Title", Shown());
+		Assert.Equal(2, turned);
+	}
+
+	[Fact]
+	public void WithGamesOffForwardAndBackSkipOneGamePage()
+	{
+		var scene = Open();
+		scene.sceneSelect.SceneSelectScreen.GamesDisabled = true;
+		scene.tiles[1].TransitionTiles.IsGame = true;	// Meadow
+		Tap(scene.forward);
+		Assert.Equal("Castle", Shown());
+		Tap(scene.back);
+		Tap(scene.back);
+		Assert.Equal("Castle", Shown());
+	}
+
+	int heard;
+	void Hear(PageStartEvent e) => heard++;
+
+	[Fact]
+	public void TheEventBusSendsEachEventToTheListenersOfItsTypeOnce()
+	{
+		Scene.Fresh();
+		Events.instance.AddListener<PageStartEvent>(Hear);
+		Events.instance.AddListener<PageStartEvent>(Hear);
+		Events.instance.AddListener<PageTurnedEvent>(e => Events.instance.RemoveListener<PageStartEvent>(Hear));
+		Events.instance.Raise(new PageStartEvent());
+		Events.instance.Raise(new FullVersionPurchasedEvent());
+		Assert.Equal(1, heard);
+		Events.instance.Raise(new PageTurnedEvent());
+		Events.instance.Raise(new PageStartEvent());
+		Assert.Equal(1, heard);
 	}
 }
