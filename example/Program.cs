@@ -1,3 +1,5 @@
+using System;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -9,13 +11,16 @@ static class Program
 {
 	static int Main()
 	{
-		string[] pages = { "Title", "Meadow", "Castle" };
-		foreach (var page in pages) MainSceneObjects.Page(page);
-		var scene = MainSceneObjects.Build(pages);
+		string[] names = { "Title", "Meadow", "Castle" };
+		foreach (var name in names) MainSceneObjects.Page(name);
+		var scene = MainSceneObjects.Build(names);
 		PlayerLoop.Run(3f);
-		System.Console.WriteLine("--- tap on Forward");
+		var pages = scene.sceneSelect.SceneSelectScreen;
+		Console.WriteLine("--- MainScene set up; menu screens: " + string.Join(", ", scene.uiRoot.UIRoot.Screens.Select(s => s.Name)) + "; page shown: " + pages.ViewingPage);
+		Console.WriteLine("--- tap on Forward");
 		scene.forward.SendMessage("OnMouseDown");
 		PlayerLoop.Run(4f);
+		Console.WriteLine("--- page shown: " + pages.ViewingPage);
 		return 0;
 	}
 }

@@ -17,11 +17,11 @@ public class MenuBlocker : MonoBehaviour
 			Activate();
 		});
 
-		ViewBindings.DisposeWith(MenuEvents.instance.hideMenu.Subscribe(val => {
+		ViewBindings.DisposeWith(MenuEvents.instance.menuOpenState.Where(open => !open).Subscribe(val => {
 			Deactivate();
 		}), gameObject);
 
-		// The collider starts off, turns on for either show event and off on hide, so it catches
+		// The collider starts off, turns on for either show event and off when the menu closes, so it catches
 		// clicks only while a menu is showing.
 		box = GetComponent<BoxCollider2D>();
 

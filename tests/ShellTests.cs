@@ -72,6 +72,8 @@ public class ShellTests
 		var scene = Open();
 		var ui = scene.uiRoot.UIRoot;
 		var blocker = new GameObject("Blocker", typeof(BoxCollider2D), typeof(MenuBlockerView)).GetComponent<BoxCollider2D>();
+		var pageBlocker = new GameObject("PageBlocker", typeof(BoxCollider2D), typeof(MenuBlocker)).GetComponent<BoxCollider2D>();
+		var during = new GameObject("During", typeof(RectTransform), typeof(CanvasGroup), typeof(Animator), typeof(ShowDuringMenuView)).GetComponent<CanvasGroup>();
 		var arrow = new GameObject("Arrow", typeof(RectTransform));
 		var tab = new GameObject("Tab", typeof(RectTransform));
 		tab.transform.position = new Vector3(100, 0, 0);
@@ -84,14 +86,16 @@ public class ShellTests
 
 		Tap(scene.menu, 1.5f);
 		Assert.True(ui.MenuOpen);
-		Assert.True(blocker.enabled);
+		Assert.True(blocker.enabled && pageBlocker.enabled);
+		Assert.Equal(1f, during.alpha);
 		Assert.Equal(new[] { 0f, 1f, 1f, 0f }, new[] { "TryAgainScreen", "SceneSelectScreen", "MainButtons", "SoundScreen" }.Select(n => Canvas(n).alpha));
 		Assert.Equal(100f, arrow.transform.position.x, 3);
 		Assert.Equal(50f, ((RectTransform)arrow.transform).GetWidth(), 3);
 
 		Tap(scene.forward);	// the next page's start closes the menu
 		Assert.False(ui.MenuOpen);
-		Assert.False(blocker.enabled);
+		Assert.False(blocker.enabled || pageBlocker.enabled);
+		Assert.Equal(0f, during.alpha);
 		Assert.Equal(0f, Canvas("SceneSelectScreen").alpha);
 		Tap(scene.menu, 0.1f);
 		Assert.True(ui.MenuOpen);
