@@ -360,7 +360,7 @@ namespace UnityEngine
 		{
 			if (v == null || map == null) return v;
 			if (map.TryGetValue(v, out var r)) return r;
-			if (v.GetType().IsClass && v.GetType().IsSerializable && !(v is Object) && !(v is string) && !(v is Delegate) && !(v is IList))
+			if (v.GetType().IsClass && v.GetType().IsDefined(typeof(SerializableAttribute), false) && !(v is Object) && !(v is string) && !(v is Delegate) && !(v is IList))
 			{
 				// A [Serializable] class is saved by value, as Unity does: the clone gets its own copy.
 				var copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(v.GetType());
