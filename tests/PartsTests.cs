@@ -198,11 +198,17 @@ public class PartsTests
 	}
 
 	[Fact]
-	public void TickingTakeShotWritesTheCurrentPageAndLanguageScreenshot()
+	public void TickingTakeShotWritesTheCurrentPageAndLanguageScreenshotAndThePagePhotoClearsStickers()
 	{
 		Scene.Fresh();
 		var shot = Scene.Add<TakeScreenshot>("Camera");
 		shot.forPlatform = "ipad"; shot.sizeScale = 2;
+		var page = new GameObject("PageTurn");
+		page.AddComponent<MeshRenderer>();
+		page.AddComponent<MeshMorpher>();
+		var turn = page.AddComponent<RotatePage>();
+		turn.renderCamera = Scene.Add<Camera>("RenderCamera");
+		var sticker = Scene.Add<DestroyOnPostPhoto>("Sticker");
 		PlayerLoop.Step(0.1f);
 		LanguageEvents.instance.usingLang.OnNext(boots.Lang.Russian);
 		PageEvents.instance.currentPage.OnNext("Barrels");
@@ -214,6 +220,10 @@ public class PartsTests
 		System.IO.File.Delete("ipadBarrelsRussian.png");
 		Assert.Equal((Screen.width * 2, Screen.height * 2), (png.width, png.height));
 		Assert.False(shot.takeShot);
+		turn.Render();
+		PlayerLoop.Step(0.1f);
+		Assert.Equal(1, turn.renderCamera.renders);
+		Assert.False(sticker.gameObject);
 	}
 
 	[Fact]
@@ -230,6 +240,64 @@ public class PartsTests
 		PageEvents.instance.uploadingShow.OnNext(UniRx.Unit.Default);
 		PlayerLoop.Step(0.1f);
 		Assert.False(spinner.gameObject);
+	}
+
+	[Fact]
+	public void EditorToolsBuildSoundObjectsFromDroppedClipsClearSettingsAndInitialiseOnce()
+	{
+		Scene.Fresh();
+		Application.isPlaying = false;
+		try
+		{
+			var adder = Scene.Add<SoundAdder>("Page1");
+			adder.addEnglishNarration = AudioClip.Create("p1en", 3f);
+			adder.addRussianNarration = AudioClip.Create("p1ru", 4f);
+			adder.addBackgroundSound = AudioClip.Create("RainLoop", 10f);
+			adder.addBackgroundMusic = AudioClip.Create("Theme", 60f);
+			adder.addNormalSound = AudioClip.Create("Thunderstorm", 2f);
+			var builderObject = new GameObject("Page2");
+			builderObject.SetActive(false);
+			var builder = builderObject.AddComponent<SoundBuilder>();
+			builder.initOnAwake = true;
+			builder.ambiance = AudioClip.Create("Wind", 10f);
+			builder.englishNar = AudioClip.Create("p2en", 5f);
+			builder.rusNar = AudioClip.Create("p2ru", 6f);
+			builderObject.SetActive(true);
+			var tool = Scene.Add<CountingTool>("Tool");
+			PlayerPrefs.SetInt("SceneSelect-LastSeen", 3);
+			Scene.Add<ClearPlayerPrefs>("Prefs").clearPlayerPrefs = true;
+			PlayerLoop.Step(0.1f);
+			PlayerLoop.Step(0.1f);
+			builder.Update();
+			builder.Update();
+
+			var narration = adder.transform.Find("Narration").GetComponent<PlaySoundOnPageStart>();
+			Assert.Equal(("p1en", "p1ru", SoundType.Narration), (narration.EnglishClip.name, narration.RussianClip.name, narration.soundType));
+			Assert.NotNull(narration.GetComponent<DetectAudioLenght>());
+			var rain = adder.transform.Find("RainBackgroundSound");
+			Assert.Equal((true, 0.57f, SoundType.SFX), (rain.GetComponent<AudioSource>().loop, rain.GetComponent<AudioSource>().volume, rain.GetComponent<SoundElement>().soundType));
+			Assert.NotNull(rain.GetComponent<PlayElementOnPageStart>());
+			Assert.Equal(SoundType.Music, adder.transform.Find("ThemMusic").GetComponent<SoundElement>().soundType);
+			Assert.Equal("Thunderstorm", adder.transform.Find("ThundeSound").GetComponent<AudioSource>().clip.name);
+			Assert.Null(adder.addEnglishNarration ?? adder.addBackgroundSound ?? adder.addNormalSound);
+
+			var wind = builder.transform.Find("Wind_BG");
+			Assert.Equal(("Ambiance", true), (wind.tag, wind.GetComponent<SoundElement>().lowerVolumeDuringNarration));
+			Assert.True(builder.ambianceExists);
+			var told = builder.transform.Find("Narration").GetComponent<PlaySoundOnPageStart>();
+			Assert.Equal(("p2en", "p2ru"), (told.EnglishClip.name, told.RussianClip.name));
+			Assert.Null(builder.englishNar ?? builder.rusNar ?? builder.ambiance);
+
+			Assert.False(PlayerPrefs.HasKey("SceneSelect-LastSeen"));
+			Assert.Equal(1, tool.inits);
+		}
+		finally { Application.isPlaying = true; }
+	}
+
+	class CountingTool : EditModeBase
+	{
+		public int inits;
+		public override void Init() { inits++; base.Init(); }
 	}
 
 	class Receiver : MonoBehaviour

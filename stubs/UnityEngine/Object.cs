@@ -256,7 +256,8 @@ namespace UnityEngine
 			}
 			return cache[(type, name)] = m;
 		}
-		internal bool Send(string name) => SendWith(name, null);
+		// The engine's own messages; outside play mode (in the editor) only [ExecuteInEditMode] scripts get them.
+		internal bool Send(string name) => (Application.isPlaying || GetType().IsDefined(typeof(ExecuteInEditMode), true)) && SendWith(name, null);
 		internal bool SendWith(string name, object arg)
 		{
 			var m = FindMessage(GetType(), name);
