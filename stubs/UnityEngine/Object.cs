@@ -209,9 +209,9 @@ namespace UnityEngine
 		internal void DestroyComponent(bool wasActive)
 		{
 			if (destroyed) return;
-			if (this is Behaviour b && wasActive && b.awoken)
+			if (this is Behaviour b && b.awoken)
 			{
-				if (b.enabled) b.Send("OnDisable");
+				if (wasActive && b.enabled) b.Send("OnDisable");
 				b.Send("OnDestroy");
 			}
 			destroyed = true;
