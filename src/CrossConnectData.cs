@@ -145,7 +145,7 @@ public class PromoData
 		{
 			return;
 		}
-		DownloadImg.GetWWW("https://promote-ellemex.example/img/"+sys_name).Subscribe(
+		DownloadImg.GetWWW(CrossConnect._promoImgs+sys_name).Subscribe(
 		x =>
 		{
 			GenSprite(x);
@@ -162,6 +162,7 @@ public class PromoData
 	void SaveImg()
 	{
 		var path = ImgPath();
+		File.WriteAllBytes(path, img.EncodeToPNG());
 	}
 
 	void LoadImg()

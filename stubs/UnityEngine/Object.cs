@@ -209,9 +209,9 @@ namespace UnityEngine
 		internal void DestroyComponent(bool wasActive)
 		{
 			if (destroyed) return;
-			if (this is Behaviour b && wasActive && b.awoken)
+			if (this is Behaviour b && b.awoken)
 			{
-				if (b.enabled) b.Send("OnDisable");
+				if (wasActive && b.enabled) b.Send("OnDisable");
 				b.Send("OnDestroy");
 			}
 			destroyed = true;
@@ -256,7 +256,8 @@ namespace UnityEngine
 			}
 			return cache[(type, name)] = m;
 		}
-		internal bool Send(string name) => SendWith(name, null);
+		// The engine's own messages; outside play mode (in the editor) only [ExecuteInEditMode] scripts get them.
+		internal bool Send(string name) => (Application.isPlaying || GetType().IsDefined(typeof(ExecuteInEditMode), true)) && SendWith(name, null);
 		internal bool SendWith(string name, object arg)
 		{
 			var m = FindMessage(GetType(), name);
@@ -360,7 +361,7 @@ namespace UnityEngine
 		{
 			if (v == null || map == null) return v;
 			if (map.TryGetValue(v, out var r)) return r;
-			if (v.GetType().IsClass && v.GetType().IsSerializable && !(v is Object) && !(v is string) && !(v is Delegate) && !(v is IList))
+			if (v.GetType().IsClass && v.GetType().IsDefined(typeof(SerializableAttribute), false) && !(v is Object) && !(v is string) && !(v is Delegate) && !(v is IList))
 			{
 				// A [Serializable] class is saved by value, as Unity does: the clone gets its own copy.
 				var copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(v.GetType());
