@@ -50,7 +50,7 @@ public class CatGamesTests
 		root.SetActive(true);
 		PlayerLoop.Step(0.02f);
 		PlayerLoop.Step(0.02f);
-		PageEvents.instance.pageStart.OnNext(System.Reactive.Unit.Default);
+		PageEvents.instance.pageStart.OnNext(new UniRx.Unit());
 		return s;
 	}
 
