@@ -6,7 +6,7 @@ static class Scene
 	public static void Fresh()
 	{
 		PlayerLoop.Reset();
-		PlayerPrefs.path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-prefs.json");
+		PlayerPrefs.path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "game-tests-prefs-" + System.Environment.ProcessId + ".json");
 		PlayerPrefs.DeleteAll();
 		// The game's event hubs live as long as the game does; a fresh world starts them anew.
 		foreach (var hub in new[] { typeof(PageEvents), typeof(MenuEvents), typeof(LanguageEvents), typeof(SoundEvents), typeof(Events), typeof(AnalyticsEvents) })
