@@ -103,4 +103,22 @@ public class AnalyticsTests
 		buyButton.onClick.Invoke();
 		Assert.Equal(new[] { "purchaseApp" }, Application.externalCalls.Skip(calls));
 	}
+	[Fact]
+	public void AButtonTapIsReportedByItsLabelKeyOrNameWithTheMenuPageShown()
+	{
+		Scene.Fresh();
+		var reports = new List<string>();
+		AnalyticsEvents.instance.buttonHit.Subscribe(d => reports.Add(d["button name"] + "@" + d["menu page"]));
+		var play = Scene.Add<UnityEngine.UI.Button>("PlayButton");
+		Scene.Add<LangTextUI>("Label", play.transform).key = "menu_play";
+		play.gameObject.AddComponent<ButtonListener>();
+		var close = Scene.Add<UnityEngine.UI.Button>("Close");
+		close.gameObject.AddComponent<ButtonListener>();
+		PlayerLoop.Step(0.1f);
+		MenuEvents.instance.viewingMenuPage.OnNext("SceneSelectScreen");
+		play.onClick.Invoke();
+		MenuEvents.instance.viewingMenuPage.OnNext("LanguageScreen");
+		close.SendMessage("OnMouseDown");
+		Assert.Equal(new[] { "menu_play@SceneSelectScreen", "Close@LanguageScreen" }, reports);
+	}
 }

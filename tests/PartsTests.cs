@@ -264,6 +264,8 @@ public class PartsTests
 			builder.rusNar = AudioClip.Create("p2ru", 6f);
 			builderObject.SetActive(true);
 			var tool = Scene.Add<CountingTool>("Tool");
+			var button = Scene.Add<UnityEngine.UI.Button>("Play");
+			Scene.Add<AttachButtonListeners>("Attach").attach = true;
 			PlayerPrefs.SetInt("SceneSelect-LastSeen", 3);
 			Scene.Add<ClearPlayerPrefs>("Prefs").clearPlayerPrefs = true;
 			PlayerLoop.Step(0.1f);
@@ -290,6 +292,7 @@ public class PartsTests
 
 			Assert.False(PlayerPrefs.HasKey("SceneSelect-LastSeen"));
 			Assert.Equal(1, tool.inits);
+			Assert.Single(button.GetComponents<ButtonListener>());
 		}
 		finally { Application.isPlaying = true; }
 	}
