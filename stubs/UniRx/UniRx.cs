@@ -94,23 +94,6 @@ namespace UniRx
 	}
 }
 
-/// <summary>
-/// UniRx's Subscribe(onNext, ...) for the game's files that import UniRx without System, where Rx keeps
-/// them (System.ObservableExtensions). Declared in the global namespace so that files importing both
-/// find this one first instead of an ambiguity.
-/// </summary>
-public static class UniRxSubscribeExtensions
-{
-	public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext) =>
-		System.ObservableExtensions.Subscribe(source, onNext);
-	public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError) =>
-		System.ObservableExtensions.Subscribe(source, onNext, onError);
-	public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action onCompleted) =>
-		System.ObservableExtensions.Subscribe(source, onNext, onCompleted);
-	public static IDisposable Subscribe<T>(this IObservable<T> source, Action<T> onNext, Action<Exception> onError, Action onCompleted) =>
-		System.ObservableExtensions.Subscribe(source, onNext, onError, onCompleted);
-}
-
 namespace UniRx
 {
 	/// <summary>UniRx's Unit: the one value of a signal that carries nothing.</summary>
