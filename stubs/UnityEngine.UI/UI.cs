@@ -35,6 +35,27 @@ namespace UnityEngine.UI
 	{
 		public Color color = Color.white;
 		public Material material;
+		Action fade;
+		public CanvasRenderer canvasRenderer => GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>();
+
+		/// <summary>Fades the rendered alpha to the target over the duration, frame by frame; a new fade replaces the running one.</summary>
+		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
+		{
+			var r = canvasRenderer;
+			float from = r.GetAlpha(), t = 0f;
+			if (fade != null) PlayerLoop.Updated -= fade;
+			fade = null;
+			if (duration <= 0f) { r.SetAlpha(alpha); return; }
+			Action tick = null;
+			tick = () =>
+			{
+				t += Time.deltaTime;
+				r.SetAlpha(Mathf.Lerp(from, alpha, t / duration));
+				if (t >= duration) { PlayerLoop.Updated -= tick; fade = null; }
+			};
+			fade = tick;
+			PlayerLoop.Updated += tick;
+		}
 	}
 	public partial class Image : Graphic
 	{
@@ -45,7 +66,13 @@ namespace UnityEngine.UI
 	public partial class Text : Graphic { public string text = ""; }
 
 	[RequireComponent(typeof(RectTransform))]
-	public partial class Selectable : Behaviour { public bool interactable = true; }
+	public partial class Selectable : Behaviour
+	{
+		public bool interactable = true;
+		/// <summary>The selectable that has the focus (Unity's EventSystem keeps it).</summary>
+		public static Selectable current { get; private set; }
+		public void Select() => current = this;
+	}
 	public partial class Button : Selectable
 	{
 		public partial class ButtonClickedEvent : UnityEvent { }
@@ -66,9 +93,5 @@ namespace UnityEngine.UI
 		bool _isOn;
 		public bool isOn { get => _isOn; set { if (value == _isOn) return; _isOn = value; onValueChanged.Invoke(value); } }
 	}
-}
-
-namespace UnityEngine.UI
-{
 	public partial class Scrollbar : Selectable { public float value, size; }
 }

@@ -65,7 +65,7 @@ namespace UnityEngine
 	{
 		internal static readonly Dictionary<string, Object> registered = new Dictionary<string, Object>();
 		/// <summary>The folders searched for files after what the host registered.</summary>
-		public static readonly List<string> folders = new List<string> { "Resources" };
+		public static readonly List<string> folders = new List<string> { "Resources", Path.Combine(AppContext.BaseDirectory, "Resources") };
 		/// <summary>The host's part: an asset of the scene data (a prefab) served under a path. A prefab is built
 		/// inactive, so that nothing in it wakes; registered, it leaves the scene and its clones start active.</summary>
 		public static void Register(string path, Object asset)
@@ -122,6 +122,16 @@ namespace UnityEngine
 		public static readonly List<string> externalCalls = new List<string>();
 		public static void ExternalCall(string function, params object[] args) { externalCalls.Add(function); Console.WriteLine("ExternalCall " + function); }
 		public static int targetFrameRate = -1;
+		/// <summary>The URL schemes that apps installed on the device answer to: device state the host sets,
+		/// which the phone's "can open URL" check reads. Emptied by PlayerLoop.Reset.</summary>
+		public static readonly List<string> installedUrlSchemes = ClearedOnReset(new List<string>());
+		static List<string> ClearedOnReset(List<string> list) { PlayerLoop.OnReset += list.Clear; return list; }
+		/// <summary>Writes a blank PNG of the screen size (times superSize) under the given file name.</summary>
+		public static void CaptureScreenshot(string filename, int superSize)
+		{
+			int scale = Math.Max(superSize, 1);
+			File.WriteAllBytes(filename, Png.Blank(Screen.width * scale, Screen.height * scale));
+		}
 		public static void Quit() { }
 	}
 

@@ -115,6 +115,7 @@ namespace UnityEngine
 		void Awake() { if (playOnAwake && clip != null) Play(); }
 	}
 
+	public enum AnimatorRecorderMode { Offline, Playback, Record }
 	public partial class Animator : Behaviour
 	{
 		public float speed = 1f;
@@ -128,6 +129,10 @@ namespace UnityEngine
 		public void SetTrigger(string n) => parameters[n] = true;
 		public void Play(string state) => played.Add(state);
 		public void Play(string state, int layer, float time) => played.Add(state);
+		/// <summary>Playback: the animator is held on its recorded frames and does not advance.</summary>
+		public AnimatorRecorderMode recorderMode { get; private set; }
+		public void StartPlayback() => recorderMode = AnimatorRecorderMode.Playback;
+		public void StopPlayback() => recorderMode = AnimatorRecorderMode.Offline;
 	}
 
 	public partial class Collider2D : Behaviour
@@ -146,6 +151,8 @@ namespace UnityEngine
 		public bool isKinematic;
 		public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
 		public void AddForce(Vector2 force, ForceMode2D mode) => velocity += mode == ForceMode2D.Impulse ? force / mass : force * Time.deltaTime / mass;
+		/// <summary>A force given in the body's own axes: turned by the object's rotation, then added.</summary>
+		public void AddRelativeForce(Vector2 force) => AddForce((Vector2)(transform.rotation * (Vector3)force));
 	}
 
 	public partial class Collision2D
@@ -157,6 +164,17 @@ namespace UnityEngine
 	}
 
 	public partial class Canvas : Behaviour { }
+	public partial class CanvasRenderer : Component
+	{
+		float alpha = 1f;
+		public float GetAlpha() => alpha;
+		public void SetAlpha(float a) => alpha = a;
+	}
+	public partial class ParticleSystem : Component
+	{
+		public bool isPlaying { get; private set; }
+		public void Play() => isPlaying = true;
+	}
 	public partial class CanvasGroup : Component
 	{
 		public float alpha = 1f;

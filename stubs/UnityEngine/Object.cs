@@ -181,6 +181,9 @@ namespace UnityEngine
 		internal GameObject go;
 		internal virtual void Attach(GameObject g) { go = g; g.components.Add(this); }
 		public GameObject gameObject => go;
+		/// <summary>Unity 4's shortcuts to the object's Renderer and Rigidbody2D.</summary>
+		public Renderer renderer => GetComponent<Renderer>();
+		public Rigidbody2D rigidbody2D => GetComponent<Rigidbody2D>();
 		public Transform transform => go?.transform;
 		public override string name { get => go?.name ?? base.name; set { if (go != null) go.name = value; else base.name = value; } }
 		public string tag { get => go.tag; set => go.tag = value; }

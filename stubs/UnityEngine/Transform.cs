@@ -109,5 +109,30 @@ namespace UnityEngine
 		public Vector2 anchorMin, anchorMax, pivot = new Vector2(0.5f, 0.5f);
 		public Vector2 anchoredPosition { get => localPosition; set => localPosition = new Vector3(value.x, value.y, localPosition.z); }
 		public Rect rect => new Rect(-sizeDelta.x * pivot.x, -sizeDelta.y * pivot.y, sizeDelta.x, sizeDelta.y);
+		/// <summary>The lower-left corner relative to the anchors; setting it moves that corner only.</summary>
+		public Vector2 offsetMin
+		{
+			get => anchoredPosition - Scale(sizeDelta, pivot);
+			set
+			{
+				var shift = value - offsetMin;
+				sizeDelta -= shift;
+				anchoredPosition += Scale(shift, Vector2.one - pivot);
+			}
+		}
+
+		/// <summary>The upper-right corner relative to the anchors; setting it moves that corner only.</summary>
+		public Vector2 offsetMax
+		{
+			get => anchoredPosition + Scale(sizeDelta, Vector2.one - pivot);
+			set
+			{
+				var shift = value - offsetMax;
+				sizeDelta += shift;
+				anchoredPosition += Scale(shift, pivot);
+			}
+		}
+
+		static Vector2 Scale(Vector2 a, Vector2 b) => new Vector2(a.x * b.x, a.y * b.y);
 	}
 }
