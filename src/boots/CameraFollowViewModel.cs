@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using System.Collections.Generic;
 
 namespace boots
 {
@@ -10,18 +9,8 @@ namespace boots
     /// </summary>
     public class CameraFollowViewModel : CameraFollowViewModelBase
     {
-
         public CameraFollowViewModel(CameraFollowControllerBase controller, bool initialize = true) : 
                 base(controller, initialize) {
-        }
-
-        public CameraFollowViewModel() {
-        }
-
-        public virtual P<Vector2> PosProperty {
-            get {
-                return this._PosProperty;
-            }
         }
 
         public virtual Vector2 Pos {
@@ -45,17 +34,6 @@ namespace boots
             }
             set {
                 this._FollowTargetProperty.Value = value;
-                // The followed view model gets this one as its parent, as JumpCatRoot does for its
-                // Player; a null target leaves the last one's link as it was.
-                if (value != null) {
-                    value.ParentCameraFollow = this;
-                }
-            }
-        }
-
-        public virtual P<float> DampeningProperty {
-            get {
-                return this._DampeningProperty;
             }
         }
 
@@ -86,58 +64,10 @@ namespace boots
             }
         }
 
-
         protected override void WireCommands(Controller controller) {
             CameraFollowControllerBase castController = controller as CameraFollowControllerBase;
             this.ConnectCam = new CommandWithSender<CameraFollowViewModel>(this, (Action<CameraFollowViewModel>)castController.ConnectCam);
             this.DisConCam = new CommandWithSender<CameraFollowViewModel>(this, (Action<CameraFollowViewModel>)castController.DisConCam);
-        }
-
-        public override void Write(ISerializerStream stream) {
-            base.Write(stream);
-            stream.SerializeVector2("Pos",this.Pos);
-            if (stream.DeepSerialize) {
-                stream.SerializeObject("FollowTarget",this.FollowTarget);
-            }
-            stream.SerializeFloat("Dampening",this.Dampening);
-        }
-
-        public override void Read(ISerializerStream stream) {
-            base.Read(stream);
-            this.Pos = stream.DeserializeVector2("Pos");
-            if (stream.DeepSerialize) {
-                this.FollowTarget = stream.DeserializeObject<JumpCatViewModel>("FollowTarget");
-            }
-            this.Dampening = stream.DeserializeFloat("Dampening");
-        }
-
-        public override void Unbind() {
-            base.Unbind();
-        }
-
-        protected override void FillProperties(System.Collections.Generic.List<ViewModelPropertyInfo> list) {
-            base.FillProperties(list);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs0 = list;
-            ViewModelPropertyInfo itemAs0 = new ViewModelPropertyInfo(this._PosProperty, false, false, false, false);
-            listedAs0.Add(itemAs0);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs1 = list;
-            ViewModelPropertyInfo itemAs1 = new ViewModelPropertyInfo(this._FollowTargetProperty, true, false, false, false);
-            listedAs1.Add(itemAs1);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs2 = list;
-            ViewModelPropertyInfo itemAs2 = new ViewModelPropertyInfo(this._DampeningProperty, false, false, false, false);
-            listedAs2.Add(itemAs2);
-        }
-
-        protected override void FillCommands(System.Collections.Generic.List<ViewModelCommandInfo> list) {
-            base.FillCommands(list);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs0 = list;
-            ViewModelCommandInfo itemAs0 = new ViewModelCommandInfo("ConnectCam", this.ConnectCam);
-            itemAs0.ParameterType = typeof(void);
-            listedAs0.Add(itemAs0);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs1 = list;
-            ViewModelCommandInfo itemAs1 = new ViewModelCommandInfo("DisConCam", this.DisConCam);
-            itemAs1.ParameterType = typeof(void);
-            listedAs1.Add(itemAs1);
         }
     }
 }

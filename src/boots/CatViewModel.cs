@@ -1,6 +1,4 @@
-using UnityEngine;
 using System;
-using System.Collections.Generic;
 
 namespace boots
 {
@@ -11,14 +9,10 @@ namespace boots
     /// </summary>
     public class CatViewModel : CatViewModelBase
     {
-
         private MasterCatViewModel _ParentMasterCat;
 
         public CatViewModel(CatControllerBase controller, bool initialize = true) : 
                 base(controller, initialize) {
-        }
-
-        public CatViewModel() {
         }
 
         public virtual P<bool> playedProperty {
@@ -36,24 +30,12 @@ namespace boots
             }
         }
 
-        public virtual P<bool> AllCatsFoundProperty {
-            get {
-                return this._AllCatsFoundProperty;
-            }
-        }
-
         public virtual bool AllCatsFound {
             get {
                 return this._AllCatsFoundProperty.Value;
             }
             set {
                 this._AllCatsFoundProperty.Value = value;
-            }
-        }
-
-        public virtual CatState StateProperty {
-            get {
-                return this._StateProperty;
             }
         }
 
@@ -102,59 +84,11 @@ namespace boots
             }
         }
 
-
         protected override void WireCommands(Controller controller) {
             CatControllerBase castController = controller as CatControllerBase;
             this.Walk = new CommandWithSender<CatViewModel>(this, (Action<CatViewModel>)castController.Walk);
             this.Reset = new CommandWithSender<CatViewModel>(this, (Action<CatViewModel>)castController.Reset);
             this.WalkFinished = new CommandWithSender<CatViewModel>(this, (Action<CatViewModel>)castController.WalkFinished);
-        }
-
-        public override void Write(ISerializerStream stream) {
-            base.Write(stream);
-            stream.SerializeBool("played",this.played);
-            stream.SerializeBool("AllCatsFound",this.AllCatsFound);
-            stream.SerializeString("State",this.State.Name);
-        }
-
-        public override void Read(ISerializerStream stream) {
-            base.Read(stream);
-            this.played = stream.DeserializeBool("played");
-            this.AllCatsFound = stream.DeserializeBool("AllCatsFound");
-            this._StateProperty.SetState(stream.DeserializeString("State"));
-        }
-
-        public override void Unbind() {
-            base.Unbind();
-        }
-
-        protected override void FillProperties(System.Collections.Generic.List<ViewModelPropertyInfo> list) {
-            base.FillProperties(list);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs0 = list;
-            ViewModelPropertyInfo itemAs0 = new ViewModelPropertyInfo(this._playedProperty, false, false, false, false);
-            listedAs0.Add(itemAs0);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs1 = list;
-            ViewModelPropertyInfo itemAs1 = new ViewModelPropertyInfo(this._AllCatsFoundProperty, false, false, false, false);
-            listedAs1.Add(itemAs1);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs2 = list;
-            ViewModelPropertyInfo itemAs2 = new ViewModelPropertyInfo(this._StateProperty, false, false, false, false);
-            listedAs2.Add(itemAs2);
-        }
-
-        protected override void FillCommands(System.Collections.Generic.List<ViewModelCommandInfo> list) {
-            base.FillCommands(list);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs0 = list;
-            ViewModelCommandInfo itemAs0 = new ViewModelCommandInfo("Walk", this.Walk);
-            itemAs0.ParameterType = typeof(void);
-            listedAs0.Add(itemAs0);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs1 = list;
-            ViewModelCommandInfo itemAs1 = new ViewModelCommandInfo("Reset", this.Reset);
-            itemAs1.ParameterType = typeof(void);
-            listedAs1.Add(itemAs1);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs2 = list;
-            ViewModelCommandInfo itemAs2 = new ViewModelCommandInfo("WalkFinished", this.WalkFinished);
-            itemAs2.ParameterType = typeof(void);
-            listedAs2.Add(itemAs2);
         }
     }
 }
