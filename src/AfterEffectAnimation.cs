@@ -19,7 +19,6 @@ public class AfterEffectAnimation : MonoBehaviour {
 	int shownFrame = -1;
 	float timeInFrame;
 	bool playing;
-	float currentOpacity = 1.0f;
 
 	public bool Loop
 	{
@@ -57,11 +56,7 @@ public class AfterEffectAnimation : MonoBehaviour {
 		get { return shownFrame; }
 	}
 
-	public float opacity
-	{
-		get { return currentOpacity; }
-		set { currentOpacity = value; }
-	}
+	public float opacity = 1.0f;
 
 	void Start()
 	{

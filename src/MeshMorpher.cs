@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Bends the page while RotatePage turns it: the bend runs through one loop in m_OneLoopLength
-/// seconds, forwards or, with morphBackwards, backwards, while the component is enabled.
+/// Bends the page while RotatePage turns it: RotatePage sets where the bend starts, how long one
+/// loop lasts and which way it runs; the bent mesh itself is not drawn here.
 /// </summary>
 public class MeshMorpher : MonoBehaviour {
 
@@ -17,11 +17,6 @@ public class MeshMorpher : MonoBehaviour {
 
 	//Jump to a point of the loop, 0 to 1
 	public void SetMorphNormalized (float normalized) {
-		morph = Mathf.Repeat (normalized, 1);
-	}
-
-	void Update () {
-		float step = Time.deltaTime / m_OneLoopLength;
-		SetMorphNormalized (morphBackwards ? morph - step : morph + step);
+		morph = normalized;
 	}
 }

@@ -5,12 +5,11 @@ using UnityEngine;
 /// </summary>
 public class NativeAnimElement : Element {
 
-	public Animator anim;
+	Animator anim;
 
 	void Awake()
 	{
-		if (!anim)
-			anim = GetComponent<Animator>();
+		anim = GetComponent<Animator>();
 	}
 
 	public override void Play()

@@ -7,13 +7,12 @@ using CatlikeCoding.TextBox;
 /// </summary>
 public class TextBoxController : MonoBehaviour {
 
-	public TextBox textBox;
+	TextBox textBox;
 	public string content = string.Empty;
 
 	void Awake()
 	{
-		if (!textBox)
-			textBox = GetComponent<TextBox>();
+		textBox = GetComponent<TextBox>();
 	}
 
 	public void SetText(string text)

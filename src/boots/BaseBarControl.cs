@@ -8,37 +8,14 @@ using UnityEngine;
 public class BaseBarControl
 {
     public List<GameObject> barImages;
-    private int _val = 0;
 
     public int barValue
     {
-        get { return _val; }
         set
         {
-            foreach (GameObject i in barImages)
+            for (int i = 0; i < barImages.Count; i++)
             {
-                i.SetActive(false);
-            }
-
-            int idxb = 0;
-            foreach (GameObject i in this.barImages)
-            {
-                if (idxb < value)
-                {
-                    i.SetActive(true);
-                }
-                idxb++;
-            }
-
-            // Stored clamped to 0..barImages.Count.
-            _val = value;
-            if (_val < 0)
-            {
-                _val = 0;
-            }
-            if (_val > barImages.Count)
-            {
-                _val = barImages.Count;
+                barImages[i].SetActive(i < value);
             }
         }
     }

@@ -329,11 +329,10 @@ namespace king
 			foreach (var tale in taleList)
 			{
 				// The image arrives by callback, possibly after BuildCompleTaleList has already
-				// run, so dComplete is built again with it.
+				// run, so dComplete can hold the older sprite.
 				ImagePersitance.GetImg(tale.sys_name, tale.imgVer, spr=>
 				                       {
 					UpdateImage(tale.sys_name, spr);
-					BuildCompleTaleList();
 				});
 			}
 		}
