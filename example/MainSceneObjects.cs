@@ -5,14 +5,17 @@ using UnityEngine.UI;
 
 /// <summary>
 /// The objects the main scene holds, built in code with their inspector values and identifiers: the
-/// scene manager, the UI root with its menu screens, the scene-select screen with one container of
-/// page tiles, the Forward/Back/Menu buttons, the page turn and the pop-ups. They are built under an
-/// inactive root and woken together, as a loaded scene is.
+/// scene manager, the UI root with its menu screens (the try-again screen with its message and button),
+/// the scene-select screen with one container of page tiles, the Forward/Back/Menu buttons, the page
+/// turn and the pop-ups. They are built under an inactive root and woken together, as a loaded scene is.
 /// </summary>
 public class MainSceneObjects
 {
 	public const string PageFolder = "Pages/";
+	public MainScene mainScene;
 	public UIRootView uiRoot;
+	public TryAgainScreenAView tryAgain;
+	public Button tryAgainButton;
 	public SceneSelectScreenView sceneSelect;
 	public ForwardButtonView forward;
 	public BackButtonView back;
@@ -41,12 +44,15 @@ public class MainSceneObjects
 		var s = new MainSceneObjects();
 		var root = new GameObject("Main");
 		root.SetActive(false);
-		Add<MainScene>("MainScene", root.transform);
+		s.mainScene = Add<MainScene>("MainScene", root.transform);
 
 		s.uiRoot = Add<UIRootView>("UIRoot", root.transform);
 		s.uiRoot._ScreensSceneFirst = true;
 		s.uiRoot._ScreensContainer = s.uiRoot.transform;
-		Screen<TryAgainScreenAView>("TryAgainScreen", s.uiRoot.transform);
+		s.tryAgain = Screen<TryAgainScreenAView>("TryAgainScreen", s.uiRoot.transform);
+		s.tryAgain.messageText = Add<Text>("Message", s.tryAgain.transform);
+		s.tryAgainButton = Add<Button>("TryAgain", s.tryAgain.transform);
+		s.tryAgainButton.onClick.AddListener(() => s.tryAgain.ExecuteDoAction("TryAgain"));
 		s.sceneSelect = Screen<SceneSelectScreenView>("SceneSelectScreen", s.uiRoot.transform);
 		s.sceneSelect.Identifier = "SceneSelectScreen";
 		s.sceneSelect._PrefabFolderName = PageFolder;

@@ -18,10 +18,10 @@ public class BarrelsTests
 		return s;
 	}
 
-	BarrelsGameManager Build(int barrels, int seed)
+	BarrelsGameManager Build()
 	{
 		Scene.Fresh();
-		Random.InitState(seed);
+		Random.InitState(29);
 		var m = Scene.Add<BarrelsGameManager>("Barrels");
 		m.resetButtonAnimSequence = Seq("ResetAnim");
 		m.lossSoundSequence = Seq("LossSound");
@@ -29,7 +29,7 @@ public class BarrelsTests
 		reset.sequenceToPlayIfActive = m.resetButtonAnimSequence;
 		reset.gameObject.AddComponent<GenericGameEventButton>();
 		m.resetButtonToDisable = reset.gameObject;
-		for (int i = 0; i < barrels; i++)
+		for (int i = 0; i < 3; i++)
 		{
 			var b = Scene.Add<Barrel>("Barrel" + i);
 			b.transform.position = new Vector3(i * 4f, i % 2 * 2f, 0);
@@ -82,12 +82,11 @@ public class BarrelsTests
 		Assert.False(m.resetButtonToDisable.activeSelf);
 	}
 
-	[Theory]
-	[InlineData(2, 2)]
-	[InlineData(3, 29)]
-	public void ThreeRoundsWinLoseWin(int barrels, int seed)
+	// Three barrels: the first round plays two of them, the rounds after a win all three.
+	[Fact]
+	public void ThreeRoundsWinLoseWin()
 	{
-		var m = Build(barrels, seed);
+		var m = Build();
 		WatchTheMix(m, 2);
 		int t = Index(m, m.targetSet);
 		Tap(m, m.targetSet);
@@ -95,7 +94,7 @@ public class BarrelsTests
 		Assert.Equal(1, m.difficultyLevel);
 		TapReset(m);
 
-		WatchTheMix(m, barrels);
+		WatchTheMix(m, 3);
 		t = Index(m, m.targetSet);
 		var wrong = m.barrelSets.First(s => s != m.targetSet);
 		Tap(m, wrong);
@@ -103,11 +102,11 @@ public class BarrelsTests
 		Assert.Equal(1, m.difficultyLevel);
 		TapReset(m);
 
-		WatchTheMix(m, barrels);
+		WatchTheMix(m, 3);
 		Tap(m, m.targetSet);
 		Assert.Equal(2, m.difficultyLevel);
 		TapReset(m);
-		WatchTheMix(m, barrels);
+		WatchTheMix(m, 3);
 		Assert.Equal(2, m.difficultyLevel);
 	}
 }

@@ -5,79 +5,43 @@ using boots;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Object = UnityEngine.Object;
 
 // The uFrame mini-games, each played as a child plays it on its page in the main scene: taps, frames,
 // the try-again screen's button, a second round, and the menu opened and closed mid-game.
 public class CatGamesTests
 {
-	// The main scene: the scene manager, the UI root with the try-again screen and the menu the Menu button
-	// opens, the Menu button, and the page the test fills. Built inactive, then loaded; then the page starts.
-	sealed class Stage
-	{
-		public MainScene scene;
-		public UIRootView ui;
-		public TryAgainScreenAView tryAgain;
-		public Text message;
-		public Button tryAgainButton;
-		public MenuButtonView menuButton;
-
-		public bool TryAgainShown => tryAgain.MenuScreen.Shown;
-		public void TapTryAgain() => tryAgainButton.onClick.Invoke();
-		public void OpenMenu() => menuButton.SendMessage("OnMouseUp");
-	}
-
-	static Stage Build(Action<Transform> page)
+	// The example's main scene, reopened on the page last seen, the game's: the scene-select screen loads
+	// the page prefab, starts it, and then lets the Menu button open the menu.
+	static MainSceneObjects Play(Action<Transform> page)
 	{
 		Scene.Fresh();
 		UnityEngine.Random.InitState(7);
-		var root = new GameObject("Scene");
-		root.SetActive(false);
-		var s = new Stage { scene = Scene.Add<MainScene>("MainScene", root.transform) };
-		s.ui = Scene.Add<UIRootView>("UIRoot", root.transform);
-		s.ui.Identifier = "UIRoot";
-		s.ui._ScreensSceneFirst = true;
-		s.tryAgain = Screen<TryAgainScreenAView>("TryAgainScreen", s.ui.transform);
-		s.message = s.tryAgain.messageText = Scene.Add<Text>("Message", s.tryAgain.transform);
-		s.tryAgainButton = Scene.Add<Button>("TryAgain", s.tryAgain.transform);
-		s.tryAgainButton.onClick.AddListener(() => s.tryAgain.ExecuteDoAction("TryAgain"));
-		Screen<InGameScreenView>("SceneSelectScreen", s.ui.transform);
-		s.menuButton = Scene.Add<MenuButtonView>("MenuButton", root.transform);
-		s.menuButton.Identifier = "SceneSelectScreen";
-		s.menuButton._CanTurnPages = true;
-		var pageRoot = new GameObject("Page");
-		pageRoot.transform.SetParent(root.transform, false);
-		page(pageRoot.transform);
-		root.SetActive(true);
-		PlayerLoop.Step(0.02f);
-		PlayerLoop.Step(0.02f);
-		PageEvents.instance.pageStart.OnNext(new UniRx.Unit());
+		page(MainSceneObjects.Page("Game").transform);
+		PlayerPrefs.SetString("SceneSelect-LastSeen", "Game");
+		var s = MainSceneObjects.Build(new[] { "Game" });
+		Run(2.5f);
 		return s;
 	}
 
-	static T Screen<T>(string name, Transform parent) where T : Component
+	static bool TryAgainShown(MainSceneObjects s) => s.tryAgain.MenuScreen.Shown;
+
+	static void OpenMenu(MainSceneObjects s)
 	{
-		var screen = Scene.Add<T>(name, parent);
-		screen.gameObject.AddComponent<RectTransform>();
-		screen.gameObject.AddComponent<CanvasGroup>();
-		return screen;
+		s.menu.SendMessage("OnMouseUp");
+		Assert.True(s.mainScene.UIRoot.MenuOpen);
 	}
 
 	// An After Effects clip played as an element: frames/10 seconds long.
-	static AfterEffectElement Anim(string name, Transform parent, int frames = 10)
-	{
-		var clip = Scene.Add<AfterEffectAnimation>(name, parent);
-		clip.totalFrames = frames;
-		clip.frameRate = 10;
-		return clip.gameObject.AddComponent<AfterEffectElement>();
-	}
+	static AfterEffectElement Anim(string name, Transform parent, int frames = 10) =>
+		Scene.Clip(name, frames, parent).gameObject.AddComponent<AfterEffectElement>();
 
 	static void Run(float seconds) => PlayerLoop.Run(seconds, 0.1f);
 
 	[Fact]
 	public void FindTheCats_TappedCatsWalkAndAreFound_AllFoundSingAndWin_TryAgainResetsThem()
 	{
-		var cats = new List<CatView>();
-		var s = Build(page =>
+		var s = Play(page =>
 		{
 			var master = Scene.Add<MasterCatView>("MasterCat", page);
 			master._CatSceneFirst = true;
@@ -87,10 +51,10 @@ public class CatGamesTests
 				cat.gameObject.AddComponent<BoxCollider2D>();
 				cat.walkAnim = Anim("Walk" + i, cat.transform);
 				cat.singAnim = Anim("Sing" + i, cat.transform, 30);
-				cats.Add(cat);
 			}
 		});
-		var masterCat = s.scene.MasterCat;
+		var cats = Object.FindObjectsOfType<CatView>();
+		var masterCat = s.mainScene.MasterCat;
 		Assert.Equal(cats.Select(c => c.Cat), masterCat.Cat);
 		for (int round = 1; round <= 2; round++)
 		{
@@ -101,10 +65,9 @@ public class CatGamesTests
 			Run(0.5f);
 			if (round == 2)
 			{
-				s.OpenMenu();
-				Assert.True(s.scene.UIRoot.MenuOpen);
+				OpenMenu(s);
 				Assert.IsType<MenuOpen>(masterCat.gameState);
-				s.ui.ExecuteHideMenu();
+				s.uiRoot.ExecuteHideMenu();
 			}
 			Run(1f);
 			Assert.True(cats[0].Cat.played);
@@ -112,13 +75,13 @@ public class CatGamesTests
 			cats[1].SendMessage("OnMouseDown");
 			Run(1.5f);
 			Assert.All(cats, c => { Assert.IsType<Sing>(c.Cat.State); Assert.True(c.singAnim.isPlaying); });
-			Assert.False(s.TryAgainShown);
+			Assert.False(TryAgainShown(s));
 			Run(2f);
-			Assert.True(s.TryAgainShown);
+			Assert.True(TryAgainShown(s));
 			if (round == 1) Assert.IsType<Win>(masterCat.gameState);
 
-			s.TapTryAgain();
-			Assert.False(s.TryAgainShown);
+			s.tryAgainButton.onClick.Invoke();
+			Assert.False(TryAgainShown(s));
 			Assert.All(cats, c => { Assert.IsType<Idle>(c.Cat.State); Assert.False(c.Cat.played); });
 			if (round == 1) Assert.IsType<Playing>(masterCat.gameState);
 		}
@@ -127,8 +90,7 @@ public class CatGamesTests
 	[Fact]
 	public void ADayWithTheCat_TappedItemsPressAndPlay_AllPressedWin_TryAgainUnpresses()
 	{
-		var items = new List<CatDayMenuItemView>();
-		var s = Build(page =>
+		var s = Play(page =>
 		{
 			var day = Scene.Add<CatDayRootView>("CatDay", page);
 			day._MenuItemsSceneFirst = true;
@@ -140,15 +102,15 @@ public class CatGamesTests
 				item.animation = Anim(name + "Anim", item.transform);
 				item.idleAnim = Anim(name + "Idle", item.transform, 30);
 				item.pressedCollor = Color.gray;
-				items.Add(item);
 			}
 		});
-		Assert.Equal(3, s.scene.CatDayRoot.MenuItems.Count);
+		var items = Object.FindObjectsOfType<CatDayMenuItemView>();
+		Assert.Equal(3, s.mainScene.CatDayRoot.MenuItems.Count);
 		for (int round = 1; round <= 2; round++)
 		{
 			foreach (var item in items)
 			{
-				Assert.False(s.TryAgainShown);
+				Assert.False(TryAgainShown(s));
 				item.SendMessage("OnMouseDown");
 				Assert.True(item.CatDayMenuItem.Pressed);
 				Assert.False(item.GetComponent<BoxCollider2D>().enabled);
@@ -156,18 +118,17 @@ public class CatGamesTests
 				Assert.True(item.animation.isPlaying);
 				if (round == 2 && item == items[0])
 				{
-					s.OpenMenu();
-					Assert.True(s.scene.UIRoot.MenuOpen);
-					s.ui.ExecuteHideMenu();
+					OpenMenu(s);
+					s.uiRoot.ExecuteHideMenu();
 				}
 				Run(1.2f);
 				Assert.True(item.idleAnim.isPlaying);
 			}
-			Assert.True(s.TryAgainShown);
-			Assert.Equal("Spent a day with the cat!", s.message.text);
+			Assert.True(TryAgainShown(s));
+			Assert.Equal("Spent a day with the cat!", s.tryAgain.messageText.text);
 
-			s.TapTryAgain();
-			Assert.False(s.TryAgainShown);
+			s.tryAgainButton.onClick.Invoke();
+			Assert.False(TryAgainShown(s));
 			Assert.All(items, i => { Assert.False(i.CatDayMenuItem.Pressed); Assert.True(i.GetComponent<BoxCollider2D>().enabled); });
 		}
 	}
@@ -175,43 +136,42 @@ public class CatGamesTests
 	[Fact]
 	public void JumpingCat_ClickJumpsGatherablesScoreInstaKillTakesALife_NoLivesLeftShowsTheScore_TryAgainRestarts()
 	{
-		JumpCatView cat = null;
-		CameraFollowView cam = null;
-		GatherableView fish = null;
-		Collider2D ground = null, pit = null;
 		var bar = new List<GameObject>();
-		var s = Build(page =>
+		var s = Play(page =>
 		{
 			var root = Scene.Add<JumpCatRootView>("JumpCatRoot", page);
 			root.Identifier = "GCRoot";
 			root._Lives = 3;
 			root._GatherablesSceneFirst = true;
-			cat = Scene.Add<JumpCatView>("Cat", root.transform);
+			var cat = Scene.Add<JumpCatView>("Cat", root.transform);
 			cat.Identifier = "Player";
 			cat._Speed = 5;
 			cat.gameObject.AddComponent<Rigidbody2D>();
 			cat.gameObject.AddComponent<BoxCollider2D>();
-			cam = Scene.Add<CameraFollowView>("Camera", cat.transform);
+			var cam = Scene.Add<CameraFollowView>("Camera", cat.transform);
 			cam.target = cat.gameObject;
 			cam._Dampening = 10;
-			fish = Scene.Add<GatherableView>("Fish", root.transform);
+			var fish = Scene.Add<GatherableView>("Fish", root.transform);
 			fish._scoreValue = 10;
 			fish.gameObject.AddComponent<BoxCollider2D>();
-			ground = Scene.Add<BoxCollider2D>("Ground", page);
-			ground.gameObject.AddComponent<Ground>();
-			pit = Scene.Add<BoxCollider2D>("Pit", page);
+			Scene.Add<Ground>("Ground", page).gameObject.AddComponent<BoxCollider2D>();
+			var pit = Scene.Add<InstaKill>("Pit", page).gameObject.AddComponent<BoxCollider2D>();
 			pit.isTrigger = true;
-			pit.gameObject.AddComponent<InstaKill>();
 			var lives = Scene.Add<JumpCatLivesView>("Lives", page);
 			lives._Lives = 3;
 			for (int i = 0; i < 3; i++) bar.Add(new GameObject("Life" + i));
 			lives.barList = bar;
 		});
-		var game = s.scene.JumpCatRoot;
+		var cat = Object.FindObjectOfType<JumpCatView>();
+		var cam = Object.FindObjectOfType<CameraFollowView>();
+		var fish = Object.FindObjectOfType<GatherableView>();
+		var ground = Object.FindObjectOfType<Ground>().GetComponent<Collider2D>();
+		var pit = Object.FindObjectOfType<InstaKill>().GetComponent<Collider2D>();
+		var game = s.mainScene.JumpCatRoot;
 		var player = cat.JumpCat;
 		var body = cat.GetComponent<Rigidbody2D>();
 		Assert.Same(player, game.Player);
-		Assert.Same(player, s.scene.CameraFollow.FollowTarget);
+		Assert.Same(player, s.mainScene.CameraFollow.FollowTarget);
 		Assert.Same(cat.transform.parent.parent, cam.transform.parent);
 		for (int round = 1; round <= 2; round++)
 		{
@@ -237,9 +197,8 @@ public class CatGamesTests
 				}
 				if (round == 2 && life == 2)
 				{
-					s.OpenMenu();
-					Assert.True(s.scene.UIRoot.MenuOpen);
-					s.ui.ExecuteHideMenu();
+					OpenMenu(s);
+					s.uiRoot.ExecuteHideMenu();
 					Assert.IsType<Running>(player.ActionState);
 				}
 				// The cat runs on; the camera follows it.
@@ -253,14 +212,14 @@ public class CatGamesTests
 				Run(1f);
 				Assert.Equal(camAt, cam.transform.position);
 				Run(1.2f);
-				Assert.Equal(life > 1, !s.TryAgainShown);
+				Assert.Equal(life > 1, !TryAgainShown(s));
 				if (life > 1) Assert.Equal(Vector3.zero, cat.transform.position);
 			}
-			Assert.Equal("Better Luck next Time! Score: 10", s.message.text);
+			Assert.Equal("Better Luck next Time! Score: 10", s.tryAgain.messageText.text);
 			Assert.IsType<Dead>(player.ActionState);
 
-			s.TapTryAgain();
-			Assert.False(s.TryAgainShown);
+			s.tryAgainButton.onClick.Invoke();
+			Assert.False(TryAgainShown(s));
 			Assert.Equal(0, game.Score);
 			Assert.True(fish.gameObject.activeSelf);
 			Assert.Equal(Vector3.zero, cat.transform.position);
@@ -268,9 +227,9 @@ public class CatGamesTests
 	}
 
 	// The catch-the-rabbits page: the field (a rabbit, or hog, prefab and two holes) and the bubbles bar.
-	static Stage RabbitField(List<GameObject> bar, bool hog = false)
+	static MainSceneObjects RabbitField(List<GameObject> bar, bool hog = false)
 	{
-		return Build(page =>
+		return Play(page =>
 		{
 			var prefab = new GameObject("Rabbit");
 			prefab.SetActive(false);
@@ -305,17 +264,16 @@ public class CatGamesTests
 	}
 
 	static IEnumerable<CatchableView> Running() =>
-		UnityEngine.Object.FindObjectsOfType<CatchableView>().Where(r => r.GetComponent<BoxCollider2D>().enabled);
+		Object.FindObjectsOfType<CatchableView>().Where(r => r.GetComponent<BoxCollider2D>().enabled);
 
 	[Fact]
 	public void CatchTheRabbits_RabbitsSpawnAndRun_TapsCatchThem_EnoughCaughtWins_TooManyEscapedLoses_TryAgainPlaysOn()
 	{
 		var bar = new List<GameObject>();
 		var s = RabbitField(bar);
-		var game = s.scene.CatchRabbits;
+		var game = s.mainScene.CatchRabbits;
 		var holes = new HashSet<float>();
 		game.Rabbits.CollectionChanged += a => { if (a.NewItems != null) foreach (CatchableViewModel r in a.NewItems) holes.Add(r.position.x); };
-		Run(0.5f);
 		for (int round = 1; round <= 2; round++)
 		{
 			Assert.Equal(7, bar.Count(b => b.activeSelf));
@@ -325,9 +283,8 @@ public class CatGamesTests
 				// Every rabbit is tapped as it comes out: the fifth caught wins.
 				for (int i = 0; i < 10 && game.Caught < 5; i++)
 				{
+					Assert.Single(Running()).SendMessage("OnMouseDown");
 					Run(1f);
-					var rabbit = Assert.Single(Running());
-					rabbit.SendMessage("OnMouseDown");
 				}
 				Assert.Equal(5, game.Caught);
 				Assert.Equal(2, bar.Count(b => b.activeSelf));
@@ -338,22 +295,21 @@ public class CatGamesTests
 				// Nothing is tapped: the rabbits run off, and the fifth to escape loses the round.
 				Run(1f);
 				Assert.Single(Running());
-				s.OpenMenu();
-				Assert.True(s.scene.UIRoot.MenuOpen);
-				s.ui.ExecuteHideMenu();
+				OpenMenu(s);
+				s.uiRoot.ExecuteHideMenu();
 				Run(12f);
 				Assert.Equal(5, game.RabbitsSeen);
 				message = "You missed too many rabbits";
 			}
 			Assert.Empty(game.Rabbits);
 			Assert.Empty(Running());
-			Assert.False(s.TryAgainShown);
+			Assert.False(TryAgainShown(s));
 			Run(17f);
-			Assert.True(s.TryAgainShown);
-			Assert.Equal(message, s.message.text);
+			Assert.True(TryAgainShown(s));
+			Assert.Equal(message, s.tryAgain.messageText.text);
 
-			s.TapTryAgain();
-			Assert.False(s.TryAgainShown);
+			s.tryAgainButton.onClick.Invoke();
+			Assert.False(TryAgainShown(s));
 			Assert.Equal(new[] { 0, 7, 0 }, new[] { game.Caught, game.Bubbles, game.RabbitsSeen });
 			Assert.IsType<Playing>(game.State);
 		}
@@ -365,7 +321,7 @@ public class CatGamesTests
 	{
 		var bar = new List<GameObject>();
 		var s = RabbitField(bar, hog: true);
-		var game = s.scene.CatchRabbits;
+		var game = s.mainScene.CatchRabbits;
 		Run(0.5f);
 		for (int i = 0; i < 12 && game.Bubbles > 0; i++)
 		{
@@ -376,7 +332,7 @@ public class CatGamesTests
 		Assert.Equal(0, bar.Count(b => b.activeSelf));
 		Assert.IsType<Louse>(game.State);
 		Run(17f);
-		Assert.Equal("You used all your bubbles", s.message.text);
+		Assert.Equal("You used all your bubbles", s.tryAgain.messageText.text);
 	}
 
 	// The clothing views do nothing of their own on a state change yet: these record what they are told.
@@ -395,19 +351,19 @@ public class CatGamesTests
 	[Fact]
 	public void ClothingMenu_CategoryButtonsOpenACategoryAndBackCloses_ToggleFlipsAPair_TheViewsAreTold()
 	{
-		ToldMenu menu = null;
-		ToldPair pair = null;
-		var buttons = new Dictionary<string, Button>();
-		var s = Build(page =>
+		var s = Play(page =>
 		{
-			menu = Scene.Add<ToldMenu>("ClothingMenu", page);
-			pair = Scene.Add<ToldPair>("Hat", page);
-			foreach (var (name, tap) in new (string, UnityEngine.Events.UnityAction)[] { ("Head", menu.ExecuteHead), ("Chest", menu.ExecuteChest),
-				("Legs", menu.ExecuteLegs), ("Feet", menu.ExecuteFeet), ("Back", menu.ExecuteBack), ("Toggle", pair.ExecuteToggle) })
-				(buttons[name] = Scene.Add<Button>(name, menu.transform)).onClick.AddListener(tap);
+			Scene.Add<ToldMenu>("ClothingMenu", page);
+			Scene.Add<ToldPair>("Hat", page);
 		});
+		var menu = Object.FindObjectOfType<ToldMenu>();
+		var pair = Object.FindObjectOfType<ToldPair>();
+		var buttons = new Dictionary<string, Button>();
+		foreach (var (name, tap) in new (string, UnityEngine.Events.UnityAction)[] { ("Head", menu.ExecuteHead), ("Chest", menu.ExecuteChest),
+			("Legs", menu.ExecuteLegs), ("Feet", menu.ExecuteFeet), ("Back", menu.ExecuteBack), ("Toggle", pair.ExecuteToggle) })
+			(buttons[name] = Scene.Add<Button>(name, menu.transform)).onClick.AddListener(tap);
 		void Tap(string name) => buttons[name].onClick.Invoke();
-		Assert.Same(s.scene.ClothingMenuControl, menu.ClothingMenuControl);
+		Assert.Same(s.mainScene.ClothingMenuControl, menu.ClothingMenuControl);
 		foreach (var category in new[] { "Head", "Chest", "Legs", "Feet" })
 		{
 			Tap(category);
@@ -415,9 +371,8 @@ public class CatGamesTests
 			Assert.Equal(category, menu.ClothingMenuControl.State.Name);
 			if (category == "Legs")
 			{
-				s.OpenMenu();
-				Assert.True(s.scene.UIRoot.MenuOpen);
-				s.ui.ExecuteHideMenu();
+				OpenMenu(s);
+				s.uiRoot.ExecuteHideMenu();
 			}
 			Tap("Back");
 			Assert.IsType<Root>(menu.ClothingMenuControl.State);

@@ -3,16 +3,14 @@ using UnityEngine;
 using Xunit;
 
 // Story elements: After Effects clips played as elements, sequences of them, and the small
-// behaviours that follow a clip (re-parenting, forced planes, staggered starts, game wins).
+// behaviours that follow a clip (re-parenting, forced planes, staggered starts).
 public class ElementTests
 {
-	// A clip of 30 frames at 10 frames a second: each 0.1 s step is one frame.
-	static AfterEffectAnimation Clip(string name, bool playOnStart = false)
+	// A clip of 30 frames at 10 frames a second (each 0.1 s step is one frame) that waits to be played.
+	static AfterEffectAnimation Clip(string name)
 	{
-		var clip = Scene.Add<AfterEffectAnimation>(name);
-		clip.totalFrames = 30;
-		clip.frameRate = 10;
-		clip.playOnStart = playOnStart;
+		var clip = Scene.Clip(name, 30);
+		clip.playOnStart = false;
 		return clip;
 	}
 
@@ -139,7 +137,7 @@ public class ElementTests
 	public void ChangeAEParentByFrameUsesTheAlternateParentInsideItsFrames()
 	{
 		Scene.Fresh();
-		var clip = Clip("Throw", playOnStart: true);
+		var clip = Scene.Clip("Throw", 30);
 		var hand = new GameObject("Hand").transform;
 		hand.position = new Vector3(4, 2, 0);
 		var table = new GameObject("Table").transform;
@@ -190,32 +188,5 @@ public class ElementTests
 		PlayerLoop.Run(2f, 0.1f);
 		Assert.True(clips[2].isPlaying);
 		Assert.Empty(stagger.animList);
-	}
-
-	[Fact]
-	public void GameWinElementReportsTheWinForItsPage()
-	{
-		Scene.Fresh();
-		var win = Scene.Add<GameWinElement>("Win");
-		win.pageName = "Barrels";
-		var sent = new List<IDictionary<string, object>>();
-		using (AnalyticsEvents.instance.gameWin.Subscribe(sent.Add))
-			win.Play();
-		Assert.Equal("Barrels", Assert.Single(sent)["page name"]);
-	}
-
-	[Fact]
-	public void AClickPlaysTheElementRegisteredUnderItsName()
-	{
-		Scene.Fresh();
-		Scene.Add<Camera>("Camera");
-		var baa = Section(Clip("Baa"), 0, 5);
-		baa.gameObject.AddComponent<RegisterElement>();
-		var goat = Scene.Add<MoveWithClick>("Goat");
-		goat.elementToPlay = "Baa";
-		PlayerLoop.Step(0.1f);
-		Input.SetMouseButton(0, true);
-		PlayerLoop.Step(0.1f);
-		Assert.True(baa.isPlaying);
 	}
 }

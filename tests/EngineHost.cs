@@ -19,4 +19,13 @@ static class Scene
 		if (parent != null) go.transform.SetParent(parent, false);
 		return go.AddComponent<T>();
 	}
+
+	/// <summary>An After Effects clip at 10 frames a second: each 0.1 s step is one frame.</summary>
+	public static AfterEffectAnimation Clip(string name, int frames, Transform parent = null)
+	{
+		var clip = Add<AfterEffectAnimation>(name, parent);
+		clip.totalFrames = frames;
+		clip.frameRate = 10;
+		return clip;
+	}
 }

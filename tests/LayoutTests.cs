@@ -3,10 +3,10 @@ using Xunit;
 
 public class LayoutTests
 {
-	IphoneBehaviour Build(out Camera cam, out WidthScenario wide)
+	static IphoneBehaviour Build()
 	{
 		Scene.Fresh();
-		cam = Scene.Add<Camera>("Main Camera");
+		var cam = Scene.Add<Camera>("Main Camera");
 		cam.gameObject.AddComponent<CameraAspect>();
 		var layout = Scene.Add<IphoneBehaviour>("Layout");
 		layout.mainCamera = cam;
@@ -23,17 +23,16 @@ public class LayoutTests
 			w.factorToMoveMenus = 1f;
 			layout.widthScenarios.Add(w);
 		}
-		wide = layout.widthScenarios[1];
 		return layout;
 	}
 
 	[Fact]
 	public void WideScreenTakesTheWidestScenarioItMeetsAndSetsTheCameraAspect()
 	{
-		var layout = Build(out var cam, out var wide);
+		var layout = Build();
 		Screen.width = 1920; Screen.height = 1080;
 		PlayerLoop.Step(0.02f);
-		Assert.Equal(1.78f, cam.aspect, 2);
+		Assert.Equal(1.78f, layout.mainCamera.aspect, 2);
 		Assert.True(layout.sideBarParent.gameObject.activeSelf);
 		Assert.False(layout.iPadButtonsParent.gameObject.activeSelf);
 		Assert.True(layout.menuElements.localScale.x > 1.3f);
@@ -42,10 +41,10 @@ public class LayoutTests
 	[Fact]
 	public void FourByThreeScreenKeepsTheIpadLayout()
 	{
-		var layout = Build(out var cam, out _);
+		var layout = Build();
 		Screen.width = 1024; Screen.height = 768;
 		PlayerLoop.Step(0.02f);
-		Assert.Equal(1.33f, cam.aspect, 2);
+		Assert.Equal(1.33f, layout.mainCamera.aspect, 2);
 		Assert.False(layout.sideBarParent.gameObject.activeSelf);
 		Assert.True(layout.iPadButtonsParent.gameObject.activeSelf);
 		Assert.Equal(1f, layout.menuElements.localScale.x);

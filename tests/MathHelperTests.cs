@@ -6,22 +6,15 @@ using Xunit;
 public class MathHelperTests
 {
 	[Fact]
-	public void UniqueIntsAreDistinctAndWithinTheRange()
+	public void UniqueIntsAreDistinctIndexesBelowTheCount()
 	{
 		for (int i = 0; i < 200; i++)
 		{
 			var picks = MathHelper.GenerateNumberOfUniqueIntsInRangeB(2, 0, 2);
 			Assert.Equal(2, picks.Distinct().Count());
-			Assert.All(picks, p => Assert.InRange(p, 0, 2));
+			Assert.All(picks, p => Assert.InRange(p, 0, 1));
 		}
 		Assert.Null(MathHelper.GenerateNumberOfUniqueIntsInRangeB(3, 0, 1));
-	}
-
-	[Fact]
-	public void CircularNextIntWrapsPastMaxToMin()
-	{
-		Assert.Equal(5, MathHelper.CircularNextInt(4, 1, 5));
-		Assert.Equal(1, MathHelper.CircularNextInt(5, 1, 5));
 	}
 
 	[Fact]

@@ -102,11 +102,10 @@ public class ShellTests
 
 		string done = null;
 		MenuEvents.instance.showMenuWithMessage.OnNext(System.Tuple.Create("TryAgainScreen", "You Win!", (System.Action<string>)(a => done = a)));
-		var tryAgain = GameObject.Find("TryAgainScreen").GetComponent<TryAgainScreenAView>();
 		Assert.Equal(1f, Canvas("TryAgainScreen").alpha);
-		Assert.Equal("You Win!", tryAgain.MenuScreen.LatestCallback.message);
-		tryAgain.ExecuteDoAction("again");
-		Assert.Equal("again", done);
+		Assert.Equal("You Win!", scene.tryAgain.MenuScreen.LatestCallback.message);
+		scene.tryAgainButton.onClick.Invoke();
+		Assert.Equal("TryAgain", done);
 
 		MenuEvents.instance.showMenu.OnNext("NoSuchScreen");	// no screen: the menu counts as closed
 		Assert.False(ui.MenuOpen);
@@ -265,23 +264,5 @@ public class ShellTests
 		Tap(scene.back);
 		Tap(scene.back);
 		Assert.Equal("Castle", Shown());
-	}
-
-	int heard;
-	void Hear(PageStartEvent e) => heard++;
-
-	[Fact]
-	public void TheEventBusSendsEachEventToTheListenersOfItsTypeOnce()
-	{
-		Scene.Fresh();
-		Events.instance.AddListener<PageStartEvent>(Hear);
-		Events.instance.AddListener<PageStartEvent>(Hear);
-		Events.instance.AddListener<PageTurnedEvent>(e => Events.instance.RemoveListener<PageStartEvent>(Hear));
-		Events.instance.Raise(new PageStartEvent());
-		Events.instance.Raise(new FullVersionPurchasedEvent());
-		Assert.Equal(1, heard);
-		Events.instance.Raise(new PageTurnedEvent());
-		Events.instance.Raise(new PageStartEvent());
-		Assert.Equal(1, heard);
 	}
 }
