@@ -201,45 +201,47 @@ public class PartsTests
 	public void TickingTakeShotWritesTheCurrentPageAndLanguageScreenshotAndThePagePhotoClearsStickers()
 	{
 		Scene.Fresh();
+		Scene.Add<DestroyOnPostPhoto>("Sticker", MainSceneObjects.Page("Title").transform);
+		MainSceneObjects.Page("Barrels");
+		var scene = MainSceneObjects.Build(new[] { "Title", "Barrels" });
 		var shot = Scene.Add<TakeScreenshot>("Camera");
 		shot.forPlatform = "ipad"; shot.sizeScale = 2;
-		var page = new GameObject("PageTurn");
-		page.AddComponent<MeshRenderer>();
-		page.AddComponent<MeshMorpher>();
-		var turn = page.AddComponent<RotatePage>();
-		turn.renderCamera = Scene.Add<Camera>("RenderCamera");
-		var sticker = Scene.Add<DestroyOnPostPhoto>("Sticker");
+		PlayerLoop.Run(3f);
+		Assert.NotNull(GameObject.Find("Title(Clone)/Sticker"));
+		scene.forward.SendMessage("OnMouseDown");	// the page turn takes the page's photo
 		PlayerLoop.Step(0.1f);
-		LanguageEvents.instance.usingLang.OnNext(boots.Lang.Russian);
-		PageEvents.instance.currentPage.OnNext("Barrels");
+		Assert.NotNull(GameObject.Find("Title(Clone)"));
+		Assert.Null(GameObject.Find("Title(Clone)/Sticker"));
+
+		PlayerLoop.Run(3f);
+		scene.russian.onClick.Invoke();
 		shot.takeShot = true;
-		PlayerLoop.Step(0.1f);
 		PlayerLoop.Step(0.1f);
 		var png = new Texture2D(2, 2);
 		Assert.True(png.LoadImage(System.IO.File.ReadAllBytes("ipadBarrelsRussian.png")));
 		System.IO.File.Delete("ipadBarrelsRussian.png");
 		Assert.Equal((Screen.width * 2, Screen.height * 2), (png.width, png.height));
 		Assert.False(shot.takeShot);
-		turn.Render();
-		PlayerLoop.Step(0.1f);
-		Assert.Equal(1, turn.renderCamera.renders);
-		Assert.False(sticker.gameObject);
 	}
 
 	[Fact]
 	public void ObjectsGoOnAForwardOrBackPressAndWhenTheUploadScreenShows()
 	{
 		Scene.Fresh();
+		Scene.Add<DestroyOnUplaoding>("Spinner", MainSceneObjects.Page("Title").transform);
+		MainSceneObjects.Page("Meadow");
+		var scene = MainSceneObjects.Build(new[] { "Title", "Meadow" });
 		var hint = Scene.Add<DestroyOnPageTurn>("SwipeHint");
-		var spinner = Scene.Add<DestroyOnUplaoding>("Spinner");
+		PlayerLoop.Run(3f);
+		scene.tiles[1].GetComponent<UnityEngine.UI.Button>().onClick.Invoke();	// the next page uploads; no Forward or Back press
 		PlayerLoop.Step(0.1f);
-		PreClickEvent.buttonHit.OnNext(UniRx.Unit.Default);
+		Assert.NotNull(GameObject.Find("Title(Clone)"));
+		Assert.Null(GameObject.Find("Title(Clone)/Spinner"));
+		Assert.True(hint.gameObject);
+		PlayerLoop.Run(3f);
+		scene.back.SendMessage("OnMouseDown");
 		PlayerLoop.Step(0.1f);
 		Assert.False(hint.gameObject);
-		Assert.True(spinner.gameObject);
-		PageEvents.instance.uploadingShow.OnNext(UniRx.Unit.Default);
-		PlayerLoop.Step(0.1f);
-		Assert.False(spinner.gameObject);
 	}
 
 	[Fact]

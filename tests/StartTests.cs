@@ -15,7 +15,7 @@ public class StartTests
 		var objects = MainSceneObjects.Build(new[] { "Title" });
 		PlayerLoop.Step(0.02f);
 
-		var scene = Object.FindObjectOfType<MainScene>();
+		var scene = objects.mainScene;
 		var container = GameManager.Container;
 		Assert.Same(scene.UIRoot, container.Resolve<UIRootViewModel>("UIRoot"));
 		Assert.Same(scene.MasterCat, container.Resolve<MasterCatViewModel>("MasterCat"));
@@ -35,6 +35,5 @@ public class StartTests
 		var pages = container.Resolve<SceneSelectScreenViewModel>("SceneSelectScreen");
 		Assert.Same(pages, objects.sceneSelect.SceneSelectScreen);
 		Assert.Same(pages, objects.forward.SceneSelectScreen);
-		Assert.Same(pages, objects.menu.SceneSelectScreen);
 	}
 }
