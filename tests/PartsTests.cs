@@ -18,7 +18,6 @@ public class PartsTests
 		speed.AddLens(new Lens<int>(1, v => v + 1));
 		Assert.Equal(22, speed.GetValue());
 		doubled.Dispose();
-		doubled.Dispose();
 		Assert.Equal(new[] { 10, 20, 22, 11 }, seen);
 
 		int polled = 0, changes = 0;
