@@ -8,6 +8,7 @@ public class MathHelperTests
 	[Fact]
 	public void UniqueIntsAreDistinctIndexesBelowTheCount()
 	{
+		// Two barrels of a list of two, as MixUpBarrelsState picks the two to swap.
 		for (int i = 0; i < 200; i++)
 		{
 			var picks = MathHelper.GenerateNumberOfUniqueIntsInRangeB(2, 0, 2);
