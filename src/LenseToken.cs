@@ -1,7 +1,7 @@
 using System;
 
 /// <summary>
-/// Handed back by LensedValue.AddLens: disposing it takes the lens off again, once.
+/// Handed back by LensedValue.AddLens: disposing it takes the lens off again.
 /// </summary>
 public class LenseToken : IDisposable {
 	Action onRemove;
@@ -11,10 +11,6 @@ public class LenseToken : IDisposable {
 	}
 
 	public void Dispose(){
-		if(onRemove == null)
-			return;
-		var remove = onRemove;
-		onRemove = null;
-		remove();
+		onRemove();
 	}
 }
