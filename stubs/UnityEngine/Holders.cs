@@ -11,10 +11,7 @@ namespace UnityEngine
 		public bool enabled = true;
 		public int sortingOrder;
 		public string sortingLayerName = "Default";
-		Material _material;
-		public Material sharedMaterial;
-		public Material material { get => _material ??= sharedMaterial != null ? new Material(sharedMaterial) : new Material(); set => _material = value; }
-		public bool isVisible => enabled && gameObject.activeInHierarchy;
+		public Material material = new Material();
 	}
 	public partial class SpriteRenderer : Renderer
 	{
@@ -27,11 +24,8 @@ namespace UnityEngine
 	{
 		public Color color = Color.white;
 		public Texture mainTexture;
-		public Vector2 mainTextureOffset;
 		readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
-		public Material() { }
-		public Material(Material m) { if (m == null) return; color = m.color; mainTexture = m.mainTexture; mainTextureOffset = m.mainTextureOffset; name = m.name; }
-		public void SetTextureOffset(string property, Vector2 offset) { offsets[property] = offset; if (property == "_MainTex") mainTextureOffset = offset; }
+		public void SetTextureOffset(string property, Vector2 offset) => offsets[property] = offset;
 		public Vector2 GetTextureOffset(string property) => offsets.TryGetValue(property, out var v) ? v : Vector2.zero;
 	}
 
@@ -55,7 +49,6 @@ namespace UnityEngine
 			return true;
 		}
 		public byte[] EncodeToPNG() => data ?? Png.Blank(width, height);
-		public void Apply() { }
 	}
 
 	public partial class RenderTexture : Texture
@@ -73,24 +66,19 @@ namespace UnityEngine
 
 	public partial class Camera : Behaviour
 	{
-		public static Camera main => FindObjectsOfType(typeof(Camera)) is var all && all.Length > 0
-			? Array.Find(all, c => ((Camera)c).CompareTag("MainCamera")) as Camera ?? (Camera)all[0] : null;
+		public static Camera main => FindObjectsOfType<Camera>() is var all && all.Length > 0
+			? Array.Find(all, c => c.tag == "MainCamera") ?? all[0] : null;
 		public float aspect = 4f / 3f;
-		public float orthographicSize = 5f;
-		public bool orthographic = true;
 		public RenderTexture targetTexture;
-		public Color backgroundColor;
 		/// <summary>How many times the camera was asked to render.</summary>
 		public int renders;
 		public void Render() => renders++;
 		public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3(p.x, p.y, p.z);
-		public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(p.x, p.y, p.z);
 	}
 
 	public partial class Light : Behaviour
 	{
 		public Color color = Color.white;
-		public float intensity = 1f;
 	}
 
 	public partial class AudioClip : Object
@@ -110,8 +98,6 @@ namespace UnityEngine
 		public void Play() { playing = true; startedAt = Time.time; }
 		public void Stop() => playing = false;
 		public void Pause() => playing = false;
-		public void PlayOneShot(AudioClip c) { }
-		public void PlayOneShot(AudioClip c, float v) { }
 		void Awake() { if (playOnAwake && clip != null) Play(); }
 	}
 
@@ -123,10 +109,6 @@ namespace UnityEngine
 		public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
 		public readonly List<string> played = new List<string>();
 		public void SetBool(string n, bool v) => parameters[n] = v;
-		public bool GetBool(string n) => parameters.TryGetValue(n, out var v) && (bool)v;
-		public void SetFloat(string n, float v) => parameters[n] = v;
-		public void SetInteger(string n, int v) => parameters[n] = v;
-		public void SetTrigger(string n) => parameters[n] = true;
 		public void Play(string state) => played.Add(state);
 		public void Play(string state, int layer, float time) => played.Add(state);
 		/// <summary>Playback: the animator is held on its recorded frames and does not advance.</summary>
@@ -141,16 +123,13 @@ namespace UnityEngine
 		public Vector2 offset;
 	}
 	public partial class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one; }
-	public partial class CircleCollider2D : Collider2D { public float radius = 0.5f; }
 
-	public enum ForceMode2D { Force, Impulse }
 	public partial class Rigidbody2D : Component
 	{
 		public Vector2 velocity;
-		public float mass = 1f, gravityScale = 1f;
 		public bool isKinematic;
-		public void AddForce(Vector2 force) => AddForce(force, ForceMode2D.Force);
-		public void AddForce(Vector2 force, ForceMode2D mode) => velocity += mode == ForceMode2D.Impulse ? force / mass : force * Time.deltaTime / mass;
+		/// <summary>A force for this frame: the velocity changes by force times the frame's time (mass 1).</summary>
+		public void AddForce(Vector2 force) => velocity += force * Time.deltaTime;
 		/// <summary>A force given in the body's own axes: turned by the object's rotation, then added.</summary>
 		public void AddRelativeForce(Vector2 force) => AddForce((Vector2)(transform.rotation * (Vector3)force));
 	}
@@ -159,7 +138,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject => collider ? collider.gameObject : null;
 		public Collider2D collider;
-		public Transform transform => gameObject?.transform;
 		public Collision2D(Collider2D collider) { this.collider = collider; }
 	}
 

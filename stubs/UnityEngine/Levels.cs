@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public static partial class Application
 	{
-		static Application() { PlayerLoop.OnReset += () => { loading.Clear(); PlayerLoop.Updated -= Progress; }; }
+		static Application() { PlayerLoop.OnReset += () => { loading.Clear(); PlayerLoop.Updated -= Progress; installedUrlSchemes.Clear(); }; }
 		static readonly Dictionary<string, Action> levels = new Dictionary<string, Action>();
 		static readonly List<(AsyncOperation op, string name)> loading = new List<(AsyncOperation, string)>();
 		/// <summary>Every scene the game loaded, in order.</summary>

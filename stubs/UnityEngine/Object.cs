@@ -17,7 +17,6 @@ namespace UnityEngine
 		internal bool destroyed;
 
 		public virtual string name { get => _name ?? ""; set => _name = value; }
-		public int GetInstanceID() => id;
 		public override string ToString() => name + " (" + GetType().Name + ")";
 
 		public static implicit operator bool(Object o) => !ReferenceEquals(o, null) && !o.destroyed;
@@ -31,16 +30,9 @@ namespace UnityEngine
 		public override bool Equals(object o) => o is Object ? ReferenceEquals(this, o) : (o == null && destroyed);
 		public override int GetHashCode() => id;
 
-		public static void Destroy(Object o) => Destroy(o, 0f);
-		public static void Destroy(Object o, float t)
-		{
-			if (!o) return;
-			if (t <= 0f) PlayerLoop.pendingDestroy.Add(o);
-			else PlayerLoop.Schedule(Time.time + t, () => { if (o) PlayerLoop.pendingDestroy.Add(o); });
-		}
+		public static void Destroy(Object o) { if (o) PlayerLoop.pendingDestroy.Add(o); }
 		public static void DestroyImmediate(Object o) { if (o) o.DestroyNow(); }
 		internal virtual void DestroyNow() { destroyed = true; }
-		public static void DontDestroyOnLoad(Object o) { }
 
 		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -61,7 +53,6 @@ namespace UnityEngine
 		}
 
 		public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).OfType<T>().FirstOrDefault();
-		public static Object FindObjectOfType(Type t) => FindObjectsOfType(t).FirstOrDefault();
 		public static Object[] FindObjectsOfType(Type t) =>
 			GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components)
 				.Where(c => t.IsInstanceOfType(c) && (!(c is Behaviour b) || b.enabled)).Cast<Object>().ToArray();
@@ -76,7 +67,6 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		bool _active = true;
 		public string tag = "Untagged";
-		public int layer;
 
 		public GameObject() : this("New Game Object") { }
 		public GameObject(string name, params Type[] types)
@@ -92,7 +82,6 @@ namespace UnityEngine
 		public bool activeSelf => _active;
 		internal bool isAsset;
 		public bool activeInHierarchy => _active && !destroyed && !isAsset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
-		public bool CompareTag(string t) => tag == t;
 
 		public void SetActive(bool value)
 		{
@@ -129,11 +118,9 @@ namespace UnityEngine
 		}
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
-		public Component GetComponent(string type) => components.FirstOrDefault(c => c.GetType().Name == type && !c.destroyed);
 		public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
 		public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
-		public T GetComponentInParent<T>() => transform.GetComponentInParent<T>();
 
 		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
@@ -144,10 +131,6 @@ namespace UnityEngine
 				Debug.LogError("SendMessage " + method + " has no receiver!");
 		}
 		public void SendMessage(string method, SendMessageOptions options) => SendMessage(method, null, options);
-		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
-		{
-			foreach (var g in Descendants().Where(g => g.activeInHierarchy).ToList()) g.SendMessage(method, value, SendMessageOptions.DontRequireReceiver);
-		}
 
 		public static GameObject Find(string name)
 		{
@@ -161,8 +144,6 @@ namespace UnityEngine
 			return all.FirstOrDefault(g => g.activeInHierarchy && g.name == name);
 		}
 		public static GameObject FindWithTag(string tag) => all.FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-		public static GameObject FindGameObjectWithTag(string tag) => FindWithTag(tag);
-		public static GameObject[] FindGameObjectsWithTag(string tag) => all.Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
 
 		internal override void DestroyNow()
 		{
@@ -187,21 +168,13 @@ namespace UnityEngine
 		public Transform transform => go?.transform;
 		public override string name { get => go?.name ?? base.name; set { if (go != null) go.name = value; else base.name = value; } }
 		public string tag { get => go.tag; set => go.tag = value; }
-		public bool CompareTag(string t) => go.tag == t;
 		public T GetComponent<T>() => go.GetComponent<T>();
 		public Component GetComponent(Type t) => go.GetComponent(t);
-		public Component GetComponent(string t) => go.GetComponent(t);
 		public T[] GetComponents<T>() => go.GetComponents<T>();
 		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) =>
 			go.Descendants().Where(g => includeInactive || g.activeInHierarchy).SelectMany(g => g.GetComponents<T>()).ToArray();
-		public T GetComponentInParent<T>()
-		{
-			for (var t = transform; t != null; t = t.parent) { var c = t.GetComponent<T>(); if (c != null) return c; }
-			return default;
-		}
 		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.SendMessage(method, value, options);
-		public void BroadcastMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => go.BroadcastMessage(method, value, options);
 
 		internal override void DestroyNow()
 		{
@@ -281,21 +254,8 @@ namespace UnityEngine
 			if (!c.done) PlayerLoop.coroutines.Add(c);
 			return c;
 		}
-		public Coroutine StartCoroutine(string method)
-		{
-			var m = FindMessage(GetType(), method);
-			return StartCoroutine((IEnumerator)m.Invoke(this, null));
-		}
-		public void StopCoroutine(Coroutine c) { if (c != null) { c.done = true; PlayerLoop.coroutines.Remove(c); } }
-		public void StopCoroutine(IEnumerator e) => PlayerLoop.coroutines.Where(c => c.stack.Count > 0 && c.stack[0] == e).ToList().ForEach(StopCoroutine);
-		public void StopCoroutine(string method) => PlayerLoop.coroutines.Where(c => c.owner == this).ToList().ForEach(StopCoroutine);
-		public void StopAllCoroutines() => PlayerLoop.coroutines.Where(c => c.owner == this).ToList().ForEach(StopCoroutine);
 
-		public void Invoke(string method, float time) => PlayerLoop.AddTimer(this, method, time, -1f);
-		public void InvokeRepeating(string method, float time, float rate) => PlayerLoop.AddTimer(this, method, time, rate);
-		public void CancelInvoke() => PlayerLoop.timers.RemoveAll(t => t.owner == this);
-		public void CancelInvoke(string method) => PlayerLoop.timers.RemoveAll(t => t.owner == this && t.method == method);
-		public bool IsInvoking(string method) => PlayerLoop.timers.Any(t => t.owner == this && t.method == method);
+		public void Invoke(string method, float time) => PlayerLoop.AddTimer(this, method, time);
 
 		public static void print(object message) => Debug.Log(message);
 	}
@@ -322,7 +282,7 @@ namespace UnityEngine
 		}
 		static GameObject CloneTree(GameObject o, Dictionary<object, object> map)
 		{
-			var g = new GameObject(o.name) { tag = o.tag, layer = o.layer };
+			var g = new GameObject(o.name) { tag = o.tag };
 			g.SetActiveSilently(o.activeSelf);
 			map[o] = g; map[o.transform] = g.transform;
 			g.transform.localPosition = o.transform.localPosition;

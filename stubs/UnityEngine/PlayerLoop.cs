@@ -13,12 +13,11 @@ namespace UnityEngine
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
 		internal static readonly List<Timer> timers = new List<Timer>();
 		internal static readonly List<Object> pendingDestroy = new List<Object>();
-		static readonly List<(float time, Action action)> scheduled = new List<(float, Action)>();
 
 		/// <summary>Raised once a frame after the Updates and coroutines: the clock of UniRx's EveryUpdate, Timer and Interval.</summary>
 		public static event Action Updated;
 
-		internal sealed class Timer { public MonoBehaviour owner; public string method; public float due, rate; }
+		internal sealed class Timer { public MonoBehaviour owner; public string method; public float due; }
 
 		public static void Step(float seconds)
 		{
@@ -32,10 +31,9 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.done);
 			foreach (var t in timers.Where(t => t.due <= Time.time + 1e-6f).OrderBy(t => t.due).ToList())
 			{
-				if (t.rate < 0f) timers.Remove(t); else t.due += Math.Max(t.rate, 1e-4f);
+				timers.Remove(t);
 				if (t.owner) t.owner.Send(t.method);
 			}
-			foreach (var s in scheduled.Where(s => s.time <= Time.time + 1e-6f).ToList()) { scheduled.Remove(s); s.action(); }
 			Updated?.Invoke();
 			foreach (var b in live) if (b.started && Alive(b)) b.Send("LateUpdate");
 			while (pendingDestroy.Count > 0)
@@ -56,7 +54,7 @@ namespace UnityEngine
 		{
 			foreach (var g in GameObject.all.ToList()) g.destroyed = true;
 			GameObject.all.Clear();
-			coroutines.Clear(); timers.Clear(); pendingDestroy.Clear(); scheduled.Clear();
+			coroutines.Clear(); timers.Clear(); pendingDestroy.Clear();
 			Updated = null;
 			Time.time = 0; Time.deltaTime = 0; Time.frameCount = 0;
 			Resources.registered.Clear();
@@ -70,9 +68,8 @@ namespace UnityEngine
 		static List<Behaviour> Behaviours() =>
 			GameObject.all.Where(g => g.activeInHierarchy).SelectMany(g => g.components).OfType<Behaviour>().Where(b => b.awoken).ToList();
 
-		internal static void AddTimer(MonoBehaviour owner, string method, float time, float rate) =>
-			timers.Add(new Timer { owner = owner, method = method, due = Time.time + time, rate = rate });
-		internal static void Schedule(float time, Action action) => scheduled.Add((time, action));
+		internal static void AddTimer(MonoBehaviour owner, string method, float time) =>
+			timers.Add(new Timer { owner = owner, method = method, due = Time.time + time });
 	}
 
 	public static partial class Time
@@ -80,22 +77,9 @@ namespace UnityEngine
 		public static float time { get; internal set; }
 		public static float deltaTime { get; internal set; }
 		public static int frameCount { get; internal set; }
-		public static float timeScale = 1f;
-		public static float timeSinceLevelLoad => time;
-		public static float realtimeSinceStartup => time;
-		public static float unscaledDeltaTime => deltaTime;
 	}
 
-	public class YieldInstruction { }
-	public class WaitForSeconds : YieldInstruction
-	{
-		internal readonly float seconds;
-		public WaitForSeconds(float seconds) { this.seconds = seconds; }
-	}
-	public class WaitForEndOfFrame : YieldInstruction { }
-	public class WaitForFixedUpdate : YieldInstruction { }
-
-	public partial class AsyncOperation : YieldInstruction
+	public partial class AsyncOperation
 	{
 		public bool isDone { get; internal set; }
 		public float progress { get; internal set; }
@@ -103,34 +87,25 @@ namespace UnityEngine
 		public int priority;
 	}
 
-	public sealed class Coroutine : YieldInstruction
+	/// <summary>A running coroutine: a nested IEnumerator runs in place; anything else yielded waits for the next frame.</summary>
+	public sealed class Coroutine
 	{
 		internal MonoBehaviour owner;
 		internal readonly List<IEnumerator> stack = new List<IEnumerator>();
 		internal bool done;
 		internal int startFrame;
-		object waitFor;
-		float waitUntil;
 
 		internal void Tick()
 		{
-			if (startFrame == Time.frameCount) return;
-			if (waitFor is WaitForSeconds && Time.time + 1e-5f < waitUntil) return;
-			if (waitFor is AsyncOperation op && !op.isDone) return;
-			if (waitFor is Coroutine c && !c.done) return;
-			Advance();
+			if (startFrame != Time.frameCount) Advance();
 		}
 		internal void Advance()
 		{
-			waitFor = null;
 			while (stack.Count > 0)
 			{
 				var top = stack[stack.Count - 1];
 				if (!top.MoveNext()) { stack.RemoveAt(stack.Count - 1); continue; }
-				var y = top.Current;
-				if (y is IEnumerator nested) { stack.Add(nested); continue; }
-				waitFor = y;
-				if (y is WaitForSeconds w) waitUntil = Time.time + w.seconds;
+				if (top.Current is IEnumerator nested) { stack.Add(nested); continue; }
 				return;
 			}
 			done = true;
