@@ -1,12 +1,11 @@
 // Stand-in for UniRx: the game's `using UniRx;` hands on to System.Reactive (Subject, Unit, CompositeDisposable
 // and the operators are Rx's own). This file holds only what Rx lacks: the engine-clock sources
-// (EveryUpdate, Timer, Interval), FromCoroutine, AddTo, ObservableWWW, ObservableMonoBehaviour, CancellationToken,
-// UnityEvent.AsObservable and its own Unit.
+// (EveryUpdate, Timer, Interval), FromCoroutine, AddTo, ObservableWWW, ObservableMonoBehaviour, CancellationToken
+// and its own Unit.
 using System;
 using System.Collections;
 using System.Reactive.Disposables;
 using UnityEngine;
-using UnityEngine.Events;
 
 namespace UniRx
 {
@@ -49,17 +48,6 @@ namespace UniRx
 				CoroutineHost.Instance.StartCoroutine(coroutine(o, new CancellationToken(cancel)));
 				return cancel;
 			});
-	}
-
-	public static class UnityEventExtensions
-	{
-		/// <summary>Each Invoke of the event, as an observable.</summary>
-		public static IObservable<Unit> AsObservable(this UnityEvent unityEvent) => System.Reactive.Linq.Observable.Create<Unit>(o =>
-		{
-			UnityAction listener = () => o.OnNext(Unit.Default);
-			unityEvent.AddListener(listener);
-			return () => unityEvent.RemoveListener(listener);
-		});
 	}
 
 	public struct CancellationToken

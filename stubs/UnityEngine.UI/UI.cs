@@ -13,8 +13,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction a) => listeners.Add(a);
-		public void RemoveListener(UnityAction a) => listeners.Remove(a);
-		public void RemoveAllListeners() => listeners.Clear();
 		public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
 	}
 
@@ -23,7 +21,6 @@ namespace UnityEngine.Events
 		readonly List<UnityAction<T0>> listeners = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> a) => listeners.Add(a);
 		public void RemoveListener(UnityAction<T0> a) => listeners.Remove(a);
-		public void RemoveAllListeners() => listeners.Clear();
 		public void Invoke(T0 arg) { foreach (var l in listeners.ToArray()) l(arg); }
 	}
 }
@@ -34,7 +31,6 @@ namespace UnityEngine.UI
 	public partial class Graphic : Behaviour
 	{
 		public Color color = Color.white;
-		public Material material;
 		Action fade;
 		public CanvasRenderer canvasRenderer => GetComponent<CanvasRenderer>() ?? gameObject.AddComponent<CanvasRenderer>();
 
@@ -60,9 +56,7 @@ namespace UnityEngine.UI
 	public partial class Image : Graphic
 	{
 		public Sprite sprite;
-		public float fillAmount = 1f;
 	}
-	public partial class RawImage : Graphic { public Texture texture; }
 	public partial class Text : Graphic { public string text = ""; }
 
 	[RequireComponent(typeof(RectTransform))]
@@ -83,8 +77,8 @@ namespace UnityEngine.UI
 		public partial class SliderEvent : UnityEvent<float> { }
 		public SliderEvent onValueChanged = new SliderEvent();
 		float _value;
-		public float minValue, maxValue = 1f;
-		public float value { get => _value; set { var v = Mathf.Clamp(value, minValue, maxValue); if (v == _value) return; _value = v; onValueChanged.Invoke(v); } }
+		/// <summary>Kept in the slider's range, 0 to 1; a change tells the listeners.</summary>
+		public float value { get => _value; set { var v = Mathf.Clamp01(value); if (v == _value) return; _value = v; onValueChanged.Invoke(v); } }
 	}
 	public partial class Toggle : Selectable
 	{
@@ -93,5 +87,5 @@ namespace UnityEngine.UI
 		bool _isOn;
 		public bool isOn { get => _isOn; set { if (value == _isOn) return; _isOn = value; onValueChanged.Invoke(value); } }
 	}
-	public partial class Scrollbar : Selectable { public float value, size; }
+	public partial class Scrollbar : Selectable { }
 }

@@ -35,10 +35,12 @@ namespace UnityEngine
 		public virtual int height { get; protected set; }
 	}
 
+	public enum TextureFormat { RGB24 }
 	public partial class Texture2D : Texture
 	{
 		byte[] data;
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
 		/// <summary>Keeps the bytes and reads the size from a PNG header.</summary>
 		public bool LoadImage(byte[] bytes)
 		{
@@ -91,13 +93,12 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float volume = 1f;
-		public bool loop, playOnAwake = true, mute;
+		public bool loop, playOnAwake = true;
 		bool playing;
 		float startedAt;
 		public bool isPlaying => playing && clip != null && (loop || Time.time - startedAt < clip.length);
 		public void Play() { playing = true; startedAt = Time.time; }
 		public void Stop() => playing = false;
-		public void Pause() => playing = false;
 		void Awake() { if (playOnAwake && clip != null) Play(); }
 	}
 
@@ -110,7 +111,6 @@ namespace UnityEngine
 		public readonly List<string> played = new List<string>();
 		public void SetBool(string n, bool v) => parameters[n] = v;
 		public void Play(string state) => played.Add(state);
-		public void Play(string state, int layer, float time) => played.Add(state);
 		/// <summary>Playback: the animator is held on its recorded frames and does not advance.</summary>
 		public AnimatorRecorderMode recorderMode { get; private set; }
 		public void StartPlayback() => recorderMode = AnimatorRecorderMode.Playback;
@@ -120,8 +120,8 @@ namespace UnityEngine
 	public partial class Collider2D : Behaviour
 	{
 		public bool isTrigger;
-		public Vector2 offset;
 	}
+
 	public partial class BoxCollider2D : Collider2D { public Vector2 size = Vector2.one; }
 
 	public partial class Rigidbody2D : Component

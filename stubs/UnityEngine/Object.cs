@@ -34,7 +34,6 @@ namespace UnityEngine
 		public static void DestroyImmediate(Object o) { if (o) o.DestroyNow(); }
 		internal virtual void DestroyNow() { destroyed = true; }
 
-		public static T Instantiate<T>(T original) where T : Object => (T)Instantiate((Object)original);
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
 			var clone = Instantiate(original);
@@ -44,12 +43,9 @@ namespace UnityEngine
 		}
 		public static Object Instantiate(Object original)
 		{
-			if (original is GameObject go) return Cloner.Clone(go, null);
-			if (original is Component c) { var g = Cloner.Clone(c.gameObject, null); return g.GetComponent(c.GetType()); }
-			var copy = (Object)Activator.CreateInstance(original.GetType());
-			Cloner.CopyFields(original, copy, null);
-			copy.name = original.name + "(Clone)";
-			return copy;
+			if (original is GameObject go) return Cloner.Clone(go);
+			var c = (Component)original;
+			return Cloner.Clone(c.gameObject).GetComponent(c.GetType());
 		}
 
 		public static T FindObjectOfType<T>() where T : Object => FindObjectsOfType(typeof(T)).OfType<T>().FirstOrDefault();
@@ -80,6 +76,7 @@ namespace UnityEngine
 		public Transform transform => (Transform)components[0];
 		public GameObject gameObject => this;
 		public bool activeSelf => _active;
+		internal void SetActiveSilently(bool value) => _active = value;
 		internal bool isAsset;
 		public bool activeInHierarchy => _active && !destroyed && !isAsset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
@@ -119,7 +116,6 @@ namespace UnityEngine
 		public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
 		public Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
 		public T[] GetComponents<T>() => components.Where(c => c is T && !c.destroyed).Cast<T>().ToArray();
-		public T GetComponentInChildren<T>() => transform.GetComponentInChildren<T>();
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false) => transform.GetComponentsInChildren<T>(includeInactive);
 
 		public void SendMessage(string method, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
@@ -210,6 +206,7 @@ namespace UnityEngine
 				if (go != null && go.activeInHierarchy && awoken) Send(value ? "OnEnable" : "OnDisable");
 			}
 		}
+		internal void SetEnabledSilently(bool value) => _enabled = value;
 		public bool isActiveAndEnabled => enabled && go != null && go.activeInHierarchy;
 
 		internal void AwakeIfNeeded()
@@ -267,7 +264,7 @@ namespace UnityEngine
 
 	static class Cloner
 	{
-		public static GameObject Clone(GameObject original, Transform parent)
+		public static GameObject Clone(GameObject original)
 		{
 			var map = new Dictionary<object, object>();
 			var clone = CloneTree(original, map);
@@ -276,7 +273,6 @@ namespace UnityEngine
 				if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, map);
 			var ct = clone.transform; var ot = original.transform;
 			ct.localPosition = ot.position; ct.localRotation = ot.rotation; ct.localScale = ot.localScale;
-			if (parent != null) ct.SetParent(parent, false);
 			if (clone.activeInHierarchy) foreach (var g in clone.Descendants().Where(g => g.activeInHierarchy).ToList()) g.Activate();
 			return clone;
 		}
@@ -322,7 +318,7 @@ namespace UnityEngine
 		}
 		static object Remap(object v, Dictionary<object, object> map)
 		{
-			if (v == null || map == null) return v;
+			if (v == null) return v;
 			if (map.TryGetValue(v, out var r)) return r;
 			if (v.GetType().IsClass && v.GetType().IsDefined(typeof(SerializableAttribute), false) && !(v is Object) && !(v is string) && !(v is Delegate) && !(v is IList))
 			{
@@ -345,14 +341,5 @@ namespace UnityEngine
 			}
 			return v;
 		}
-	}
-
-	public partial class GameObject
-	{
-		internal void SetActiveSilently(bool value) => _active = value;
-	}
-	public partial class Behaviour
-	{
-		internal void SetEnabledSilently(bool value) => _enabled = value;
 	}
 }

@@ -1,12 +1,11 @@
 // Stand-in for Unity's Transform and RectTransform: only the members this game calls.
 // Local position, rotation and scale are kept; world values are worked out through the parents.
-using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace UnityEngine
 {
-	public partial class Transform : Component, IEnumerable
+	public partial class Transform : Component
 	{
 		internal readonly List<Transform> children = new List<Transform>();
 		Transform _parent;
@@ -17,7 +16,6 @@ namespace UnityEngine
 		public Transform parent { get => _parent; set => SetParent(value, true); }
 		public int childCount => children.Count;
 		public Transform GetChild(int i) => children[i];
-		public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
 		public void SetParent(Transform p) => SetParent(p, true);
 		public void SetParent(Transform p, bool worldPositionStays)

@@ -59,19 +59,19 @@ namespace Invert.StateMachine
 	/// <summary>A named input of a state machine: observes commands and bool properties.</summary>
 	public class StateMachineTrigger : IObserver<Unit>, IObserver<bool>
 	{
+		readonly StateMachine stateMachine;
+		readonly string name;
 		public StateMachineTrigger(StateMachine stateMachine, string name)
 		{
-			StateMachine = stateMachine;
-			Name = name;
+			this.stateMachine = stateMachine;
+			this.name = name;
 		}
-		public StateMachine StateMachine { get; }
-		public string Name { get; }
 
 		/// <summary>Fires this trigger whenever the computed bool becomes true.</summary>
 		public void AddComputer(P<bool> computer) => computer.Subscribe(this);
 
-		public void OnNext(Unit value) => StateMachine.Trigger(Name);
-		public void OnNext(bool value) { if (value) StateMachine.Trigger(Name); }
+		public void OnNext(Unit value) => stateMachine.Trigger(name);
+		public void OnNext(bool value) { if (value) stateMachine.Trigger(name); }
 		public void OnError(Exception error) { }
 		public void OnCompleted() { }
 	}

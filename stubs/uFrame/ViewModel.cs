@@ -45,7 +45,6 @@ public abstract class ViewModel
 /// <summary>A property or collection of a view model that tells when it changes.</summary>
 public interface IObservableProperty
 {
-	string PropertyName { get; }
 	IDisposable SubscribeChanged(Action changed);
 }
 
@@ -55,14 +54,8 @@ public class P<T> : IObservable<T>, IObservableProperty
 	readonly Subject<T> changed = new Subject<T>();
 	T value;
 
-	public P(ViewModel owner, string propertyName)
-	{
-		Owner = owner;
-		PropertyName = propertyName;
-	}
-
-	public ViewModel Owner { get; }
-	public string PropertyName { get; }
+	/// <summary>The owner and name are the generated code's; nothing in a run reads them back.</summary>
+	public P(ViewModel owner, string propertyName) { }
 
 	public T Value
 	{
@@ -93,14 +86,7 @@ public class ModelCollection<T> : IList<T>, IObservableProperty
 {
 	readonly List<T> items = new List<T>();
 
-	public ModelCollection(ViewModel owner, string propertyName)
-	{
-		Owner = owner;
-		PropertyName = propertyName;
-	}
-
-	public ViewModel Owner { get; }
-	public string PropertyName { get; }
+	public ModelCollection(ViewModel owner, string propertyName) { }
 	public event Invert.Data.CollectionChangedHandler CollectionChanged;
 
 	void Raise(NotifyCollectionChangedEventArgs args) => CollectionChanged?.Invoke(args);
@@ -157,31 +143,16 @@ public class ModelCollection<T> : IList<T>, IObservableProperty
 	}
 }
 
-/// <summary>What a view model lists about one of its properties (its flags are the generator's).</summary>
+/// <summary>What a view model lists about one of its properties in FillProperties, which nothing calls in a run.</summary>
 public class ViewModelPropertyInfo
 {
-	public ViewModelPropertyInfo(IObservableProperty property, bool notifySelf, bool doNetwork, bool doHistory, bool shouldSync)
-	{
-		Property = property;
-		NotifySelf = notifySelf; DoNetwork = doNetwork; DoHistory = doHistory; ShouldSync = shouldSync;
-	}
-	public IObservableProperty Property { get; }
-	public bool NotifySelf { get; }
-	public bool DoNetwork { get; }
-	public bool DoHistory { get; }
-	public bool ShouldSync { get; }
+	public ViewModelPropertyInfo(IObservableProperty property, bool notifySelf, bool doNetwork, bool doHistory, bool shouldSync) { }
 }
 
-/// <summary>What a view model lists about one of its commands.</summary>
+/// <summary>What a view model lists about one of its commands in FillCommands, which nothing calls in a run.</summary>
 public class ViewModelCommandInfo
 {
-	public ViewModelCommandInfo(string name, ICommand command)
-	{
-		Name = name;
-		Command = command;
-	}
-	public string Name { get; }
-	public ICommand Command { get; }
+	public ViewModelCommandInfo(string name, ICommand command) { }
 	public Type ParameterType { get; set; }
 }
 
