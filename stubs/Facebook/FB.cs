@@ -24,11 +24,10 @@ public class FBResult
 	public Texture2D Texture { get; private set; }
 }
 
-/// <summary>One post sent with FB.Feed.</summary>
+/// <summary>One post sent with FB.Feed: the link and the text shown with it.</summary>
 public class FBFeedPost
 {
-	public string ToId, Link, LinkName, LinkCaption, LinkDescription, Picture, MediaSource, ActionName, ActionLink, Reference;
-	public Dictionary<string, string[]> Properties;
+	public string Link, LinkName, LinkDescription;
 }
 
 public static class FB
@@ -87,11 +86,7 @@ public static class FB
 			callback(new FBResult(null, "not logged in"));
 			return;
 		}
-		Feeds.Add(new FBFeedPost {
-			ToId = toId, Link = link, LinkName = linkName, LinkCaption = linkCaption,
-			LinkDescription = linkDescription, Picture = picture, MediaSource = mediaSource,
-			ActionName = actionName, ActionLink = actionLink, Reference = reference, Properties = properties
-		});
+		Feeds.Add(new FBFeedPost { Link = link, LinkName = linkName, LinkDescription = linkDescription });
 		callback(new FBResult("{\"id\":\"" + Feeds.Count + "\"}", null));
 	}
 }

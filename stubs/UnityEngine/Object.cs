@@ -82,11 +82,17 @@ namespace UnityEngine
 
 		public void SetActive(bool value)
 		{
-			if (_active == value) return;
+			if (_active != value) ChangeActivity(() => _active = value);
+		}
+		/// <summary>Runs a change (active flag, parent) and sends what Unity sends to the objects of this tree it
+		/// turned on (Awake if needed, OnEnable) or off (OnDisable).</summary>
+		internal void ChangeActivity(Action change)
+		{
 			var before = Descendants().Where(g => g.activeInHierarchy).ToList();
-			_active = value;
-			if (value) foreach (var g in Descendants().Where(g => g.activeInHierarchy).ToList()) g.Activate();
-			else foreach (var g in before) foreach (var c in g.components.ToList()) if (c is Behaviour b && b.enabled && b.awoken) b.Send("OnDisable");
+			change();
+			var after = Descendants().Where(g => g.activeInHierarchy).ToList();
+			foreach (var g in before.Except(after)) foreach (var c in g.components.ToList()) if (c is Behaviour b && b.enabled && b.awoken) b.Send("OnDisable");
+			foreach (var g in after.Except(before)) g.Activate();
 		}
 		internal IEnumerable<GameObject> Descendants()
 		{
@@ -269,11 +275,12 @@ namespace UnityEngine
 			var map = new Dictionary<object, object>();
 			var clone = CloneTree(original, map);
 			clone.name = original.name + "(Clone)";
+			clone.SetActiveSilently(false); // off until its fields are copied; SetActive below wakes it as Unity does
 			foreach (var pair in map)
 				if (pair.Key is Component c && !(c is Transform)) CopyFields(c, pair.Value, map);
 			var ct = clone.transform; var ot = original.transform;
 			ct.localPosition = ot.position; ct.localRotation = ot.rotation; ct.localScale = ot.localScale;
-			if (clone.activeInHierarchy) foreach (var g in clone.Descendants().Where(g => g.activeInHierarchy).ToList()) g.Activate();
+			clone.SetActive(original.activeSelf);
 			return clone;
 		}
 		static GameObject CloneTree(GameObject o, Dictionary<object, object> map)

@@ -15,7 +15,7 @@ namespace UnityEngine
 		internal static readonly List<Object> pendingDestroy = new List<Object>();
 
 		/// <summary>Raised once a frame after the Updates and coroutines: the clock of UniRx's EveryUpdate, Timer and Interval.</summary>
-		public static event Action Updated;
+		internal static event Action Updated;
 
 		internal sealed class Timer { public MonoBehaviour owner; public string method; public float due; }
 
@@ -62,7 +62,7 @@ namespace UnityEngine
 			OnReset?.Invoke();
 		}
 		/// <summary>Raised by Reset, for other stand-ins that keep state of their own.</summary>
-		public static event Action OnReset;
+		internal static event Action OnReset;
 
 		static bool Alive(Behaviour b) => !b.destroyed && b.enabled && b.go != null && b.go.activeInHierarchy;
 		static List<Behaviour> Behaviours() =>

@@ -18,10 +18,9 @@ namespace UnityEngine
 		public Transform GetChild(int i) => children[i];
 
 		public void SetParent(Transform p) => SetParent(p, true);
-		public void SetParent(Transform p, bool worldPositionStays)
+		public void SetParent(Transform p, bool worldPositionStays) => gameObject.ChangeActivity(() =>
 		{
 			var pos = position; var rot = rotation; var scale = lossyScale;
-			bool wasActive = gameObject.activeInHierarchy;
 			SetParentInternal(p);
 			if (worldPositionStays)
 			{
@@ -29,10 +28,7 @@ namespace UnityEngine
 				var ps = p == null ? Vector3.one : p.lossyScale;
 				localScale = new Vector3(Div(scale.x, ps.x), Div(scale.y, ps.y), Div(scale.z, ps.z));
 			}
-			bool isActive = gameObject.activeInHierarchy;
-			if (!wasActive && isActive) foreach (var g in gameObject.Descendants().Where(g => g.activeInHierarchy).ToList()) g.Activate();
-			if (wasActive && !isActive) foreach (var g in gameObject.Descendants().ToList()) foreach (var c in g.components.ToList()) if (c is Behaviour b && b.enabled && b.awoken) b.Send("OnDisable");
-		}
+		});
 		static float Div(float a, float b) => b == 0 ? a : a / b;
 		internal void SetParentInternal(Transform p)
 		{

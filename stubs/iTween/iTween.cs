@@ -1,8 +1,8 @@
 // Stand-in for the iTween tweening add-on: only the members this game calls. Each tween is an
 // iTween component added to its object, so it runs on the engine clock in that object's Update
-// (Time.deltaTime) and ends with it. A value tween hands each value to its object by SendMessage
-// with the "onupdate" name; at the end "oncomplete", if given, is sent the same way; then the
-// component removes itself. Argument names are read without regard to case.
+// (Time.deltaTime) and ends with it: at the end the component removes itself. A value tween hands
+// each value to its object by SendMessage with the "onupdate" name. Argument names are read
+// without regard to case.
 using System;
 using System.Collections;
 using UnityEngine;
@@ -12,7 +12,6 @@ public class iTween : MonoBehaviour
 	float time;
 	float passed;
 	Action<float> apply;
-	string onComplete;
 
 	/// <summary>Pairs the arguments into a table: name, value, name, value...</summary>
 	public static Hashtable Hash(params object[] args)
@@ -23,31 +22,12 @@ public class iTween : MonoBehaviour
 		return table;
 	}
 
-	/// <summary>Tweens from "from" to "to" (numbers, colours or vectors) over "time" seconds.</summary>
+	/// <summary>Tweens from colour "from" to colour "to" over "time" seconds (the game tweens colours).</summary>
 	public static void ValueTo(GameObject target, Hashtable args)
 	{
-		object from = args["from"], to = args["to"];
+		Color from = (Color)args["from"], to = (Color)args["to"];
 		string onUpdate = (string)args["onupdate"];
-		Func<float, object> value;
-		if (from is Color)
-		{
-			Color a = (Color)from, b = (Color)to;
-			value = r => Color.Lerp(a, b, r);
-		}
-		else if (from is Vector3)
-		{
-			Vector3 a = (Vector3)from, b = (Vector3)to;
-			value = r => Vector3.Lerp(a, b, r);
-		}
-		else
-		{
-			float a = Convert.ToSingle(from), b = Convert.ToSingle(to);
-			value = r => a + (b - a) * r;
-		}
-		Launch(target, args, r => {
-			if (onUpdate != null)
-				target.SendMessage(onUpdate, value(r));
-		});
+		Launch(target, args, r => target.SendMessage(onUpdate, Color.Lerp(from, to, r)));
 	}
 
 	/// <summary>Moves to "position" over "time" seconds; local position when "isLocal" is true.</summary>
@@ -74,8 +54,7 @@ public class iTween : MonoBehaviour
 	static void Launch(GameObject target, Hashtable args, Action<float> apply)
 	{
 		iTween tween = target.AddComponent<iTween>();
-		tween.time = args["time"] != null ? Convert.ToSingle(args["time"]) : 1f;
-		tween.onComplete = (string)args["oncomplete"];
+		tween.time = Convert.ToSingle(args["time"]);
 		tween.apply = apply;
 	}
 
@@ -84,10 +63,7 @@ public class iTween : MonoBehaviour
 		passed += Time.deltaTime;
 		float r = time > 0f ? Mathf.Clamp01(passed / time) : 1f;
 		apply(r);
-		if (r < 1f)
-			return;
-		Destroy(this);
-		if (onComplete != null)
-			gameObject.SendMessage(onComplete);
+		if (r >= 1f)
+			Destroy(this);
 	}
 }
