@@ -1,4 +1,4 @@
-// Stand-in for Unity's math types (Vector2, Vector3, Vector4, Quaternion, Mathf, Color, Rect, Random):
+// Stand-in for Unity's math types (Vector2, Vector3, Quaternion, Mathf, Color, Rect, Random):
 // only the members this game calls.
 using System;
 
