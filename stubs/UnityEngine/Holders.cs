@@ -106,11 +106,9 @@ namespace UnityEngine
 	public partial class Animator : Behaviour
 	{
 		public float speed = 1f;
-		/// <summary>What the game set: parameters by name, and the states it asked to play.</summary>
+		/// <summary>What the game set: parameters by name.</summary>
 		public readonly Dictionary<string, object> parameters = new Dictionary<string, object>();
-		public readonly List<string> played = new List<string>();
 		public void SetBool(string n, bool v) => parameters[n] = v;
-		public void Play(string state) => played.Add(state);
 		/// <summary>Playback: the animator is held on its recorded frames and does not advance.</summary>
 		public AnimatorRecorderMode recorderMode { get; private set; }
 		public void StartPlayback() => recorderMode = AnimatorRecorderMode.Playback;
