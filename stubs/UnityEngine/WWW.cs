@@ -1,4 +1,5 @@
 // Stand-in for Unity's WWW: reads file:// URLs from disk and http(s) URLs with the framework's HttpClient.
+// The engine's frames take no time here, so a request is finished (or failed) by the end of the frame it is made in.
 using System;
 using System.IO;
 using System.Net.Http;
@@ -13,7 +14,7 @@ namespace UnityEngine
 		public WWW(string url)
 		{
 			task = url.StartsWith("file://") ? Task.Run(() => File.ReadAllBytes(new Uri(url).LocalPath)) : client.GetByteArrayAsync(url);
-			try { task.Wait(100); } catch (AggregateException) { }
+			try { task.Wait(); } catch (AggregateException) { }
 		}
 		public bool isDone => task.IsCompleted;
 		public string error => task.IsFaulted ? task.Exception.InnerException.Message : null;
