@@ -93,7 +93,7 @@ public class PartsTests
 		logo.gameObject.AddComponent<TMProUV>().ammount = 0.5f;
 		logo.GetComponent<TMProUV>().m_textMeshPro = logo;
 		var cloud = Scene.Add<MoveConstant>("Cloud");
-		Scene.Add<Camera>("Camera");
+		Scene.Add<Camera>("Camera").orthographicSize = 4.5f;
 		var bell = Scene.Add<Element>("Bell");
 		bell.gameObject.AddComponent<RegisterElement>();
 		var goat = Scene.Add<MoveWithClick>("Goat");
@@ -103,7 +103,8 @@ public class PartsTests
 		Assert.Equal(AnimatorRecorderMode.Playback, dancer.anim.recorderMode);
 		Assert.True(moved.transform.parent == shelf && !moved.gameObject.activeSelf);
 		Assert.Equal(Vector3.zero, zero.transform.localPosition);
-		Input.mousePosition = new Vector3(6, 3, 0);
+		Screen.width = 1024; Screen.height = 768;
+		Input.mousePosition = new Vector3(1024, 384, 0);
 		Input.SetMouseButton(0, true);
 		var stripX = new HashSet<float>();
 		for (int i = 0; i < 11; i++) { PlayerLoop.Step(0.125f); stripX.Add(strip.transform.localPosition.x); }

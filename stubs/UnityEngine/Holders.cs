@@ -75,7 +75,10 @@ namespace UnityEngine
 		/// <summary>How many times the camera was asked to render.</summary>
 		public int renders;
 		public void Render() => renders++;
-		public Vector3 ScreenToWorldPoint(Vector3 p) => new Vector3(p.x, p.y, p.z);
+		public float orthographicSize = 5f;
+		/// <summary>An orthographic camera: the screen spans 2 x orthographicSize in height around the camera's position.</summary>
+		public Vector3 ScreenToWorldPoint(Vector3 p) => transform.position + new Vector3(
+			(p.x / Screen.width * 2f - 1f) * orthographicSize * aspect, (p.y / Screen.height * 2f - 1f) * orthographicSize, p.z);
 	}
 
 	public partial class Light : Behaviour
