@@ -302,26 +302,29 @@ namespace UnityEngine
 			foreach (var child in o.transform.children) CloneTree(child.gameObject, map).transform.SetParentInternal(g.transform);
 			return g;
 		}
-		static bool Serialized(FieldInfo f) =>
-			!f.IsStatic && !f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) &&
-			(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.Name.Contains("<");
+		// The fields Unity saves: public or [SerializeField], not static, readonly or [NonSerialized], down to Component.
+		static IEnumerable<FieldInfo> SerializedFields(Type type)
+		{
+			for (var t = type; t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
+				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) &&
+						(f.IsPublic || f.IsDefined(typeof(SerializeField), true)) && !f.Name.Contains("<"))
+						yield return f;
+		}
 		// Unity's serializer leaves no serialized field null: strings are empty, lists and arrays empty.
 		public static void SerializedDefaults(object o)
 		{
-			for (var t = o.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
-				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				{
-					if (!Serialized(f) || f.GetValue(o) != null) continue;
-					if (f.FieldType == typeof(string)) f.SetValue(o, "");
-					else if (f.FieldType.IsArray) f.SetValue(o, Array.CreateInstance(f.FieldType.GetElementType(), 0));
-					else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(o, Activator.CreateInstance(f.FieldType));
-				}
+			foreach (var f in SerializedFields(o.GetType()))
+			{
+				if (f.GetValue(o) != null) continue;
+				if (f.FieldType == typeof(string)) f.SetValue(o, "");
+				else if (f.FieldType.IsArray) f.SetValue(o, Array.CreateInstance(f.FieldType.GetElementType(), 0));
+				else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(o, Activator.CreateInstance(f.FieldType));
+			}
 		}
 		public static void CopyFields(object from, object to, Dictionary<object, object> map)
 		{
-			for (var t = from.GetType(); t != null && t != typeof(Component) && t != typeof(Object); t = t.BaseType)
-				foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (Serialized(f)) f.SetValue(to, Remap(f.GetValue(from), map));
+			foreach (var f in SerializedFields(from.GetType())) f.SetValue(to, Remap(f.GetValue(from), map));
 		}
 		static object Remap(object v, Dictionary<object, object> map)
 		{
@@ -340,7 +343,7 @@ namespace UnityEngine
 				foreach (var x in list) copy.Add(Remap(x, map));
 				return copy;
 			}
-			if (v is Array a && !(v is string))
+			if (v is Array a)
 			{
 				var copy = (Array)a.Clone();
 				for (int i = 0; i < a.Length; i++) copy.SetValue(Remap(a.GetValue(i), map), i);
