@@ -190,8 +190,7 @@ public class PartsTests
 		Assert.Null(GameObject.Find("Menu"));
 		PlayerLoop.Run(0.4f, 0.1f);
 		Assert.NotNull(GameObject.Find("Menu"));
-		PlayerLoop.Run(0.6f, 0.1f);
-		Assert.Equal(100f, load.img.localPosition.x, 2);
+		Assert.Null(GameObject.Find("Loading"));
 		Assert.Equal(new[] { "Page2", "MainMenu" }, Application.loadedLevels.Skip(loadedBefore).Where(l => l == "Page2" || l == "MainMenu"));
 		Assert.Equal(3, Application.loadedLevels.Count - loadedBefore);
 		Assert.Equal(2, starts);

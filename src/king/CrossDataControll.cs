@@ -329,10 +329,11 @@ namespace king
 			foreach (var tale in taleList)
 			{
 				// The image arrives by callback, possibly after BuildCompleTaleList has already
-				// run, so dComplete can hold the older sprite.
+				// run, so the list is built again with it.
 				ImagePersitance.GetImg(tale.sys_name, tale.imgVer, spr=>
 				                       {
 					UpdateImage(tale.sys_name, spr);
+					BuildCompleTaleList();
 				});
 			}
 		}

@@ -91,7 +91,7 @@ namespace UniRx
 	class CoroutineHost : MonoBehaviour
 	{
 		static CoroutineHost instance;
-		public static CoroutineHost Instance => instance ? instance : (instance = new GameObject("UniRxCoroutineHost").AddComponent<CoroutineHost>());
+		public static CoroutineHost Instance => instance ? instance : (instance = new GameObject("UniRxCoroutineHost") { keptOnLoad = true }.AddComponent<CoroutineHost>());
 	}
 }
 

@@ -1,5 +1,6 @@
 // Stand-in for Unity's scene loading (Application.LoadLevel*): scenes are scene data, so the host registers
-// for each scene name the code that builds its objects; loading runs it on the engine's frames.
+// for each scene name the code that builds its objects; loading runs it on the engine's frames. A non-additive load
+// removes the objects of the scene that was there when the new one activates (all but what DontDestroyOnLoad keeps).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -38,6 +39,7 @@ namespace UnityEngine
 				l.op.progress = 0.9f;
 				if (!l.op.allowSceneActivation) continue;
 				loading.Remove(l);
+				foreach (var g in GameObject.all.Where(g => g.transform.parent == null && !g.keptOnLoad).ToList()) g.DestroyNow();
 				Build(l.name);
 				l.op.progress = 1f; l.op.isDone = true;
 			}

@@ -78,6 +78,8 @@ namespace UnityEngine
 		public bool activeSelf => _active;
 		internal void SetActiveSilently(bool value) => _active = value;
 		internal bool isAsset;
+		/// <summary>Kept when a non-additive load replaces the scene (Unity's DontDestroyOnLoad).</summary>
+		internal bool keptOnLoad;
 		public bool activeInHierarchy => _active && !destroyed && !isAsset && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public void SetActive(bool value)

@@ -52,7 +52,7 @@ namespace UnityEngine
 		/// <summary>Clears every object, timer and clock: a fresh, empty scene.</summary>
 		public static void Reset()
 		{
-			foreach (var g in GameObject.all.ToList()) g.destroyed = true;
+			foreach (var g in GameObject.all.ToList()) foreach (var o in g.components.Append<Object>(g)) o.destroyed = true;
 			GameObject.all.Clear();
 			coroutines.Clear(); timers.Clear(); pendingDestroy.Clear();
 			Updated = null;
