@@ -6,7 +6,7 @@ using UniRx;
 /// </summary>
 public class PlayElementOnPageStart : MonoBehaviour {
 
-	void Start()
+	void Awake()
 	{
 		Element element = GetComponent<Element>();
 		PageEvents.instance.pageStart.Subscribe(_ => {

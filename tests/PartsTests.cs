@@ -175,6 +175,8 @@ public class PartsTests
 		load.end.localPosition = new Vector3(100, 0, 0);
 		screen.AddComponent<TextMeshBuild>();
 		screen.AddComponent<FakeStartEvent>();
+		var rain = new GameObject("Rain", typeof(AudioSource), typeof(SoundElement), typeof(PlayElementOnPageStart)).GetComponent<AudioSource>();	// starts after FakeStartEvent
+		rain.clip = AudioClip.Create("rain", 30);
 		int starts = 0;
 		PageEvents.instance.pageStart.Subscribe(_ => starts++);
 		Events.instance.AddListener<PageStartEvent>(_ => starts++);
@@ -195,6 +197,7 @@ public class PartsTests
 		Assert.Equal(new[] { "Page2", "MainMenu" }, Application.loadedLevels.Skip(loadedBefore).Where(l => l == "Page2" || l == "MainMenu"));
 		Assert.Equal(3, Application.loadedLevels.Count - loadedBefore);
 		Assert.Equal(2, starts);
+		Assert.True(rain.isPlaying);
 	}
 
 	[Fact]
