@@ -38,7 +38,8 @@ public class PromoPageLoader : MonoBehaviour
 		var cc = CrossConnect.ccSingleton;
 		if (cc.imgAvail)
 		{
-			Load();
+			// Laid out after this frame's Starts, so the info panel already listens.
+			Observable.Timer(System.TimeSpan.Zero).Subscribe(_ => Load()).DisposeWith(gameObject);
 		}
 		else
 		{

@@ -137,6 +137,19 @@ public class PromoTests : IDisposable
 
 		loader.appStore.SendMessage("OpenStore", tap);
 		Assert.Equal(new[] { Store + "mole-ios" }, Application.openedUrls);
+
+		// The page again, the images at hand: its info panel starts after its loader.
+		var again = Scene.Add<PromoPageLoader>("PromosAgain");
+		again.prefab = tile;
+		again.container = new GameObject("RowAgain").transform;
+		again.appStore = loader.appStore;
+		var info = Scene.Add<InfoDisplay>("Info");
+		info.textBox = Scene.Add<TextMeshProUGUI>("Desc", info.transform);
+		info.textboxContainer = info.transform;
+		info.installBtn = new GameObject("Install");
+		info.openBtn = new GameObject("Open");
+		PlayerLoop.Step(0.1f);
+		Assert.Equal("A fox in space", info.textBox.text);
 	}
 
 	[Fact]
