@@ -35,7 +35,7 @@ public class AfterEffectAnimation : MonoBehaviour {
 	public int currentFrame
 	{
 		get { return frame; }
-		set { frame = value; }
+		set { frame = value; GoToCurrentFrame(); }
 	}
 
 	public int lastFrame

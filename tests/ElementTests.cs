@@ -48,9 +48,10 @@ public class ElementTests
 
 		walk.loop = true;
 		walk.Play();
-		Frames(14);
+		var shown = new List<int>();
+		for (int i = 0; i < 14; i++) { Frames(1); shown.Add(clip.frameShown); }
 		Assert.True(walk.isPlaying);
-		Assert.InRange(clip.currentFrame, 5, 10);
+		Assert.Equal(new[] { 6, 7, 8, 9, 10, 5, 6, 7, 8, 9, 10, 5, 6, 7 }, shown);
 		Assert.Equal(1, stopped);
 	}
 
