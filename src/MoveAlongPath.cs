@@ -36,8 +36,8 @@ public class MoveAlongPath : MonoBehaviour {
 
 		int wpIdx = (int)Mathf.Repeat(idx,waypoints.Count);
 		// The parent moves rather than this object, so the light's local offset is kept.
-		LeanTween.move(gameObject.transform.parent.gameObject,waypoints[wpIdx].position, time).setOnComplete(AnimateDone).setEase(LeanTweenType.easeInOutQuad);
-		LeanTween.value(gameObject,0,1,time).setOnUpdate(AnimColor).setEase(LeanTweenType.easeInOutSine);
+		LeanTween.move(gameObject.transform.parent.gameObject,waypoints[wpIdx].position, time).setEase(LeanTweenType.easeInOutQuad);
+		LeanTween.value(gameObject,0,1,time).setOnUpdate(AnimColor).setOnComplete(AnimateDone).setEase(LeanTweenType.easeInOutSine);
 		// The start colour is taken when each leg begins, so each fade starts from wherever the
 		// light stands.
 		current = light.color;
@@ -47,7 +47,7 @@ public class MoveAlongPath : MonoBehaviour {
 	{
 		idx++;
 		idxCol++;
-		// Each completed move starts the next leg, so the loop never ends.
+		// Each completed leg (its colour fade) starts the next, so the loop never ends.
 		Animate();
 	}
 

@@ -82,9 +82,10 @@ public class PartsTests
 		var cart = new GameObject("Cart").transform;
 		var lamp = Scene.Add<Light>("Lamp", cart);
 		var path = lamp.gameObject.AddComponent<MoveAlongPath>();
-		path.time = 1f;
+		path.time = 1.375f;	// the first leg ends on the frame the colour is read
 		path.waypoints.Add(new GameObject("A").transform); path.waypoints[0].position = new Vector3(10, 0, 0);
 		path.colorList.Add(Color.red);
+		path.colorList.Add(new Color(0, 0, 1));
 		var runner = Scene.Add<StagerAnim>("Runner");
 		runner.range = 0f; runner.time = 1f;
 		runner.xGeo = new GameObject("Goal"); runner.xGeo.transform.position = new Vector3(8, 0, 0);
