@@ -46,9 +46,7 @@ public class LensedValue<T> {
 
     public T GetValue(){
         T ret;
-		// This compares with the ICloneable interface type itself, which a runtime type never
-		// equals, so the value is always passed on as it is.
-		if (value.GetType () == typeof(ICloneable))
+		if (value is ICloneable)
 			ret = (T)((ICloneable)value).Clone ();
 		else
 			ret = value;

@@ -19,6 +19,12 @@ public class PartsTests
 		Assert.Equal(22, speed.GetValue());
 		doubled.Dispose();
 		Assert.Equal(new[] { 10, 20, 22, 11 }, seen);
+		var pair = new LensedValue<int[]>(new[] { 1, 1 });	// cloneable: each read copies it before the lenses
+		var doubleFirst = pair.AddLens(new Lens<int[]>(0, a => { a[0] *= 2; return a; }));
+		Assert.Equal(new[] { 2, 1 }, pair.GetValue());
+		Assert.Equal(new[] { 2, 1 }, pair.GetValue());
+		doubleFirst.Dispose();
+		Assert.Equal(new[] { 1, 1 }, pair.GetValue());
 
 		int polled = 0, changes = 0;
 		var watch = new ObserveValue<int>(() => polled);
