@@ -25,6 +25,11 @@ public class GlobalTracking : MonoBehaviour {
 
 		var menuEvents = MenuEvents.instance;
 		menuEvents.menuOpenState.Where((b)=>  !b).Subscribe((_)=>{
+			var tracker = GoogleAnalytics.Client;
+			tracker.CreateHit(GoogleAnalyticsHitType.APPVIEW);
+			tracker.SetScreenName(lastPage);
+			tracker.Send();
+			currentPage = lastPage;
 		});
 
 		menuEvents.viewingMenuPage.Subscribe((p)=>{

@@ -64,10 +64,11 @@ public class AnalyticsTests
 		PageEvents.instance.currentPage.OnNext("Title");
 		MenuEvents.instance.viewingMenuPage.OnNext("SceneSelectScreen");
 		MenuEvents.instance.menuOpenState.OnNext(false);
+		Assert.Equal("Title", GlobalTracking.currentPage);
 		PageEvents.instance.currentPage.OnNext("Barrels");
 		LanguageEvents.instance.usingLang.OnNext(Lang.English);
 		Assert.Equal(new[] { "EVENT Language/Using Language/Russian", "APPVIEW Title", "APPVIEW SceneSelectScreen",
-			"APPVIEW Barrels", "EVENT Language/Using Language/English" },
+			"APPVIEW Title", "APPVIEW Barrels", "EVENT Language/Using Language/English" },
 			GoogleAnalytics.Client.SentHits.Select(h => h.HitType + " " + (h.ScreenName ?? h.EventCategory + "/" + h.EventAction + "/" + h.EventLabel)));
 	}
 	[Fact]
