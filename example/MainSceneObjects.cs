@@ -68,6 +68,7 @@ public class MainSceneObjects
 			tile.gameObject.AddComponent<Image>().sprite = new Sprite { name = page };
 			tile.gameObject.AddComponent<Button>();
 			tile._IsForPurchase = System.Array.IndexOf(paid, page) >= 0;
+			tile._NonVisiblePage = "NULL";	// no other page: the sprite name is the page
 			s.tiles.Add(tile);
 		}
 		Screen<InGameScreenView>("MainButtons", s.uiRoot.transform);

@@ -59,7 +59,7 @@ namespace boots {
 			myImg = GetComponent<Image> ();
 			// The sprite name is the page name, unless NonVisiblePage gives another.
 			TransitionTiles.TransitionName = myImg.sprite.name;
-			if (TransitionTiles.NonVisiblePage != string.Empty) {
+			if (TransitionTiles.NonVisiblePage != string.Empty && TransitionTiles.NonVisiblePage != "NULL") {
 					TransitionTiles.TransitionName = TransitionTiles.NonVisiblePage;
 			}
 			btn = GetComponent<Button> ();
