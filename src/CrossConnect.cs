@@ -10,7 +10,7 @@ public class CrossConnect : ObservableMonoBehaviour
 	public static string _promoList = "https://promote-ellemex.example/get_promo_list/";
 	public static string _promoImgs = "https://promote-ellemex.example/img/";
 	public const string _downAtLeastOnce = "download atleast once";
-	public const string _rawJson		 = "rawJsonFromServer";
+	public const string _rawJson		 = "rawPromoJsonFromServer";
 		
 	public string my_sys = "robin";
 

@@ -60,7 +60,8 @@ public class PromoTests : IDisposable
 		Scene.Add<DynamicDataManager>("Key").systemKey = "star_fox";
 		PlayerLoop.Run(0.5f);
 
-		Assert.Equal(Promos, PlayerPrefs.GetString("rawJsonFromServer"));
+		Assert.Equal(Promos, PlayerPrefs.GetString(CrossConnect._rawJson));
+		Assert.Empty(Scene.Add<CrossDataControll>("Catalogue").RequestUnFiltered());	// the catalogue saved no list of its own
 		Assert.Equal(4, cc.pData.Count);
 		Assert.Equal(new[] { "star_fox", "mole" }, cc.avail.Select(p => p.sys_name));
 		var fox = cc.GetPromo("star_fox");
