@@ -1,3 +1,5 @@
+// Stand-in for the MeshMorpher script that bends and draws the turning page's mesh: only the members
+// this game calls (what RotatePage sets). Nothing is bent or drawn.
 using UnityEngine;
 
 /// <summary>
