@@ -19,6 +19,12 @@ public class PartsTests
 		Assert.Equal(22, speed.GetValue());
 		doubled.Dispose();
 		Assert.Equal(new[] { 10, 20, 22, 11 }, seen);
+		var pair = new LensedValue<int[]>(new[] { 1, 1 });	// cloneable: each read copies it before the lenses
+		var doubleFirst = pair.AddLens(new Lens<int[]>(0, a => { a[0] *= 2; return a; }));
+		Assert.Equal(new[] { 2, 1 }, pair.GetValue());
+		Assert.Equal(new[] { 2, 1 }, pair.GetValue());
+		doubleFirst.Dispose();
+		Assert.Equal(new[] { 1, 1 }, pair.GetValue());
 
 		int polled = 0, changes = 0;
 		var watch = new ObserveValue<int>(() => polled);
@@ -82,9 +88,10 @@ public class PartsTests
 		var cart = new GameObject("Cart").transform;
 		var lamp = Scene.Add<Light>("Lamp", cart);
 		var path = lamp.gameObject.AddComponent<MoveAlongPath>();
-		path.time = 1f;
+		path.time = 1.375f;	// the first leg ends on the frame the colour is read
 		path.waypoints.Add(new GameObject("A").transform); path.waypoints[0].position = new Vector3(10, 0, 0);
 		path.colorList.Add(Color.red);
+		path.colorList.Add(new Color(0, 0, 1));
 		var runner = Scene.Add<StagerAnim>("Runner");
 		runner.range = 0f; runner.time = 1f;
 		runner.xGeo = new GameObject("Goal"); runner.xGeo.transform.position = new Vector3(8, 0, 0);
@@ -175,6 +182,8 @@ public class PartsTests
 		load.end.localPosition = new Vector3(100, 0, 0);
 		screen.AddComponent<TextMeshBuild>();
 		screen.AddComponent<FakeStartEvent>();
+		var rain = new GameObject("Rain", typeof(AudioSource), typeof(SoundElement), typeof(PlayElementOnPageStart)).GetComponent<AudioSource>();	// starts after FakeStartEvent
+		rain.clip = AudioClip.Create("rain", 30);
 		int starts = 0;
 		PageEvents.instance.pageStart.Subscribe(_ => starts++);
 		Events.instance.AddListener<PageStartEvent>(_ => starts++);
@@ -194,6 +203,7 @@ public class PartsTests
 		Assert.Equal(new[] { "Page2", "MainMenu" }, Application.loadedLevels.Skip(loadedBefore).Where(l => l == "Page2" || l == "MainMenu"));
 		Assert.Equal(3, Application.loadedLevels.Count - loadedBefore);
 		Assert.Equal(2, starts);
+		Assert.True(rain.isPlaying);
 	}
 
 	[Fact]

@@ -60,7 +60,8 @@ public class PromoTests : IDisposable
 		Scene.Add<DynamicDataManager>("Key").systemKey = "star_fox";
 		PlayerLoop.Run(0.5f);
 
-		Assert.Equal(Promos, PlayerPrefs.GetString("rawJsonFromServer"));
+		Assert.Equal(Promos, PlayerPrefs.GetString(CrossConnect._rawJson));
+		Assert.Empty(Scene.Add<CrossDataControll>("Catalogue").RequestUnFiltered());	// the catalogue saved no list of its own
 		Assert.Equal(4, cc.pData.Count);
 		Assert.Equal(new[] { "star_fox", "mole" }, cc.avail.Select(p => p.sys_name));
 		var fox = cc.GetPromo("star_fox");
@@ -137,6 +138,19 @@ public class PromoTests : IDisposable
 
 		loader.appStore.SendMessage("OpenStore", tap);
 		Assert.Equal(new[] { Store + "mole-ios" }, Application.openedUrls);
+
+		// The page again, the images at hand: its info panel starts after its loader.
+		var again = Scene.Add<PromoPageLoader>("PromosAgain");
+		again.prefab = tile;
+		again.container = new GameObject("RowAgain").transform;
+		again.appStore = loader.appStore;
+		var info = Scene.Add<InfoDisplay>("Info");
+		info.textBox = Scene.Add<TextMeshProUGUI>("Desc", info.transform);
+		info.textboxContainer = info.transform;
+		info.installBtn = new GameObject("Install");
+		info.openBtn = new GameObject("Open");
+		PlayerLoop.Step(0.1f);
+		Assert.Equal("A fox in space", info.textBox.text);
 	}
 
 	[Fact]
