@@ -196,6 +196,7 @@ public class PartsTests
 
 		PlayerLoop.Run(0.4f, 0.1f);
 		Assert.InRange(load.img.localPosition.x, 1f, 89f);
+		Assert.True(rain.isPlaying);
 		Assert.Null(GameObject.Find("Menu"));
 		PlayerLoop.Run(0.4f, 0.1f);
 		Assert.NotNull(GameObject.Find("Menu"));
@@ -203,7 +204,6 @@ public class PartsTests
 		Assert.Equal(new[] { "Page2", "MainMenu" }, Application.loadedLevels.Skip(loadedBefore).Where(l => l == "Page2" || l == "MainMenu"));
 		Assert.Equal(3, Application.loadedLevels.Count - loadedBefore);
 		Assert.Equal(2, starts);
-		Assert.True(rain.isPlaying);
 	}
 
 	[Fact]
