@@ -22,6 +22,8 @@ public class Element : MonoBehaviour {
 		{
 			bool stopped = playing && !value;
 			playing = value;
+			if (value)
+				gameObject.SetActive(true);	// an element hidden by Hide shows when it plays
 			if (stopped)
 				stoppedPlaying.OnNext(Unit.Default);
 		}

@@ -11,17 +11,32 @@ using Object = UnityEngine.Object;
 // the try-again screen's button, a second round, and the menu opened and closed mid-game.
 public class CatGamesTests
 {
-	// The example's main scene, reopened on the page last seen, the game's: the scene-select screen loads
-	// the page prefab, starts it, and then lets the Menu button open the menu.
+	// The example's main scene, opened on "Title" and turned Forward to the game's page: the scene-select
+	// screen loads the page prefab, starts it, and then lets the Menu button open the menu.
 	static MainSceneObjects Play(Action<Transform> page)
 	{
 		Scene.Fresh();
 		UnityEngine.Random.InitState(7);
+		MainSceneObjects.Page("Title");
 		page(MainSceneObjects.Page("Game").transform);
-		PlayerPrefs.SetString("SceneSelect-LastSeen", "Game");
-		var s = MainSceneObjects.Build(new[] { "Game" });
-		Run(2.5f);
+		MainSceneObjects.Page("End");
+		var s = MainSceneObjects.Build(new[] { "Title", "Game", "End" });
+		Run(3f);
+		Turn(s.forward);
 		return s;
+	}
+
+	static void Turn(Component button)
+	{
+		button.SendMessage("OnMouseDown");
+		Run(3.5f);
+	}
+
+	// Forward away from the game's page and Back: the page is made anew from its prefab.
+	static void Revisit(MainSceneObjects s)
+	{
+		Turn(s.forward);
+		Turn(s.back);
 	}
 
 	static bool TryAgainShown(MainSceneObjects s) => s.tryAgain.MenuScreen.Shown;
@@ -32,9 +47,14 @@ public class CatGamesTests
 		Assert.True(s.mainScene.UIRoot.MenuOpen);
 	}
 
-	// An After Effects clip played as an element: frames/10 seconds long.
-	static AfterEffectElement Anim(string name, Transform parent, int frames = 10) =>
-		Scene.Clip(name, frames, parent).gameObject.AddComponent<AfterEffectElement>();
+	// An After Effects clip played as an element (the clip set in the inspector): frames/10 seconds long.
+	static AfterEffectElement Anim(string name, Transform parent, int frames = 10)
+	{
+		var clip = Scene.Clip(name, frames, parent);
+		var element = clip.gameObject.AddComponent<AfterEffectElement>();
+		element.afterAffectAnim = clip;
+		return element;
+	}
 
 	static void Run(float seconds) => PlayerLoop.Run(seconds, 0.1f);
 
@@ -51,13 +71,15 @@ public class CatGamesTests
 				cat.gameObject.AddComponent<BoxCollider2D>();
 				cat.walkAnim = Anim("Walk" + i, cat.transform);
 				cat.singAnim = Anim("Sing" + i, cat.transform, 30);
+				if (i == 1) cat.walkAnimPt2 = Anim("WalkOn" + i, cat.transform, 4);	// a walk in two parts
 			}
 		});
-		var cats = Object.FindObjectsOfType<CatView>();
 		var masterCat = s.mainScene.MasterCat;
-		Assert.Equal(cats.Select(c => c.Cat), masterCat.Cat);
 		for (int round = 1; round <= 2; round++)
 		{
+			if (round == 2) Revisit(s);
+			var cats = Object.FindObjectsOfType<CatView>();
+			Assert.Equal(cats.Select(c => c.Cat), masterCat.Cat);
 			Assert.IsType<Playing>(masterCat.gameState);
 			cats[0].SendMessage("OnMouseDown");
 			Assert.IsType<Walk>(cats[0].Cat.State);
@@ -104,10 +126,11 @@ public class CatGamesTests
 				item.pressedCollor = Color.gray;
 			}
 		});
-		var items = Object.FindObjectsOfType<CatDayMenuItemView>();
-		Assert.Equal(3, s.mainScene.CatDayRoot.MenuItems.Count);
 		for (int round = 1; round <= 2; round++)
 		{
+			if (round == 2) Revisit(s);
+			var items = Object.FindObjectsOfType<CatDayMenuItemView>();
+			Assert.Equal(3, s.mainScene.CatDayRoot.MenuItems.Count);
 			foreach (var item in items)
 			{
 				Assert.False(TryAgainShown(s));
@@ -257,6 +280,7 @@ public class CatGamesTests
 				hole._SendDirection = x < 0 ? RunDirection.Right : RunDirection.Left;
 			}
 			var bubbles = Scene.Add<BaseImageBar>("Bubbles", page);
+			bubbles.Identifier = "GRoot";
 			bubbles._BindCaught = false;
 			for (int i = 0; i < 7; i++) bar.Add(new GameObject("Bubble" + i));
 			bubbles.barImages = bar;
@@ -271,11 +295,12 @@ public class CatGamesTests
 	{
 		var bar = new List<GameObject>();
 		var s = RabbitField(bar);
-		var game = s.mainScene.CatchRabbits;
+		var game = Object.FindObjectOfType<CatchRabbitsView>().CatchRabbits;
 		var holes = new HashSet<float>();
 		game.Rabbits.CollectionChanged += a => { if (a.NewItems != null) foreach (CatchableViewModel r in a.NewItems) holes.Add(r.position.x); };
 		for (int round = 1; round <= 2; round++)
 		{
+			if (round == 2) Revisit(s);
 			Assert.Equal(7, bar.Count(b => b.activeSelf));
 			string message;
 			if (round == 1)
@@ -292,9 +317,8 @@ public class CatGamesTests
 			}
 			else
 			{
-				// Nothing is tapped: the rabbits run off, and the fifth to escape loses the round.
-				Run(1f);
-				Assert.Single(Running());
+				// Back on the page, nothing is tapped: the rabbits run off, and the fifth to escape loses the round.
+				Assert.NotEmpty(Running());
 				OpenMenu(s);
 				s.uiRoot.ExecuteHideMenu();
 				Run(12f);
@@ -321,7 +345,7 @@ public class CatGamesTests
 	{
 		var bar = new List<GameObject>();
 		var s = RabbitField(bar, hog: true);
-		var game = s.mainScene.CatchRabbits;
+		var game = Object.FindObjectOfType<CatchRabbitsView>().CatchRabbits;
 		Run(0.5f);
 		for (int i = 0; i < 12 && game.Bubbles > 0; i++)
 		{

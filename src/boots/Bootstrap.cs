@@ -153,9 +153,8 @@ public class JumpCatRootController : JumpCatRootControllerBase
             var player = Container.Resolve<JumpCatViewModel>("Player");
             jumpCatRoot.Player = player;
         }).DisposeWith(jumpCatRoot);
-        // Nothing unsubscribes an earlier player, so assigning the same player again binds its
-        // death handler a second time.
-        jumpCatRoot.PlayerProperty.Where(p=>p!=null).Subscribe(p=>{
+        // The same player set again (cat, null, cat) keeps its one death handler.
+        jumpCatRoot.PlayerProperty.Where(p=>p!=null).DistinctUntilChanged().Subscribe(p=>{
             BindPlayer(jumpCatRoot,p);
         }).DisposeWith(jumpCatRoot);        
     }

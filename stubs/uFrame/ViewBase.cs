@@ -206,7 +206,8 @@ namespace Invert.Core
 		/// <summary>
 		/// Shows each view model of the collection as a view under the parent (the view itself if none):
 		/// the view model's own view if it has one, else a view made by create. With sceneFirst, the views
-		/// already under the parent put their view models into the collection first.
+		/// already under the parent put their view models into the collection first, each in the place of
+		/// one whose views are all gone (a page made anew).
 		/// </summary>
 		public static IDisposable BindToViewCollection<T>(ViewBase view, ModelCollection<T> collection, Func<ViewModel, ViewBase> create,
 			Action<ViewBase> added, Action<ViewBase> removed, Transform parent, bool sceneFirst) where T : ViewModel
@@ -246,7 +247,11 @@ namespace Invert.Core
 				{
 					if (child == view || !typeof(T).IsAssignableFrom(child.ViewModelType)) continue;
 					var item = child.GetViewModel<T>();
-					if (item != null && !collection.Contains(item)) collection.Add(item);
+					if (item == null || collection.Contains(item)) continue;
+					// A view model of a destroyed page (no view shows it) gives its place to the new one.
+					var gone = collection.FirstOrDefault(i => !i.views.Any(v => v));
+					if (gone != null) collection[collection.IndexOf(gone)] = item;
+					else collection.Add(item);
 				}
 			var binding = Disposable.Create(() => collection.CollectionChanged -= handler);
 			view.bindings.Add(binding);
