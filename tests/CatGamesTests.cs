@@ -157,14 +157,14 @@ public class CatGamesTests
 	}
 
 	[Fact]
-	public void JumpingCat_ClickJumpsGatherablesScoreInstaKillTakesALife_NoLivesLeftShowsTheScore_TryAgainRestarts()
+	public void JumpingCat_ClickJumpsGatherablesScoreInstaKillTakesALife_NoLivesLeftShowsTheScore_TryAgainRestarts_TheEndZoneWins()
 	{
 		var bar = new List<GameObject>();
 		var s = Play(page =>
 		{
 			var root = Scene.Add<JumpCatRootView>("JumpCatRoot", page);
 			root.Identifier = "GCRoot";
-			root._Lives = 3;
+			root._Lives = 2;
 			root._GatherablesSceneFirst = true;
 			var cat = Scene.Add<JumpCatView>("Cat", root.transform);
 			cat.Identifier = "Player";
@@ -180,25 +180,28 @@ public class CatGamesTests
 			Scene.Add<Ground>("Ground", page).gameObject.AddComponent<BoxCollider2D>();
 			var pit = Scene.Add<InstaKill>("Pit", page).gameObject.AddComponent<BoxCollider2D>();
 			pit.isTrigger = true;
+			Scene.Add<EndZone>("End", page).gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
 			var lives = Scene.Add<JumpCatLivesView>("Lives", page);
-			lives._Lives = 3;
+			lives.Identifier = "GCRoot";
+			lives._Lives = 2;
 			for (int i = 0; i < 3; i++) bar.Add(new GameObject("Life" + i));
 			lives.barList = bar;
 		});
-		var cat = Object.FindObjectOfType<JumpCatView>();
-		var cam = Object.FindObjectOfType<CameraFollowView>();
-		var fish = Object.FindObjectOfType<GatherableView>();
-		var ground = Object.FindObjectOfType<Ground>().GetComponent<Collider2D>();
-		var pit = Object.FindObjectOfType<InstaKill>().GetComponent<Collider2D>();
-		var game = s.mainScene.JumpCatRoot;
-		var player = cat.JumpCat;
-		var body = cat.GetComponent<Rigidbody2D>();
-		Assert.Same(player, game.Player);
-		Assert.Same(player, s.mainScene.CameraFollow.FollowTarget);
-		Assert.Same(cat.transform.parent.parent, cam.transform.parent);
+		var game = Object.FindObjectOfType<JumpCatRootView>().JumpCatRoot;
 		for (int round = 1; round <= 2; round++)
 		{
-			for (int life = 3; life > 0; life--)
+			if (round == 2) Revisit(s);
+			var cat = Object.FindObjectOfType<JumpCatView>();
+			var cam = Object.FindObjectOfType<CameraFollowView>();
+			var fish = Object.FindObjectOfType<GatherableView>();
+			var ground = Object.FindObjectOfType<Ground>().GetComponent<Collider2D>();
+			var pit = Object.FindObjectOfType<InstaKill>().GetComponent<Collider2D>();
+			var player = cat.JumpCat;
+			var body = cat.GetComponent<Rigidbody2D>();
+			Assert.Same(player, game.Player);
+			Assert.Same(player, s.mainScene.CameraFollow.FollowTarget);
+			Assert.Same(cat.transform.parent.parent, cam.transform.parent);
+			for (int life = 2; life > 0; life--)
 			{
 				Assert.Equal(life, game.Lives);
 				Assert.Equal(life, bar.Count(b => b.activeSelf));
@@ -212,20 +215,20 @@ public class CatGamesTests
 				Assert.IsType<Running>(player.ActionState);
 				PlayerLoop.Step(0.1f);
 				Assert.True(body.velocity.x > 0);
-				if (life == 3)
+				if (life == 2)
 				{
 					cat.SendMessage("OnCollisionEnter2D", new Collision2D(fish.GetComponent<Collider2D>()));
 					Assert.Equal(10, game.Score);
 					Assert.False(fish.gameObject.activeSelf);
 				}
-				if (round == 2 && life == 2)
+				if (round == 2 && life == 1)
 				{
 					OpenMenu(s);
 					s.uiRoot.ExecuteHideMenu();
 					Assert.IsType<Running>(player.ActionState);
 				}
-				// The cat runs on; the camera follows it.
-				cat.transform.position = new Vector3(4, 1, 0);
+				// The cat runs on, further than the Dampening; the camera follows it.
+				cat.transform.position = new Vector3(15, 1, 0);
 				Run(1f);
 				Assert.True(Vector3.Distance(cam.transform.position, cat.transform.position) < 1f);
 				cat.SendMessage("OnTriggerEnter2D", pit);
@@ -243,10 +246,16 @@ public class CatGamesTests
 
 			s.tryAgainButton.onClick.Invoke();
 			Assert.False(TryAgainShown(s));
-			Assert.Equal(0, game.Score);
+			Assert.Equal(new[] { 2, 0 }, new[] { game.Lives, game.Score });
 			Assert.True(fish.gameObject.activeSelf);
 			Assert.Equal(Vector3.zero, cat.transform.position);
 		}
+		// The cat reaches the end zone: the game is won, once.
+		var wins = 0;
+		game.GameWin.Subscribe(_ => wins++);
+		Object.FindObjectOfType<JumpCatView>().SendMessage("OnTriggerEnter2D", Object.FindObjectOfType<EndZone>().GetComponent<Collider2D>());
+		Assert.Equal(1, wins);
+		Assert.True(TryAgainShown(s));
 	}
 
 	// The catch-the-rabbits page: the field (a rabbit, or hog, prefab and two holes) and the bubbles bar.

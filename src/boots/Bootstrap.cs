@@ -147,6 +147,7 @@ public class JumpCatRootController : JumpCatRootControllerBase
     /// </summary>
     public override void InitializeJumpCatRoot(JumpCatRootViewModel jumpCatRoot)
     {
+        jumpCatRoot.startLives = jumpCatRoot.Lives;
         // Only the true edge of PageStarted triggers the lookup, because the "Player" instance is
         // resolved from the container at that moment.
         UIRoot.PageStartedProperty.Where(p=>p == true).Subscribe(_=>{
@@ -202,7 +203,7 @@ public class JumpCatRootController : JumpCatRootControllerBase
         foreach(var g in jumpCatRoot.collected){
             ExecuteCommand(g.Reset);
         }
-        jumpCatRoot.Lives = 3;
+        jumpCatRoot.Lives = jumpCatRoot.startLives;
         jumpCatRoot.Score = 0;
         ExecuteCommand(jumpCatRoot.Restart);
     }

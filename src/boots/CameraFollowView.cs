@@ -16,11 +16,11 @@ namespace boots
         public override void ConnectCamExecuted()
         {
             base.ConnectCamExecuted();
-            // The step is (Dampening - distance) * deltaTime, so it shrinks as the gap grows; with
-            // Dampening 10, distance 4 and deltaTime 0.02 it moves 0.12.
+            // The step is Dampening * distance * deltaTime, so it grows with the gap; with
+            // Dampening 10, distance 4 and deltaTime 0.02 it moves 0.8.
             camMove = () =>
             {
-                myTrans.position = Vector3.MoveTowards(myTrans.position, trans.position, (CameraFollow.Dampening - (trans.position - myTrans.position).magnitude) * Time.deltaTime);
+                myTrans.position = Vector3.MoveTowards(myTrans.position, trans.position, CameraFollow.Dampening * (trans.position - myTrans.position).magnitude * Time.deltaTime);
             };
         }
 

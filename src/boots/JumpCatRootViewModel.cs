@@ -9,6 +9,8 @@ namespace boots {
     /// Filled only through AddCollected and never saved by Write, so it is lost on load.
     /// </summary>
     public List<GatherableViewModel> collected = new List<GatherableViewModel>(); 
+    /// <summary>The lives the game started with (set at Initialize); a full restart gives them back.</summary>
+    public int startLives;
     public JumpCatRootViewModel(JumpCatRootControllerBase controller, bool initialize = true) : base(controller, initialize) {}
     
     public JumpCatRootViewModel() : base() {}

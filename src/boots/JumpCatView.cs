@@ -70,6 +70,7 @@ namespace boots
             this.BindComponentTrigger2DWith<InstaKill>(CollisionEventType.Enter, _ => { ExecuteGetHit(); });
             this.BindComponentTrigger2DWith<EndZone>(CollisionEventType.Enter, _ =>
             {
+                ExecuteCommand(JumpCat.ParentJumpCatRoot.GameWin);
             });
             // Any left click, anywhere on screen, sends Jump on each press, including mid-air.
             Observable.EveryUpdate().Where(_ => Input.GetMouseButtonDown(0)).Subscribe(_ =>

@@ -35,8 +35,7 @@ namespace Invert.MVVM
 		public T Resolve<T>(string name, bool requireInstance = false) where T : class => Resolve(typeof(T), name) as T;
 
 		/// <summary>
-		/// By name: the view model registered under it. A name nothing is registered under means the one
-		/// registered view model of that type, when there is exactly one. Without a name: the controller
+		/// By name: the view model registered under it, else nothing. Without a name: the controller
 		/// registered under that type, else the one registered instance of the type.
 		/// </summary>
 		internal object Resolve(Type type, string name)
@@ -44,7 +43,7 @@ namespace Invert.MVVM
 			if (!string.IsNullOrEmpty(name))
 			{
 				var named = viewModels.FirstOrDefault(v => v.name == name).viewModel;
-				if (named != null && type.IsInstanceOfType(named)) return named;
+				return type.IsInstanceOfType(named) ? named : null;
 			}
 			else if (controllers.TryGetValue(type, out var controller)) return controller;
 			var ofType = viewModels.Select(v => (object)v.viewModel).Concat(controllers.Values).Where(type.IsInstanceOfType).Distinct().ToList();
