@@ -7,8 +7,8 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// The uFrame mini-games, each played as a child plays it on its page in the main scene: taps, frames,
-// the try-again screen's button, a second round, and the menu opened and closed mid-game.
+// The uFrame mini-games, each played as a child plays it on its page in the main scene: taps, frames, the
+// try-again screen's button, a second round after coming back to the page, and the menu opened and closed mid-game.
 public class CatGamesTests
 {
 	// The example's main scene, opened on "Title" and turned Forward to the game's page: the scene-select
@@ -368,40 +368,37 @@ public class CatGamesTests
 		Assert.Equal("You used all your bubbles", s.tryAgain.messageText.text);
 	}
 
-	// The clothing views do nothing of their own on a state change yet: these record what they are told.
-	sealed class ToldMenu : ClothingMenuControlView
-	{
-		public readonly List<string> told = new List<string>();
-		public override void StateChanged(Invert.StateMachine.State value) { base.StateChanged(value); told.Add(value.Name); }
-	}
-
-	sealed class ToldPair : ClothingActivationPairView
-	{
-		public readonly List<string> told = new List<string>();
-		public override void StateChanged(Invert.StateMachine.State value) { base.StateChanged(value); told.Add(value.Name); }
-	}
-
 	[Fact]
-	public void ClothingMenu_CategoryButtonsOpenACategoryAndBackCloses_ToggleFlipsAPair_TheViewsAreTold()
+	public void ClothingMenu_CategoryButtonsShowACategoryAndBackTheRoot_ToggleShowsOrHidesOnlyItsPairsItem()
 	{
 		var s = Play(page =>
 		{
-			Scene.Add<ToldMenu>("ClothingMenu", page);
-			Scene.Add<ToldPair>("Hat", page);
+			var m = Scene.Add<ClothingMenuControlView>("ClothingMenu", page);
+			GameObject Part(string name, Transform parent) { var part = new GameObject(name); part.transform.SetParent(parent, false); return part; }
+			(m.head, m.chest, m.legs, m.feet, m.root, m.back) = (Part("Head", m.transform), Part("Chest", m.transform),
+				Part("Legs", m.transform), Part("Feet", m.transform), Part("Root", m.transform), Part("Back", m.transform));
+			foreach (var name in new[] { "Hat", "Boots" })
+			{
+				var pair = Scene.Add<ClothingActivationPairView>(name, page);
+				pair.Identifier = name;
+				pair.item = Part(name + "Item", pair.transform);
+			}
 		});
-		var menu = Object.FindObjectOfType<ToldMenu>();
-		var pair = Object.FindObjectOfType<ToldPair>();
+		var menu = Object.FindObjectOfType<ClothingMenuControlView>();
 		var buttons = new Dictionary<string, Button>();
 		foreach (var (name, tap) in new (string, UnityEngine.Events.UnityAction)[] { ("Head", menu.ExecuteHead), ("Chest", menu.ExecuteChest),
-			("Legs", menu.ExecuteLegs), ("Feet", menu.ExecuteFeet), ("Back", menu.ExecuteBack), ("Toggle", pair.ExecuteToggle) })
+			("Legs", menu.ExecuteLegs), ("Feet", menu.ExecuteFeet), ("Back", menu.ExecuteBack) })
 			(buttons[name] = Scene.Add<Button>(name, menu.transform)).onClick.AddListener(tap);
 		void Tap(string name) => buttons[name].onClick.Invoke();
+		string Shown() => string.Join(",", new[] { menu.head, menu.chest, menu.legs, menu.feet, menu.root, menu.back }.Where(p => p.activeSelf).Select(p => p.name));
 		Assert.Same(s.mainScene.ClothingMenuControl, menu.ClothingMenuControl);
+		Assert.Equal("Root,Back", Shown());
 		foreach (var category in new[] { "Head", "Chest", "Legs", "Feet" })
 		{
 			Tap(category);
 			Tap(category == "Head" ? "Feet" : "Head");
 			Assert.Equal(category, menu.ClothingMenuControl.State.Name);
+			Assert.Equal(category + ",Back", Shown());
 			if (category == "Legs")
 			{
 				OpenMenu(s);
@@ -409,11 +406,17 @@ public class CatGamesTests
 			}
 			Tap("Back");
 			Assert.IsType<Root>(menu.ClothingMenuControl.State);
+			Assert.Equal("Root,Back", Shown());
 		}
-		Tap("Toggle");
-		Assert.IsType<Tails>(pair.ClothingActivationPair.State);
-		Tap("Toggle");
-		Assert.Equal(new[] { "Root", "Head", "Root", "Chest", "Root", "Legs", "Root", "Feet", "Root" }, menu.told);
-		Assert.Equal(new[] { "Heads", "Tails", "Heads" }, pair.told);
+		// The Hat's toggle, before and after coming back to the page: only the hat shows and hides.
+		for (int round = 1; round <= 2; round++)
+		{
+			if (round == 2) Revisit(s);
+			var pairs = Object.FindObjectsOfType<ClothingActivationPairView>().ToDictionary(p => p.name.Replace("(Clone)", ""));
+			Assert.Equal(new[] { round == 2, false }, new[] { pairs["Hat"].item.activeSelf, pairs["Boots"].item.activeSelf });
+			pairs["Hat"].ExecuteToggle();
+			Assert.IsType<Heads>(pairs["Boots"].ClothingActivationPair.State);
+			Assert.Equal(new[] { round == 1, false }, new[] { pairs["Hat"].item.activeSelf, pairs["Boots"].item.activeSelf });
+		}
 	}
 }

@@ -11,6 +11,7 @@ namespace boots
         public override void StateChanged(State value)
         {
             base.StateChanged(value);
+            item.SetActive(value is Tails);
         }
     }
 }

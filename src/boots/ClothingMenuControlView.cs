@@ -14,6 +14,8 @@ namespace boots
         public override void StateChanged(State value)
         {
             base.StateChanged(value);
+            HideAll();
+            (value is Head ? head : value is Chest ? chest : value is Legs ? legs : value is Feet ? feet : root).SetActive(true);
         }
 
         /// <summary>
