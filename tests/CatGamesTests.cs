@@ -7,21 +7,36 @@ using UnityEngine.UI;
 using Xunit;
 using Object = UnityEngine.Object;
 
-// The uFrame mini-games, each played as a child plays it on its page in the main scene: taps, frames,
-// the try-again screen's button, a second round, and the menu opened and closed mid-game.
+// The uFrame mini-games, each played as a child plays it on its page in the main scene: taps, frames, the
+// try-again screen's button, a second round after coming back to the page, and the menu opened and closed mid-game.
 public class CatGamesTests
 {
-	// The example's main scene, reopened on the page last seen, the game's: the scene-select screen loads
-	// the page prefab, starts it, and then lets the Menu button open the menu.
+	// The example's main scene, opened on "Title" and turned Forward to the game's page: the scene-select
+	// screen loads the page prefab, starts it, and then lets the Menu button open the menu.
 	static MainSceneObjects Play(Action<Transform> page)
 	{
 		Scene.Fresh();
 		UnityEngine.Random.InitState(7);
+		MainSceneObjects.Page("Title");
 		page(MainSceneObjects.Page("Game").transform);
-		PlayerPrefs.SetString("SceneSelect-LastSeen", "Game");
-		var s = MainSceneObjects.Build(new[] { "Game" });
-		Run(2.5f);
+		MainSceneObjects.Page("End");
+		var s = MainSceneObjects.Build(new[] { "Title", "Game", "End" });
+		Run(3f);
+		Turn(s.forward);
 		return s;
+	}
+
+	static void Turn(Component button)
+	{
+		button.SendMessage("OnMouseDown");
+		Run(3.5f);
+	}
+
+	// Forward away from the game's page and Back: the page is made anew from its prefab.
+	static void Revisit(MainSceneObjects s)
+	{
+		Turn(s.forward);
+		Turn(s.back);
 	}
 
 	static bool TryAgainShown(MainSceneObjects s) => s.tryAgain.MenuScreen.Shown;
@@ -32,9 +47,14 @@ public class CatGamesTests
 		Assert.True(s.mainScene.UIRoot.MenuOpen);
 	}
 
-	// An After Effects clip played as an element: frames/10 seconds long.
-	static AfterEffectElement Anim(string name, Transform parent, int frames = 10) =>
-		Scene.Clip(name, frames, parent).gameObject.AddComponent<AfterEffectElement>();
+	// An After Effects clip played as an element (the clip set in the inspector): frames/10 seconds long.
+	static AfterEffectElement Anim(string name, Transform parent, int frames = 10)
+	{
+		var clip = Scene.Clip(name, frames, parent);
+		var element = clip.gameObject.AddComponent<AfterEffectElement>();
+		element.afterAffectAnim = clip;
+		return element;
+	}
 
 	static void Run(float seconds) => PlayerLoop.Run(seconds, 0.1f);
 
@@ -51,13 +71,15 @@ public class CatGamesTests
 				cat.gameObject.AddComponent<BoxCollider2D>();
 				cat.walkAnim = Anim("Walk" + i, cat.transform);
 				cat.singAnim = Anim("Sing" + i, cat.transform, 30);
+				if (i == 1) cat.walkAnimPt2 = Anim("WalkOn" + i, cat.transform, 4);	// a walk in two parts
 			}
 		});
-		var cats = Object.FindObjectsOfType<CatView>();
 		var masterCat = s.mainScene.MasterCat;
-		Assert.Equal(cats.Select(c => c.Cat), masterCat.Cat);
 		for (int round = 1; round <= 2; round++)
 		{
+			if (round == 2) Revisit(s);
+			var cats = Object.FindObjectsOfType<CatView>();
+			Assert.Equal(cats.Select(c => c.Cat), masterCat.Cat);
 			Assert.IsType<Playing>(masterCat.gameState);
 			cats[0].SendMessage("OnMouseDown");
 			Assert.IsType<Walk>(cats[0].Cat.State);
@@ -104,10 +126,11 @@ public class CatGamesTests
 				item.pressedCollor = Color.gray;
 			}
 		});
-		var items = Object.FindObjectsOfType<CatDayMenuItemView>();
-		Assert.Equal(3, s.mainScene.CatDayRoot.MenuItems.Count);
 		for (int round = 1; round <= 2; round++)
 		{
+			if (round == 2) Revisit(s);
+			var items = Object.FindObjectsOfType<CatDayMenuItemView>();
+			Assert.Equal(3, s.mainScene.CatDayRoot.MenuItems.Count);
 			foreach (var item in items)
 			{
 				Assert.False(TryAgainShown(s));
@@ -134,14 +157,14 @@ public class CatGamesTests
 	}
 
 	[Fact]
-	public void JumpingCat_ClickJumpsGatherablesScoreInstaKillTakesALife_NoLivesLeftShowsTheScore_TryAgainRestarts()
+	public void JumpingCat_ClickJumpsGatherablesScoreInstaKillTakesALife_NoLivesLeftShowsTheScore_TryAgainRestarts_TheEndZoneWins()
 	{
 		var bar = new List<GameObject>();
 		var s = Play(page =>
 		{
 			var root = Scene.Add<JumpCatRootView>("JumpCatRoot", page);
 			root.Identifier = "GCRoot";
-			root._Lives = 3;
+			root._Lives = 2;
 			root._GatherablesSceneFirst = true;
 			var cat = Scene.Add<JumpCatView>("Cat", root.transform);
 			cat.Identifier = "Player";
@@ -157,25 +180,28 @@ public class CatGamesTests
 			Scene.Add<Ground>("Ground", page).gameObject.AddComponent<BoxCollider2D>();
 			var pit = Scene.Add<InstaKill>("Pit", page).gameObject.AddComponent<BoxCollider2D>();
 			pit.isTrigger = true;
+			Scene.Add<EndZone>("End", page).gameObject.AddComponent<BoxCollider2D>().isTrigger = true;
 			var lives = Scene.Add<JumpCatLivesView>("Lives", page);
-			lives._Lives = 3;
+			lives.Identifier = "GCRoot";
+			lives._Lives = 2;
 			for (int i = 0; i < 3; i++) bar.Add(new GameObject("Life" + i));
 			lives.barList = bar;
 		});
-		var cat = Object.FindObjectOfType<JumpCatView>();
-		var cam = Object.FindObjectOfType<CameraFollowView>();
-		var fish = Object.FindObjectOfType<GatherableView>();
-		var ground = Object.FindObjectOfType<Ground>().GetComponent<Collider2D>();
-		var pit = Object.FindObjectOfType<InstaKill>().GetComponent<Collider2D>();
-		var game = s.mainScene.JumpCatRoot;
-		var player = cat.JumpCat;
-		var body = cat.GetComponent<Rigidbody2D>();
-		Assert.Same(player, game.Player);
-		Assert.Same(player, s.mainScene.CameraFollow.FollowTarget);
-		Assert.Same(cat.transform.parent.parent, cam.transform.parent);
+		var game = Object.FindObjectOfType<JumpCatRootView>().JumpCatRoot;
 		for (int round = 1; round <= 2; round++)
 		{
-			for (int life = 3; life > 0; life--)
+			if (round == 2) Revisit(s);
+			var cat = Object.FindObjectOfType<JumpCatView>();
+			var cam = Object.FindObjectOfType<CameraFollowView>();
+			var fish = Object.FindObjectOfType<GatherableView>();
+			var ground = Object.FindObjectOfType<Ground>().GetComponent<Collider2D>();
+			var pit = Object.FindObjectOfType<InstaKill>().GetComponent<Collider2D>();
+			var player = cat.JumpCat;
+			var body = cat.GetComponent<Rigidbody2D>();
+			Assert.Same(player, game.Player);
+			Assert.Same(player, s.mainScene.CameraFollow.FollowTarget);
+			Assert.Same(cat.transform.parent.parent, cam.transform.parent);
+			for (int life = 2; life > 0; life--)
 			{
 				Assert.Equal(life, game.Lives);
 				Assert.Equal(life, bar.Count(b => b.activeSelf));
@@ -189,20 +215,20 @@ public class CatGamesTests
 				Assert.IsType<Running>(player.ActionState);
 				PlayerLoop.Step(0.1f);
 				Assert.True(body.velocity.x > 0);
-				if (life == 3)
+				if (life == 2)
 				{
 					cat.SendMessage("OnCollisionEnter2D", new Collision2D(fish.GetComponent<Collider2D>()));
 					Assert.Equal(10, game.Score);
 					Assert.False(fish.gameObject.activeSelf);
 				}
-				if (round == 2 && life == 2)
+				if (round == 2 && life == 1)
 				{
 					OpenMenu(s);
 					s.uiRoot.ExecuteHideMenu();
 					Assert.IsType<Running>(player.ActionState);
 				}
-				// The cat runs on; the camera follows it.
-				cat.transform.position = new Vector3(4, 1, 0);
+				// The cat runs on, further than the Dampening; the camera follows it.
+				cat.transform.position = new Vector3(15, 1, 0);
 				Run(1f);
 				Assert.True(Vector3.Distance(cam.transform.position, cat.transform.position) < 1f);
 				cat.SendMessage("OnTriggerEnter2D", pit);
@@ -220,10 +246,16 @@ public class CatGamesTests
 
 			s.tryAgainButton.onClick.Invoke();
 			Assert.False(TryAgainShown(s));
-			Assert.Equal(0, game.Score);
+			Assert.Equal(new[] { 2, 0 }, new[] { game.Lives, game.Score });
 			Assert.True(fish.gameObject.activeSelf);
 			Assert.Equal(Vector3.zero, cat.transform.position);
 		}
+		// The cat reaches the end zone: the game is won, once.
+		var wins = 0;
+		game.GameWin.Subscribe(_ => wins++);
+		Object.FindObjectOfType<JumpCatView>().SendMessage("OnTriggerEnter2D", Object.FindObjectOfType<EndZone>().GetComponent<Collider2D>());
+		Assert.Equal(1, wins);
+		Assert.True(TryAgainShown(s));
 	}
 
 	// The catch-the-rabbits page: the field (a rabbit, or hog, prefab and two holes) and the bubbles bar.
@@ -257,6 +289,7 @@ public class CatGamesTests
 				hole._SendDirection = x < 0 ? RunDirection.Right : RunDirection.Left;
 			}
 			var bubbles = Scene.Add<BaseImageBar>("Bubbles", page);
+			bubbles.Identifier = "GRoot";
 			bubbles._BindCaught = false;
 			for (int i = 0; i < 7; i++) bar.Add(new GameObject("Bubble" + i));
 			bubbles.barImages = bar;
@@ -271,11 +304,12 @@ public class CatGamesTests
 	{
 		var bar = new List<GameObject>();
 		var s = RabbitField(bar);
-		var game = s.mainScene.CatchRabbits;
+		var game = Object.FindObjectOfType<CatchRabbitsView>().CatchRabbits;
 		var holes = new HashSet<float>();
 		game.Rabbits.CollectionChanged += a => { if (a.NewItems != null) foreach (CatchableViewModel r in a.NewItems) holes.Add(r.position.x); };
 		for (int round = 1; round <= 2; round++)
 		{
+			if (round == 2) Revisit(s);
 			Assert.Equal(7, bar.Count(b => b.activeSelf));
 			string message;
 			if (round == 1)
@@ -292,9 +326,8 @@ public class CatGamesTests
 			}
 			else
 			{
-				// Nothing is tapped: the rabbits run off, and the fifth to escape loses the round.
-				Run(1f);
-				Assert.Single(Running());
+				// Back on the page, nothing is tapped: the rabbits run off, and the fifth to escape loses the round.
+				Assert.NotEmpty(Running());
 				OpenMenu(s);
 				s.uiRoot.ExecuteHideMenu();
 				Run(12f);
@@ -321,7 +354,7 @@ public class CatGamesTests
 	{
 		var bar = new List<GameObject>();
 		var s = RabbitField(bar, hog: true);
-		var game = s.mainScene.CatchRabbits;
+		var game = Object.FindObjectOfType<CatchRabbitsView>().CatchRabbits;
 		Run(0.5f);
 		for (int i = 0; i < 12 && game.Bubbles > 0; i++)
 		{
@@ -335,40 +368,37 @@ public class CatGamesTests
 		Assert.Equal("You used all your bubbles", s.tryAgain.messageText.text);
 	}
 
-	// The clothing views do nothing of their own on a state change yet: these record what they are told.
-	sealed class ToldMenu : ClothingMenuControlView
-	{
-		public readonly List<string> told = new List<string>();
-		public override void StateChanged(Invert.StateMachine.State value) { base.StateChanged(value); told.Add(value.Name); }
-	}
-
-	sealed class ToldPair : ClothingActivationPairView
-	{
-		public readonly List<string> told = new List<string>();
-		public override void StateChanged(Invert.StateMachine.State value) { base.StateChanged(value); told.Add(value.Name); }
-	}
-
 	[Fact]
-	public void ClothingMenu_CategoryButtonsOpenACategoryAndBackCloses_ToggleFlipsAPair_TheViewsAreTold()
+	public void ClothingMenu_CategoryButtonsShowACategoryAndBackTheRoot_ToggleShowsOrHidesOnlyItsPairsItem()
 	{
 		var s = Play(page =>
 		{
-			Scene.Add<ToldMenu>("ClothingMenu", page);
-			Scene.Add<ToldPair>("Hat", page);
+			var m = Scene.Add<ClothingMenuControlView>("ClothingMenu", page);
+			GameObject Part(string name, Transform parent) { var part = new GameObject(name); part.transform.SetParent(parent, false); return part; }
+			(m.head, m.chest, m.legs, m.feet, m.root, m.back) = (Part("Head", m.transform), Part("Chest", m.transform),
+				Part("Legs", m.transform), Part("Feet", m.transform), Part("Root", m.transform), Part("Back", m.transform));
+			foreach (var name in new[] { "Hat", "Boots" })
+			{
+				var pair = Scene.Add<ClothingActivationPairView>(name, page);
+				pair.Identifier = name;
+				pair.item = Part(name + "Item", pair.transform);
+			}
 		});
-		var menu = Object.FindObjectOfType<ToldMenu>();
-		var pair = Object.FindObjectOfType<ToldPair>();
+		var menu = Object.FindObjectOfType<ClothingMenuControlView>();
 		var buttons = new Dictionary<string, Button>();
 		foreach (var (name, tap) in new (string, UnityEngine.Events.UnityAction)[] { ("Head", menu.ExecuteHead), ("Chest", menu.ExecuteChest),
-			("Legs", menu.ExecuteLegs), ("Feet", menu.ExecuteFeet), ("Back", menu.ExecuteBack), ("Toggle", pair.ExecuteToggle) })
+			("Legs", menu.ExecuteLegs), ("Feet", menu.ExecuteFeet), ("Back", menu.ExecuteBack) })
 			(buttons[name] = Scene.Add<Button>(name, menu.transform)).onClick.AddListener(tap);
 		void Tap(string name) => buttons[name].onClick.Invoke();
+		string Shown() => string.Join(",", new[] { menu.head, menu.chest, menu.legs, menu.feet, menu.root, menu.back }.Where(p => p.activeSelf).Select(p => p.name));
 		Assert.Same(s.mainScene.ClothingMenuControl, menu.ClothingMenuControl);
+		Assert.Equal("Root,Back", Shown());
 		foreach (var category in new[] { "Head", "Chest", "Legs", "Feet" })
 		{
 			Tap(category);
 			Tap(category == "Head" ? "Feet" : "Head");
 			Assert.Equal(category, menu.ClothingMenuControl.State.Name);
+			Assert.Equal(category + ",Back", Shown());
 			if (category == "Legs")
 			{
 				OpenMenu(s);
@@ -376,11 +406,17 @@ public class CatGamesTests
 			}
 			Tap("Back");
 			Assert.IsType<Root>(menu.ClothingMenuControl.State);
+			Assert.Equal("Root,Back", Shown());
 		}
-		Tap("Toggle");
-		Assert.IsType<Tails>(pair.ClothingActivationPair.State);
-		Tap("Toggle");
-		Assert.Equal(new[] { "Root", "Head", "Root", "Chest", "Root", "Legs", "Root", "Feet", "Root" }, menu.told);
-		Assert.Equal(new[] { "Heads", "Tails", "Heads" }, pair.told);
+		// The Hat's toggle, before and after coming back to the page: only the hat shows and hides.
+		for (int round = 1; round <= 2; round++)
+		{
+			if (round == 2) Revisit(s);
+			var pairs = Object.FindObjectsOfType<ClothingActivationPairView>().ToDictionary(p => p.name.Replace("(Clone)", ""));
+			Assert.Equal(new[] { round == 2, false }, new[] { pairs["Hat"].item.activeSelf, pairs["Boots"].item.activeSelf });
+			pairs["Hat"].ExecuteToggle();
+			Assert.IsType<Heads>(pairs["Boots"].ClothingActivationPair.State);
+			Assert.Equal(new[] { round == 1, false }, new[] { pairs["Hat"].item.activeSelf, pairs["Boots"].item.activeSelf });
+		}
 	}
 }

@@ -147,15 +147,15 @@ public class JumpCatRootController : JumpCatRootControllerBase
     /// </summary>
     public override void InitializeJumpCatRoot(JumpCatRootViewModel jumpCatRoot)
     {
+        jumpCatRoot.startLives = jumpCatRoot.Lives;
         // Only the true edge of PageStarted triggers the lookup, because the "Player" instance is
         // resolved from the container at that moment.
         UIRoot.PageStartedProperty.Where(p=>p == true).Subscribe(_=>{
             var player = Container.Resolve<JumpCatViewModel>("Player");
             jumpCatRoot.Player = player;
         }).DisposeWith(jumpCatRoot);
-        // Nothing unsubscribes an earlier player, so assigning the same player again binds its
-        // death handler a second time.
-        jumpCatRoot.PlayerProperty.Where(p=>p!=null).Subscribe(p=>{
+        // The same player set again (cat, null, cat) keeps its one death handler.
+        jumpCatRoot.PlayerProperty.Where(p=>p!=null).DistinctUntilChanged().Subscribe(p=>{
             BindPlayer(jumpCatRoot,p);
         }).DisposeWith(jumpCatRoot);        
     }
@@ -203,7 +203,7 @@ public class JumpCatRootController : JumpCatRootControllerBase
         foreach(var g in jumpCatRoot.collected){
             ExecuteCommand(g.Reset);
         }
-        jumpCatRoot.Lives = 3;
+        jumpCatRoot.Lives = jumpCatRoot.startLives;
         jumpCatRoot.Score = 0;
         ExecuteCommand(jumpCatRoot.Restart);
     }
