@@ -90,6 +90,13 @@ public class CatalogueTests : IDisposable
 		PlayerLoop.Run(0.3f);
 		Assert.Equal("Star Fox", catalogue.RequestKingDataList(TaleData.Kingdom.Commitment).Single().tale.title);
 		Assert.Equal(2, catalogue.RequestDataList("courage").Count);
+
+		// A reply that is not the list (a proxy's error page) leaves the list and the saved copy as they were.
+		File.WriteAllText(list, "<html>502 Bad Gateway</html>");
+		catalogue.PullUpdatedData();
+		PlayerLoop.Run(0.3f);
+		Assert.Equal(newer, PlayerPrefs.GetString("rawJsonFromServer"));
+		Assert.Equal(2, catalogue.RequestDataList("courage").Count);
 	}
 
 	[Fact]
@@ -263,6 +270,10 @@ public class CatalogueTests : IDisposable
 		PlayerLoop.Run(0.2f);
 		Assert.Equal("ValueList", s.Showing);
 		Assert.Equal(new[] { 0.5f, 1f, 0.5f, 0.5f }, s.ValueTiles.Select(v => v.textBox.RenderedScale));
+		Assert.Equal(new[] { Color.gray, Color.white, Color.gray, Color.gray }, s.ValueTiles.Select(v => v.textBox.RenderedColor));
+		// Scrolled, each tile draws again in its own colour.
+		s.values.spawnContainer.transform.position += Vector3.right;
+		PlayerLoop.Step(0.1f);
 		Assert.Equal(new[] { Color.gray, Color.white, Color.gray, Color.gray }, s.ValueTiles.Select(v => v.textBox.RenderedColor));
 
 		s.change.TransBack();

@@ -10,6 +10,10 @@ namespace CleanRouteGame
 	{
 		public	float	time;
 		public bool	inert = true;
+		void	OnEnable()
+		{
+			inert = true;
+		}
 		void	Update()
 		{
 			if ( !inert)

@@ -38,14 +38,14 @@ namespace analytics {
                 time = 0;
                 pageViewing = pageName;
                 pageType = gameList.Contains(pageName) ? "game" : "story";
-            });
+            }).DisposeWith(gameObject);
 
             LanguageEvents.instance.usingLang.Subscribe(lang =>
             {
                 usedLang = lang;
                 pageChanged.OnNext(new Unit());
 
-            });
+            }).DisposeWith(gameObject);
 
         }
 

@@ -31,18 +31,21 @@ namespace king{
 			});
 		}
 		static void RecivedJson(string rawJson, Action<List<TaleData>> cb){
-			// The server must send a JSON array of objects; any other shape makes the loop or the
-			// cast fail.
+			// The server must send a JSON array of objects; text of any other shape is dropped, and
+			// the saved list stays.
 			var dict = Json.Deserialize(rawJson) as List<object>;
-
-			// The raw text is stored before parsing so RetreiveSavedJson can rebuild the same list
-			// offline.
-			PlayerPrefs.SetString(_rawJson, rawJson);
+			if(dict == null){
+				return;
+			}
 
 			List<TaleData> list = new List<TaleData>();
 			foreach(var item in dict){
 				list.Add(JsonToTaleData.Convert((Dictionary<string, object>)item));
 			}
+
+			// The raw text is stored once it has been read, so RetreiveSavedJson can rebuild the same
+			// list offline.
+			PlayerPrefs.SetString(_rawJson, rawJson);
 
 			cb.Invoke(list);
 		}

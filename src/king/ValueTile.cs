@@ -64,7 +64,8 @@ namespace king {
             txtGameObj.transform.localPosition = spawnPos;
             txtGameObj.transform.localScale = Vector3.one;
             textBox = txtGameObj.GetComponent<TextBox>();
-            textBox.styleCollection = mainCol;
+            // Each tile colours its own copy of the shared style asset.
+            textBox.styleCollection = Instantiate(mainCol) as TextStyleCollection;
             textBox.width = width;
             textBox.textScale = textScale;
             textBox.styleCollection.styles[0].color = textColor;

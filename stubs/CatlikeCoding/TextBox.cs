@@ -37,6 +37,7 @@ namespace CatlikeCoding.TextBox
 		public TextStyle[] styles;
 	}
 
+	[System.Serializable]
 	public class TextStyle
 	{
 		public Color color;

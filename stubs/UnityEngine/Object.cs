@@ -44,6 +44,13 @@ namespace UnityEngine
 		public static Object Instantiate(Object original)
 		{
 			if (original is GameObject go) return Cloner.Clone(go);
+			if (original is ScriptableObject)
+			{
+				// An asset's copy gets its own copy of the saved fields, as Unity does.
+				var asset = (Object)Activator.CreateInstance(original.GetType(), true);
+				Cloner.CopyFields(original, asset, new Dictionary<object, object>());
+				return asset;
+			}
 			var c = (Component)original;
 			return Cloner.Clone(c.gameObject).GetComponent(c.GetType());
 		}
