@@ -10,13 +10,12 @@ public class MenuSwipeRedux : MonoBehaviour {
     trans = transform;
   }
   void Start() {
-    // After the first button press, every later frame gets through, whether or not the button is
-    // still held.
-    Observable.EveryUpdate().SkipWhile(_ => !Input.GetMouseButtonDown(0)).Subscribe(_ => {
+    // Only frames with the button held get through, so the row follows the pointer while dragged.
+    Observable.EveryUpdate().Where(_ => Input.GetMouseButton(0)).Subscribe(_ => {
       var pos = trans.localPosition;
       CalcMouseDelta();
       trans.localPosition = new Vector3(pos.x + deltaMouse.x, pos.y, pos.z);
-    });
+    }).DisposeWith(gameObject);
   }
   void CalcMouseDelta() {
     if (Input.GetMouseButtonDown(0)) prevMouse = Input.mousePosition;

@@ -155,6 +155,16 @@ public class PartsTests
 		Assert.Equal(-400f, snap.transform.localPosition.x, 2);
 		Assert.Equal(new[] { 0, 1, 2 }, picked.Distinct());
 		Assert.True(snap.sound.isPlaying);
+		var row = snap.transform;
+		Input.mousePosition = new Vector3(80, 0, 0);	// released: moving the pointer leaves the row
+		PlayerLoop.Step(0.1f);
+		Assert.Equal(-400f, row.localPosition.x, 2);
+		Object.Destroy(snap.gameObject);
+		PlayerLoop.Step(0.1f);
+		Input.SetMouseButton(0, true);
+		foreach (var x in new[] { 80, 300 }) { Input.mousePosition = new Vector3(x, 0, 0); PlayerLoop.Step(0.1f); }
+		Input.SetMouseButton(0, false);
+		Assert.Equal(-400f, row.localPosition.x, 2);
 
 		var icons = Scene.Add<ScrollPageIcons>("Icons");
 		icons.space = 100f;
