@@ -38,10 +38,11 @@ public class PageToggle : MonoBehaviour
     }
 
     /// <summary>
-    /// Selecting gives the toggle focus and does not change its value.
+    /// Gives the toggle focus and switches it on, so the icons scroll to this index.
     /// </summary>
     public void TurnOn()
     {
         toggle.Select();
+        toggle.isOn = true;
     }
 }

@@ -174,6 +174,11 @@ public class PartsTests
 		toggle.isOn = true;
 		PlayerLoop.Run(0.3f);
 		Assert.Equal(-300f, icons.transform.localPosition.x, 2);
+		var first = Scene.Add<UnityEngine.UI.Toggle>("Page1").gameObject.AddComponent<PageToggle>();
+		first.scrollPageIcons = icons; first.index = 1;
+		first.TurnOn();
+		PlayerLoop.Run(0.3f);
+		Assert.Equal(-100f, icons.transform.localPosition.x, 2);
 	}
 
 	[Fact]
