@@ -37,7 +37,7 @@ public class FBBuy : MonoBehaviour
 	void LoginCallback(FBResult result)
 	{
 		// Some platforms return the empty string instead of null.
-		if (result.Error != null)
+		if (!string.IsNullOrEmpty(result.Error))
 		{
 			lastResponse = "Error Response:\n" + result.Error;
 		}

@@ -158,7 +158,7 @@ public class FBShare : MonoBehaviour
 	void LoginCallback(FBResult result)
 	{
 		// Some platforms return the empty string instead of null.
-		if (result.Error != null)
+		if (!string.IsNullOrEmpty(result.Error))
 		{
 			lastResponse = "Error Response:\n" + result.Error;
 		}
