@@ -9,13 +9,13 @@ public class MenuBlocker : MonoBehaviour
 
 	private void Start()
 	{
-		MenuEvents.instance.showMenu.Subscribe(val => {
+		ViewBindings.DisposeWith(MenuEvents.instance.showMenu.Subscribe(val => {
 			Activate();
-		});
+		}), gameObject);
 
-		MenuEvents.instance.showMenuWithMessage.Subscribe(val => {
+		ViewBindings.DisposeWith(MenuEvents.instance.showMenuWithMessage.Subscribe(val => {
 			Activate();
-		});
+		}), gameObject);
 
 		ViewBindings.DisposeWith(MenuEvents.instance.menuOpenState.Where(open => !open).Subscribe(val => {
 			Deactivate();
