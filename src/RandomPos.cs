@@ -33,7 +33,7 @@ public class RandomPos : MonoBehaviour
 	void Play()
 	{
 		float xVal = UnityEngine.Random.Range(startPos.x - xRagne, startPos.x + xRagne);
-		_trans.localPosition = new Vector3(xVal, startPos.y);
+		_trans.localPosition = new Vector3(xVal, startPos.y, startPos.z);
 		// Reschedules itself every animLen seconds, jumping to a new x within xRagne of the start
 		// on each call.
 		Invoke("Play", animLen);
