@@ -13,7 +13,7 @@ public class DownloadImg {
   	}
  
 	static IEnumerator GetWWWCore(string url, IObserver<Texture2D> observer, CancellationToken cancellationToken){
-		WWW www = new WWW(url);
+		using WWW www = new WWW(url);
 		while (!www.isDone && !cancellationToken.IsCancellationRequested){
 			yield return null;
 		}

@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public partial class WWW
+	public partial class WWW : IDisposable
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(20) };
 		readonly Task<byte[]> task;
@@ -30,5 +30,6 @@ namespace UnityEngine
 		byte[] bytes => task.IsCompletedSuccessfully ? task.Result : null;
 		public string text => bytes == null ? "" : System.Text.Encoding.UTF8.GetString(bytes);
 		public void LoadImageIntoTexture(Texture2D tex) => tex.LoadImage(bytes);
+		public void Dispose() { }
 	}
 }
