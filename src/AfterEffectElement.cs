@@ -29,6 +29,8 @@ public class AfterEffectElement : Element {
 	{
 		if (!afterAffectAnim)
 			afterAffectAnim = GetComponent<AfterEffectAnimation>();
+		if (!afterAffectAnim)
+			return;	// CreateNew gives the animation after AddComponent, then runs Awake again
 			
 		// Looping always, so stopping is left to LateUpdate here.
 		afterAffectAnim.Loop = true;  // this ensures the AfterEffectAnimation never stop itself, without this, we'd have to be careful of when it's stopping itself.
@@ -237,6 +239,7 @@ public class AfterEffectElement : Element {
 		retAffect.afterAffectAnim = anim;
 		retAffect.sectionStartFrame = startFrame;
 		retAffect.sectionEndFrame = endFrame;
+		retAffect.Awake();
 		
 		return retAffect;
 	}

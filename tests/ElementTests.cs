@@ -106,6 +106,19 @@ public class ElementTests
 	}
 
 	[Fact]
+	public void AnElementMadeInCodeForAClipPlaysItsSectionAndClampsAtTheEnd()
+	{
+		Scene.Fresh();
+		var clip = Clip("Wave");
+		var wave = AfterEffectElement.CreateNew("Wave", clip, 5, 29);
+		PlayerLoop.Step(0.1f);
+		wave.Play();
+		Frames(30);
+		Assert.False(wave.isPlaying);
+		Assert.Equal(29, clip.currentFrame);
+	}
+
+	[Fact]
 	public void SequencePlaysItsElementsInTurnAndStopsAfterTheLast()
 	{
 		Scene.Fresh();
