@@ -43,7 +43,7 @@ public class CenterItem : MonoBehaviour {
 
 						iTween.ValueTo(gameObject, iTween.Hash("onupdate", "ColorUpdate", "from",defaultCol, "to", dullColor, "time",animTime));
 			}
-		});
+		}).DisposeWith(gameObject);
 	}
 
 	public void CurrentData(PromoData _data, PromoPageLoader theCross)

@@ -151,6 +151,13 @@ public class PromoTests : IDisposable
 		info.openBtn = new GameObject("Open");
 		PlayerLoop.Step(0.1f);
 		Assert.Equal("A fox in space", info.textBox.text);
+
+		// The first row is gone: a tap on the new row leaves its tiles alone.
+		var gone = tiles[1].gameObject;
+		UnityEngine.Object.Destroy(loader.container.gameObject);
+		PlayerLoop.Step(0.1f);
+		again.container.GetChild(0).SendMessage("Clicked", tap);
+		Assert.Null(gone.GetComponent<iTween>());
 	}
 
 	[Fact]
