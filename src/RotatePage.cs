@@ -133,10 +133,16 @@ public class RotatePage : MonoBehaviour {
 	{
 		if(lateRenter){
 			lateFrames++;
-			// Renders in LateUpdate, after this frame's Update has moved objects.
-			if(lateFrames<5){
+			// Renders in LateUpdate of the fifth frame, after that frame's Update has moved objects,
+			// then runs what RenderLate was given.
+			if(lateFrames>=5){
 				lateRenter = false;
+				lateFrames = 0;
 				Render();
+				Action act = doPostRender;
+				doPostRender = null;
+				if(act != null)
+					act();
 			}
 			print(lateFrames);
 		}

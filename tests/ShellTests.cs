@@ -254,6 +254,23 @@ public class ShellTests
 	}
 
 	[Fact]
+	public void ALateRenderComesAFewFramesAfterEachRequestThenItsCallback()
+	{
+		var turn = Open().pageTurn;
+		turn.gameObject.SetActive(true);
+		int renders = turn.renderCamera.renders, done = 0;
+		for (int i = 1; i <= 5; i++)
+		{
+			turn.RenderLate(() => done++);
+			PlayerLoop.Step(0.1f);
+			Assert.Equal(renders + i - 1, turn.renderCamera.renders);
+			PlayerLoop.Run(1f);
+			Assert.Equal(renders + i, turn.renderCamera.renders);
+			Assert.Equal(i, done);
+		}
+	}
+
+	[Fact]
 	public void WithGamesOffForwardAndBackSkipOneGamePage()
 	{
 		var scene = Open();
