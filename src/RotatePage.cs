@@ -84,6 +84,12 @@ public class RotatePage : MonoBehaviour {
 		}
 	}
 
+	void OnDestroy()
+	{
+		// The snapshot texture made in Awake is not freed with the page.
+		Destroy(renderTexture);
+	}
+
 	
 	//Check if we are currently rotating
 	public bool IsRotating ()
