@@ -84,6 +84,12 @@ public class RotatePage : MonoBehaviour {
 		}
 	}
 
+	void OnDestroy()
+	{
+		// The snapshot texture made in Awake is not freed with the page.
+		Destroy(renderTexture);
+	}
+
 	
 	//Check if we are currently rotating
 	public bool IsRotating ()
@@ -133,10 +139,16 @@ public class RotatePage : MonoBehaviour {
 	{
 		if(lateRenter){
 			lateFrames++;
-			// Renders in LateUpdate, after this frame's Update has moved objects.
-			if(lateFrames<5){
+			// Renders in LateUpdate of the fifth frame, after that frame's Update has moved objects,
+			// then runs what RenderLate was given.
+			if(lateFrames>=5){
 				lateRenter = false;
+				lateFrames = 0;
 				Render();
+				Action act = doPostRender;
+				doPostRender = null;
+				if(act != null)
+					act();
 			}
 			print(lateFrames);
 		}
