@@ -86,7 +86,7 @@ public class RotatePage : MonoBehaviour {
 
 	void OnDestroy()
 	{
-		// The snapshot texture made in Awake is not freed with the page.
+		// The snapshot texture made in Awake goes with the page.
 		Destroy(renderTexture);
 	}
 
