@@ -328,6 +328,15 @@ public class CatGamesTests
 			{
 				// Back on the page, nothing is tapped: the rabbits run off, and the fifth to escape loses the round.
 				Assert.NotEmpty(Running());
+				// Stop holds a rabbit where it is; Resume runs it on.
+				var rabbit = Running().First();
+				rabbit.ExecuteStop();
+				var at = rabbit.transform.position;
+				Run(0.5f);
+				Assert.Equal(at, rabbit.transform.position);
+				rabbit.ExecuteResume();
+				Run(0.5f);
+				Assert.NotEqual(at, rabbit.transform.position);
 				OpenMenu(s);
 				s.uiRoot.ExecuteHideMenu();
 				Run(12f);

@@ -13,23 +13,23 @@ namespace boots
         public Element bubbleAnim;
 
         /// <summary>
-        /// Resume sets movement to an empty action, so the rabbit stays still until BuildMovement
-        /// runs again.
+        /// Resume rebuilds the movement and turns the collider back on; delta is kept, so the path
+        /// goes on from where it was.
         /// </summary>
         public override void ResumeExecuted()
         {
             base.ResumeExecuted();
-            move = () => { };
+            BuildMovement();
         }
 
         /// <summary>
-        /// Stop rebuilds the movement and turns the collider back on; delta is kept, so the path
-        /// goes on from where it was.
+        /// Stop sets movement to an empty action, so the rabbit stays still until BuildMovement
+        /// runs again.
         /// </summary>
         public override void StopExecuted()
         {
             base.StopExecuted();
-            BuildMovement();
+            move = () => { };
         }
 
         public override void RemovedExecuted()
