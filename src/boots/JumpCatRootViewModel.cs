@@ -200,9 +200,10 @@ namespace boots {
     
     /// <summary>
     /// Only NewItems is read, so items removed from Gatherables keep their ParentJumpCatRoot link.
-    /// NewItems is null for a Reset or Remove event, which this method does not guard against.
+    /// NewItems is null for a Reset or Remove event, so those events are skipped.
     /// </summary>
     protected override void GatherablesCollectionChanged(NotifyCollectionChangedEventArgs args) {
+      if (args.NewItems == null) return;
       foreach (var item in args.NewItems.OfType<GatherableViewModel>()) {
         item.ParentJumpCatRoot = this;
       }

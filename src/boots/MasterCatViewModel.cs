@@ -104,7 +104,8 @@ namespace boots
 		protected override void CatCollectionChanged (System.Collections.Specialized.NotifyCollectionChangedEventArgs args)
 		{
 			// Points each added child's ParentMasterCat back to this model. Items that are not
-			// CatViewModel are skipped by OfType.
+			// CatViewModel are skipped by OfType; a Reset or Remove event carries no new items.
+			if (args.NewItems == null) return;
 			foreach (var child in args.NewItems.OfType<CatViewModel>()) 
 			{
 				child.ParentMasterCat = this;

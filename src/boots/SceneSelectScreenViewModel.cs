@@ -144,6 +144,7 @@ public class SceneSelectScreenViewModel : SceneSelectScreenViewModelBase
 		{
 			// Points each new container's ParentSceneSelectScreen back here. Only added items are
 			// handled, so removed containers keep their parent.
+			if (args.NewItems == null) return;
 			foreach (var child in args.NewItems.OfType<SelectContainerViewModel>()) 
 			{
 				child.ParentSceneSelectScreen = this;

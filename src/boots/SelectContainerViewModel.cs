@@ -81,6 +81,7 @@ public class SelectContainerViewModel : SelectContainerViewModelBase
 		protected override void TransitionTilesCollectionChanged (System.Collections.Specialized.NotifyCollectionChangedEventArgs args)
 		{
 			// Sets ParentSelectContainer on each added tile. Items of any other type are skipped.
+			if (args.NewItems == null) return;
 			foreach (var child in args.NewItems.OfType<TransitionTilesViewModel>()) 
 			{
 				child.ParentSelectContainer = this;
