@@ -180,14 +180,14 @@ public class JumpCatRootController : JumpCatRootControllerBase
     }
     
     /// <summary>
-    /// Shows the same "TryAgainScreen" as GameEnd, with the same message; its callback runs a full
+    /// Shows the same "TryAgainScreen" as GameEnd, with a win message; its callback runs a full
     /// restart.
     /// </summary>
     public override void GameWin(JumpCatRootViewModel jumpCatRoot)
     {
         base.GameWin(jumpCatRoot);
         MenuCallback callback = new MenuCallback();
-        callback.message = ("Better Luck next Time! Score: " + jumpCatRoot.Score);
+        callback.message = ("You Win! Score: " + jumpCatRoot.Score);
         callback.Name = "TryAgainScreen";
         callback.callBack = (_)=>{
             ExecuteCommand(jumpCatRoot.FullRestart);
