@@ -6,8 +6,8 @@ using UnityEngine;
 
 namespace boots {
 	/// <summary>
-	/// Binds the three volume sliders to SoundEvents streams and seeds each from the first value
-	/// published.
+	/// Binds the three volume sliders to SoundEvents streams: each value reaches the model, and the
+	/// first one seeds the slider.
 	/// </summary>
 	public class SoundScreenView : SoundScreenViewViewBase
 	{
@@ -28,29 +28,29 @@ namespace boots {
 		public override void Bind() {
 		    base.Bind();
 		    var ev = SoundEvents.instance;
-			// Only the first value on each stream sets the model and slider; later values come
+			// Every value sets the model, but only the first sets the slider; later values come
 			// from the slider itself, and pushing them back would loop.
 			ev.volSfx.Subscribe(v => { 
+			    SoundScreen.VolumeSFX = v;
 			    if (sfxInited != true) {
 			        sfxInited = true;
-			        SoundScreen.VolumeSFX = v;
 			        sfx.value = v;
 			    }
-			});
+			}).DisposeWith(gameObject);
 			ev.volNarration.Subscribe(v => { 
+				SoundScreen.VolumeNarration = v;
 				if (narrationInited != true) {
 				    narrationInited = true;
-				    SoundScreen.VolumeNarration = v;
 				    narration.value = v;
 				}
-			});
+			}).DisposeWith(gameObject);
 			ev.volMusic.Subscribe(v => { 
+				SoundScreen.VolumeMusic = v;
 				if (musicInited != true) {
 				    musicInited = true;
-				    SoundScreen.VolumeMusic = v;
 				    music.value = v;
 				}
-			});
+			}).DisposeWith(gameObject);
 		} 
 
 		/// <summary>
