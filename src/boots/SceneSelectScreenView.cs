@@ -43,7 +43,7 @@ namespace boots {
 	    public override void Awake() {
 		    base.Awake();
 		    pageTurnAnim.gameObject.SetActive(false);
-		    PageEvents.instance.pageTurn.Subscribe(_ => { Load(); });
+		    PageEvents.instance.pageTurn.Subscribe(_ => { Load(); }).DisposeWith(gameObject);
 	    }
 
 	    public override void Start() {
@@ -54,7 +54,7 @@ namespace boots {
 	            ExecuteGoToPage(SceneSelectScreen.ViewingPage);
 		        this.init = () => { };
 		 	};
-		    LanguageEvents.instance.narrationLength.Subscribe(val => SetTimerForAutoPlay(val));
+		    LanguageEvents.instance.narrationLength.Subscribe(val => SetTimerForAutoPlay(val)).DisposeWith(gameObject);
 	    }
 
 	    private void TurnStart() {
