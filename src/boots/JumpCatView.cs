@@ -76,7 +76,7 @@ namespace boots
             Observable.EveryUpdate().Where(_ => Input.GetMouseButtonDown(0)).Subscribe(_ =>
             {
                 ExecuteJump();
-            });
+            }).DisposeWith(gameObject);
         }
 
         public override void Update()
