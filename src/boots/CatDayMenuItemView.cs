@@ -9,6 +9,7 @@ namespace boots
         public Element idleAnim;
         public Color pressedCollor;
         BoxCollider2D box;
+        System.IDisposable idleOnStop;
         public override void Start()
         {
             base.Start();
@@ -21,9 +22,10 @@ namespace boots
             // or reset.
             box = GetComponent<BoxCollider2D>();
             item = GetComponent<SpriteRenderer>();
-            // This subscribes again on each enable, so after several enables one finished
-            // animation starts the idle animation several times.
-            animation.OnStoppedPlaying.Subscribe(_ => { idleAnim.Play(); });
+            // Each enable replaces the last enable's subscription, so one finished animation
+            // starts the idle animation once.
+            idleOnStop?.Dispose();
+            idleOnStop = animation.OnStoppedPlaying.Subscribe(_ => { idleAnim.Play(); });
         }
 
         public override void PressedChanged(bool value)
