@@ -111,6 +111,9 @@ namespace boots {
 
 		public override void Unbind()
 		{
+			if (btn != null) {
+				btn.onClick.RemoveListener(TryDoTransition);
+			}
 			Events.instance.RemoveListener<FullVersionPurchasedEvent>(OnFullVersionPurchased);
 		}
 

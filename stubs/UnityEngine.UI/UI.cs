@@ -13,6 +13,7 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction>();
 		public void AddListener(UnityAction a) => listeners.Add(a);
+		public void RemoveListener(UnityAction a) => listeners.Remove(a);
 		public void Invoke() { foreach (var l in listeners.ToArray()) l(); }
 	}
 
