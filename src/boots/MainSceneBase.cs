@@ -663,8 +663,8 @@ namespace boots
 			Container.RegisterController<ShowDuringMenuController>(this.ShowDuringMenuController);
 			Container.RegisterController<PurchaseScreenController>(this.PurchaseScreenController);
 			Container.RegisterController<AutoPlayScreenController>(this.AutoPlayScreenController);
-			// The controllers from here through GatherableController are created and registered
-			// only. None of them receives an Initialize call in this method.
+			// Of the controllers from here through GatherableController, Cat, CatDayMenuItem, Catchable,
+			// CatchableSpawnPoint and Gatherable are only registered: they get no Initialize call below.
 			Container.RegisterController<CatController>(this.CatController);
 			Container.RegisterController<MasterCatController>(this.MasterCatController);
 			Container.RegisterController<CatDayMenuItemController>(this.CatDayMenuItemController);
