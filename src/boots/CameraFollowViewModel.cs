@@ -66,8 +66,8 @@ namespace boots
 
         protected override void WireCommands(Controller controller) {
             CameraFollowControllerBase castController = controller as CameraFollowControllerBase;
-            this.ConnectCam = new CommandWithSender<CameraFollowViewModel>(this, (Action<CameraFollowViewModel>)castController.ConnectCam);
-            this.DisConCam = new CommandWithSender<CameraFollowViewModel>(this, (Action<CameraFollowViewModel>)castController.DisConCam);
+            this.ConnectCam = new CommandWithSender<CameraFollowViewModel>(this, castController.ConnectCam);
+            this.DisConCam = new CommandWithSender<CameraFollowViewModel>(this, castController.DisConCam);
         }
     }
 }

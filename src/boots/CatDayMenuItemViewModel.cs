@@ -37,7 +37,7 @@ namespace boots
 
         protected override void WireCommands(Controller controller) {
             CatDayMenuItemControllerBase castController = controller as CatDayMenuItemControllerBase;
-            this.Reset = new CommandWithSender<CatDayMenuItemViewModel>(this, (Action<CatDayMenuItemViewModel>)castController.Reset);
+            this.Reset = new CommandWithSender<CatDayMenuItemViewModel>(this, castController.Reset);
         }
     }
 }

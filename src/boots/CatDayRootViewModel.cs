@@ -37,8 +37,8 @@ namespace boots
 
         protected override void WireCommands(Controller controller) {
             CatDayRootControllerBase castController = controller as CatDayRootControllerBase;
-            this.Reset = new CommandWithSender<CatDayRootViewModel>(this, (Action<CatDayRootViewModel>)castController.Reset);
-            this.Win = new CommandWithSender<CatDayRootViewModel>(this, (Action<CatDayRootViewModel>)castController.Win);
+            this.Reset = new CommandWithSender<CatDayRootViewModel>(this, castController.Reset);
+            this.Win = new CommandWithSender<CatDayRootViewModel>(this, castController.Win);
         }
     }
 }

@@ -86,9 +86,9 @@ namespace boots
 
         protected override void WireCommands(Controller controller) {
             CatControllerBase castController = controller as CatControllerBase;
-            this.Walk = new CommandWithSender<CatViewModel>(this, (Action<CatViewModel>)castController.Walk);
-            this.Reset = new CommandWithSender<CatViewModel>(this, (Action<CatViewModel>)castController.Reset);
-            this.WalkFinished = new CommandWithSender<CatViewModel>(this, (Action<CatViewModel>)castController.WalkFinished);
+            this.Walk = new CommandWithSender<CatViewModel>(this, castController.Walk);
+            this.Reset = new CommandWithSender<CatViewModel>(this, castController.Reset);
+            this.WalkFinished = new CommandWithSender<CatViewModel>(this, castController.WalkFinished);
         }
     }
 }

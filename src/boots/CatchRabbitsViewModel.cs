@@ -187,12 +187,12 @@ namespace boots
 
         protected override void WireCommands(Controller controller) {
             CatchRabbitsControllerBase castController = controller as CatchRabbitsControllerBase;
-            this.Win = new CommandWithSender<CatchRabbitsViewModel>(this, (Action<CatchRabbitsViewModel>)castController.Win);
-            this.Louse = new CommandWithSender<CatchRabbitsViewModel>(this, (Action<CatchRabbitsViewModel>)castController.Louse);
-            this.Play = new CommandWithSender<CatchRabbitsViewModel>(this, (Action<CatchRabbitsViewModel>)castController.Play);
-            this.Reset = new CommandWithSender<CatchRabbitsViewModel>(this, (Action<CatchRabbitsViewModel>)castController.Reset);
-            this.PauseGame = new CommandWithSender<CatchRabbitsViewModel>(this, (Action<CatchRabbitsViewModel>)castController.PauseGame);
-            this.Spawn = new CommandWithSender<CatchRabbitsViewModel>(this, (Action<CatchRabbitsViewModel>)castController.Spawn);
+            this.Win = new CommandWithSender<CatchRabbitsViewModel>(this, castController.Win);
+            this.Louse = new CommandWithSender<CatchRabbitsViewModel>(this, castController.Louse);
+            this.Play = new CommandWithSender<CatchRabbitsViewModel>(this, castController.Play);
+            this.Reset = new CommandWithSender<CatchRabbitsViewModel>(this, castController.Reset);
+            this.PauseGame = new CommandWithSender<CatchRabbitsViewModel>(this, castController.PauseGame);
+            this.Spawn = new CommandWithSender<CatchRabbitsViewModel>(this, castController.Spawn);
         }
     }
 }

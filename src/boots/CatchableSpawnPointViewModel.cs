@@ -42,7 +42,7 @@ namespace boots
 
         protected override void WireCommands(Controller controller) {
             CatchableSpawnPointControllerBase castController = controller as CatchableSpawnPointControllerBase;
-            this.Spawn = new CommandWithSenderAndArgument<CatchableSpawnPointViewModel, CatchableViewModel>(this, (Action<CatchableSpawnPointViewModel, CatchableViewModel>)castController.Spawn);
+            this.Spawn = new CommandWithSenderAndArgument<CatchableSpawnPointViewModel, CatchableViewModel>(this, castController.Spawn);
         }
     }
 }

@@ -172,11 +172,11 @@ namespace boots
         protected override void WireCommands(Controller controller) {
 
             CatchableControllerBase castController = controller as CatchableControllerBase;
-            this.Catch = new CommandWithSender<CatchableViewModel>(this, (Action<CatchableViewModel>)castController.Catch);
-            this.Escaped = new CommandWithSender<CatchableViewModel>(this, (Action<CatchableViewModel>)castController.Escaped);
-            this.Removed = new CommandWithSender<CatchableViewModel>(this, (Action<CatchableViewModel>)castController.Removed);
-            this.Stop = new CommandWithSender<CatchableViewModel>(this, (Action<CatchableViewModel>)castController.Stop);
-            this.Resume = new CommandWithSender<CatchableViewModel>(this, (Action<CatchableViewModel>)castController.Resume);
+            this.Catch = new CommandWithSender<CatchableViewModel>(this, castController.Catch);
+            this.Escaped = new CommandWithSender<CatchableViewModel>(this, castController.Escaped);
+            this.Removed = new CommandWithSender<CatchableViewModel>(this, castController.Removed);
+            this.Stop = new CommandWithSender<CatchableViewModel>(this, castController.Stop);
+            this.Resume = new CommandWithSender<CatchableViewModel>(this, castController.Resume);
         }
 
         /// <summary>

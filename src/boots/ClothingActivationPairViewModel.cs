@@ -48,7 +48,7 @@ namespace boots
             // Requires a ClothingActivationPairControllerBase. With any other type the cast gives
             // null and binding Toggle throws.
             ClothingActivationPairControllerBase castController = controller as ClothingActivationPairControllerBase;
-            this.Toggle = new CommandWithSender<ClothingActivationPairViewModel>(this, (Action<ClothingActivationPairViewModel>)castController.Toggle);
+            this.Toggle = new CommandWithSender<ClothingActivationPairViewModel>(this, castController.Toggle);
         }
 
         public override void Write(ISerializerStream stream) {

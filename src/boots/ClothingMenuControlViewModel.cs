@@ -84,11 +84,11 @@ namespace boots
             // Requires a ClothingMenuControlControllerBase. Any other controller type gives null
             // from the cast, and the first delegate binding throws before the rest are set.
             ClothingMenuControlControllerBase castController = controller as ClothingMenuControlControllerBase;
-            this.Head = new CommandWithSender<ClothingMenuControlViewModel>(this, (System.Action<ClothingMenuControlViewModel>)castController.Head);
-            this.Legs = new CommandWithSender<ClothingMenuControlViewModel>(this, (System.Action<ClothingMenuControlViewModel>)castController.Legs);
-            this.Feet = new CommandWithSender<ClothingMenuControlViewModel>(this, (System.Action<ClothingMenuControlViewModel>)castController.Feet);
-            this.Chest = new CommandWithSender<ClothingMenuControlViewModel>(this, (System.Action<ClothingMenuControlViewModel>)castController.Chest);
-            this.Back = new CommandWithSender<ClothingMenuControlViewModel>(this, (Action<ClothingMenuControlViewModel>)castController.Back);
+            this.Head = new CommandWithSender<ClothingMenuControlViewModel>(this, castController.Head);
+            this.Legs = new CommandWithSender<ClothingMenuControlViewModel>(this, castController.Legs);
+            this.Feet = new CommandWithSender<ClothingMenuControlViewModel>(this, castController.Feet);
+            this.Chest = new CommandWithSender<ClothingMenuControlViewModel>(this, castController.Chest);
+            this.Back = new CommandWithSender<ClothingMenuControlViewModel>(this, castController.Back);
         }
 
         public override void Write(ISerializerStream stream) {

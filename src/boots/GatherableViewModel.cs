@@ -72,8 +72,8 @@ namespace boots
             // Requires a GatherableControllerBase. Another type makes the cast null, and the
             // delegate binding throws.
             GatherableControllerBase castController = controller as GatherableControllerBase;
-            this.Collect = new CommandWithSender<GatherableViewModel>(this, (System.Action<GatherableViewModel>)castController.Collect);
-            this.Reset = new CommandWithSender<GatherableViewModel>(this, (Action<GatherableViewModel>)castController.Reset);
+            this.Collect = new CommandWithSender<GatherableViewModel>(this, castController.Collect);
+            this.Reset = new CommandWithSender<GatherableViewModel>(this, castController.Reset);
         }
 
         public override void Write(ISerializerStream stream) {

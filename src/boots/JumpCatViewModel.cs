@@ -154,14 +154,14 @@ namespace boots
             // Requires a JumpCatControllerBase. With another controller type the cast gives null
             // and binding Jump throws before any later command is set.
             JumpCatControllerBase castController = controller as JumpCatControllerBase;
-            this.Jump = new CommandWithSender<JumpCatViewModel>(this, (System.Action<JumpCatViewModel>)castController.Jump);
-            this.Stop = new CommandWithSender<JumpCatViewModel>(this, (System.Action<JumpCatViewModel>)castController.Stop);
-            this.Run = new CommandWithSender<JumpCatViewModel>(this, (System.Action<JumpCatViewModel>)castController.Run);
-            this.GetHit = new CommandWithSender<JumpCatViewModel>(this, (System.Action<JumpCatViewModel>)castController.GetHit);
-            this.Reset = new CommandWithSender<JumpCatViewModel>(this, (System.Action<JumpCatViewModel>)castController.Reset);
-            this.Land = new CommandWithSender<JumpCatViewModel>(this, (System.Action<JumpCatViewModel>)castController.Land);
-            this.Pickup = new CommandWithSender<JumpCatViewModel>(this, (System.Action<JumpCatViewModel>)castController.Pickup);
-            this.Fall = new CommandWithSender<JumpCatViewModel>(this, (Action<JumpCatViewModel>)castController.Fall);
+            this.Jump = new CommandWithSender<JumpCatViewModel>(this, castController.Jump);
+            this.Stop = new CommandWithSender<JumpCatViewModel>(this, castController.Stop);
+            this.Run = new CommandWithSender<JumpCatViewModel>(this, castController.Run);
+            this.GetHit = new CommandWithSender<JumpCatViewModel>(this, castController.GetHit);
+            this.Reset = new CommandWithSender<JumpCatViewModel>(this, castController.Reset);
+            this.Land = new CommandWithSender<JumpCatViewModel>(this, castController.Land);
+            this.Pickup = new CommandWithSender<JumpCatViewModel>(this, castController.Pickup);
+            this.Fall = new CommandWithSender<JumpCatViewModel>(this, castController.Fall);
         }
 
         public override void Write(ISerializerStream stream) {
