@@ -213,23 +213,13 @@ namespace boots
         /// </summary>
         protected override void FillProperties(System.Collections.Generic.List<ViewModelPropertyInfo> list) {
             base.FillProperties(list);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs0 = list;
-            ViewModelPropertyInfo itemAs0 = new ViewModelPropertyInfo(this._IsHogProperty, false, false, false, false);
-            listedAs0.Add(itemAs0);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs1 = list;
+            list.Add(new ViewModelPropertyInfo(this._IsHogProperty, false, false, false, false));
             // Only Direction, the enum-backed property, sets the fourth flag, as selectedLang and
             // Language do in the other view models.
-            ViewModelPropertyInfo itemAs1 = new ViewModelPropertyInfo(this._DirectionProperty, false, false, true, false);
-            listedAs1.Add(itemAs1);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs2 = list;
-            ViewModelPropertyInfo itemAs2 = new ViewModelPropertyInfo(this._GamePausedProperty, false, false, false, false);
-            listedAs2.Add(itemAs2);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs3 = list;
-            ViewModelPropertyInfo itemAs3 = new ViewModelPropertyInfo(this._speedProperty, false, false, false, false);
-            listedAs3.Add(itemAs3);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs4 = list;
-            ViewModelPropertyInfo itemAs4 = new ViewModelPropertyInfo(this._positionProperty, false, false, false, false);
-            listedAs4.Add(itemAs4);
+            list.Add(new ViewModelPropertyInfo(this._DirectionProperty, false, false, true, false));
+            list.Add(new ViewModelPropertyInfo(this._GamePausedProperty, false, false, false, false));
+            list.Add(new ViewModelPropertyInfo(this._speedProperty, false, false, false, false));
+            list.Add(new ViewModelPropertyInfo(this._positionProperty, false, false, false, false));
         }
 
         /// <summary>
@@ -238,27 +228,12 @@ namespace boots
         /// </summary>
         protected override void FillCommands(System.Collections.Generic.List<ViewModelCommandInfo> list) {
             base.FillCommands(list);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs0 = list;
-            ViewModelCommandInfo itemAs0 = new ViewModelCommandInfo("Catch", this.Catch);
             // typeof(void) means the command passes no argument beyond the sender.
-            itemAs0.ParameterType = typeof(void);
-            listedAs0.Add(itemAs0);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs1 = list;
-            ViewModelCommandInfo itemAs1 = new ViewModelCommandInfo("Escaped", this.Escaped);
-            itemAs1.ParameterType = typeof(void);
-            listedAs1.Add(itemAs1);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs2 = list;
-            ViewModelCommandInfo itemAs2 = new ViewModelCommandInfo("Removed", this.Removed);
-            itemAs2.ParameterType = typeof(void);
-            listedAs2.Add(itemAs2);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs3 = list;
-            ViewModelCommandInfo itemAs3 = new ViewModelCommandInfo("Stop", this.Stop);
-            itemAs3.ParameterType = typeof(void);
-            listedAs3.Add(itemAs3);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs4 = list;
-            ViewModelCommandInfo itemAs4 = new ViewModelCommandInfo("Resume", this.Resume);
-            itemAs4.ParameterType = typeof(void);
-            listedAs4.Add(itemAs4);
+            list.Add(new ViewModelCommandInfo("Catch", this.Catch) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Escaped", this.Escaped) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Removed", this.Removed) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Stop", this.Stop) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Resume", this.Resume) { ParameterType = typeof(void) });
         }
     }
 }

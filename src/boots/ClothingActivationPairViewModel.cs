@@ -71,17 +71,12 @@ namespace boots
 
         protected override void FillProperties(System.Collections.Generic.List<ViewModelPropertyInfo> list) {
             base.FillProperties(list);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs0 = list;
-            ViewModelPropertyInfo itemAs0 = new ViewModelPropertyInfo(this._StateProperty, false, false, false, false);
-            listedAs0.Add(itemAs0);
+            list.Add(new ViewModelPropertyInfo(this._StateProperty, false, false, false, false));
         }
 
         protected override void FillCommands(System.Collections.Generic.List<ViewModelCommandInfo> list) {
             base.FillCommands(list);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs0 = list;
-            ViewModelCommandInfo itemAs0 = new ViewModelCommandInfo("Toggle", this.Toggle);
-            itemAs0.ParameterType = typeof(void);
-            listedAs0.Add(itemAs0);
+            list.Add(new ViewModelCommandInfo("Toggle", this.Toggle) { ParameterType = typeof(void) });
         }
     }
 }

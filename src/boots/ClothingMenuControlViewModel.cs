@@ -114,9 +114,7 @@ namespace boots
         /// </summary>
         protected override void FillProperties(System.Collections.Generic.List<ViewModelPropertyInfo> list) {
             base.FillProperties(list);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs0 = list;
-            ViewModelPropertyInfo itemAs0 = new ViewModelPropertyInfo(this._StateProperty, false, false, false, false);
-            listedAs0.Add(itemAs0);
+            list.Add(new ViewModelPropertyInfo(this._StateProperty, false, false, false, false));
         }
 
         /// <summary>
@@ -125,27 +123,12 @@ namespace boots
         /// </summary>
         protected override void FillCommands(System.Collections.Generic.List<ViewModelCommandInfo> list) {
             base.FillCommands(list);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs0 = list;
-            ViewModelCommandInfo itemAs0 = new ViewModelCommandInfo("Head", this.Head);
             // typeof(void) marks a command with no argument besides the sender.
-            itemAs0.ParameterType = typeof(void);
-            listedAs0.Add(itemAs0);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs1 = list;
-            ViewModelCommandInfo itemAs1 = new ViewModelCommandInfo("Legs", this.Legs);
-            itemAs1.ParameterType = typeof(void);
-            listedAs1.Add(itemAs1);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs2 = list;
-            ViewModelCommandInfo itemAs2 = new ViewModelCommandInfo("Feet", this.Feet);
-            itemAs2.ParameterType = typeof(void);
-            listedAs2.Add(itemAs2);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs3 = list;
-            ViewModelCommandInfo itemAs3 = new ViewModelCommandInfo("Chest", this.Chest);
-            itemAs3.ParameterType = typeof(void);
-            listedAs3.Add(itemAs3);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs4 = list;
-            ViewModelCommandInfo itemAs4 = new ViewModelCommandInfo("Back", this.Back);
-            itemAs4.ParameterType = typeof(void);
-            listedAs4.Add(itemAs4);
+            list.Add(new ViewModelCommandInfo("Head", this.Head) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Legs", this.Legs) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Feet", this.Feet) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Chest", this.Chest) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Back", this.Back) { ParameterType = typeof(void) });
         }
     }
 }

@@ -56,10 +56,8 @@ namespace boots
 
         protected override void FillProperties(System.Collections.Generic.List<ViewModelPropertyInfo> list) {
             base.FillProperties(list);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs0 = list;
             // The fourth flag is set for this enum-backed property.
-            ViewModelPropertyInfo itemAs0 = new ViewModelPropertyInfo(this._selectedLangProperty, false, false, true, false);
-            listedAs0.Add(itemAs0);
+            list.Add(new ViewModelPropertyInfo(this._selectedLangProperty, false, false, true, false));
         }
 
         protected override void FillCommands(System.Collections.Generic.List<ViewModelCommandInfo> list) {

@@ -93,9 +93,7 @@ namespace boots
 
         protected override void FillProperties(System.Collections.Generic.List<ViewModelPropertyInfo> list) {
             base.FillProperties(list);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs0 = list;
-            ViewModelPropertyInfo itemAs0 = new ViewModelPropertyInfo(this._scoreValueProperty, false, false, false, false);
-            listedAs0.Add(itemAs0);
+            list.Add(new ViewModelPropertyInfo(this._scoreValueProperty, false, false, false, false));
         }
 
         /// <summary>
@@ -104,14 +102,8 @@ namespace boots
         /// </summary>
         protected override void FillCommands(System.Collections.Generic.List<ViewModelCommandInfo> list) {
             base.FillCommands(list);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs0 = list;
-            ViewModelCommandInfo itemAs0 = new ViewModelCommandInfo("Collect", this.Collect);
-            itemAs0.ParameterType = typeof(void);
-            listedAs0.Add(itemAs0);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs1 = list;
-            ViewModelCommandInfo itemAs1 = new ViewModelCommandInfo("Reset", this.Reset);
-            itemAs1.ParameterType = typeof(void);
-            listedAs1.Add(itemAs1);
+            list.Add(new ViewModelCommandInfo("Collect", this.Collect) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Reset", this.Reset) { ParameterType = typeof(void) });
         }
     }
 }

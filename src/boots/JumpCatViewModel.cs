@@ -190,12 +190,8 @@ namespace boots
         /// </summary>
         protected override void FillProperties(System.Collections.Generic.List<ViewModelPropertyInfo> list) {
             base.FillProperties(list);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs0 = list;
-            ViewModelPropertyInfo itemAs0 = new ViewModelPropertyInfo(this._ActionStateProperty, false, false, false, false);
-            listedAs0.Add(itemAs0);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs1 = list;
-            ViewModelPropertyInfo itemAs1 = new ViewModelPropertyInfo(this._SpeedProperty, false, false, false, false);
-            listedAs1.Add(itemAs1);
+            list.Add(new ViewModelPropertyInfo(this._ActionStateProperty, false, false, false, false));
+            list.Add(new ViewModelPropertyInfo(this._SpeedProperty, false, false, false, false));
         }
 
         /// <summary>
@@ -204,39 +200,15 @@ namespace boots
         /// </summary>
         protected override void FillCommands(System.Collections.Generic.List<ViewModelCommandInfo> list) {
             base.FillCommands(list);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs0 = list;
-            ViewModelCommandInfo itemAs0 = new ViewModelCommandInfo("Jump", this.Jump);
             // typeof(void) means no argument is passed beyond the sender.
-            itemAs0.ParameterType = typeof(void);
-            listedAs0.Add(itemAs0);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs1 = list;
-            ViewModelCommandInfo itemAs1 = new ViewModelCommandInfo("Stop", this.Stop);
-            itemAs1.ParameterType = typeof(void);
-            listedAs1.Add(itemAs1);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs2 = list;
-            ViewModelCommandInfo itemAs2 = new ViewModelCommandInfo("Run", this.Run);
-            itemAs2.ParameterType = typeof(void);
-            listedAs2.Add(itemAs2);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs3 = list;
-            ViewModelCommandInfo itemAs3 = new ViewModelCommandInfo("GetHit", this.GetHit);
-            itemAs3.ParameterType = typeof(void);
-            listedAs3.Add(itemAs3);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs4 = list;
-            ViewModelCommandInfo itemAs4 = new ViewModelCommandInfo("Reset", this.Reset);
-            itemAs4.ParameterType = typeof(void);
-            listedAs4.Add(itemAs4);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs5 = list;
-            ViewModelCommandInfo itemAs5 = new ViewModelCommandInfo("Land", this.Land);
-            itemAs5.ParameterType = typeof(void);
-            listedAs5.Add(itemAs5);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs6 = list;
-            ViewModelCommandInfo itemAs6 = new ViewModelCommandInfo("Pickup", this.Pickup);
-            itemAs6.ParameterType = typeof(void);
-            listedAs6.Add(itemAs6);
-            System.Collections.Generic.List<ViewModelCommandInfo> listedAs7 = list;
-            ViewModelCommandInfo itemAs7 = new ViewModelCommandInfo("Fall", this.Fall);
-            itemAs7.ParameterType = typeof(void);
-            listedAs7.Add(itemAs7);
+            list.Add(new ViewModelCommandInfo("Jump", this.Jump) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Stop", this.Stop) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Run", this.Run) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("GetHit", this.GetHit) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Reset", this.Reset) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Land", this.Land) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Pickup", this.Pickup) { ParameterType = typeof(void) });
+            list.Add(new ViewModelCommandInfo("Fall", this.Fall) { ParameterType = typeof(void) });
         }
     }
 }

@@ -74,13 +74,9 @@ namespace boots
 
         protected override void FillProperties(System.Collections.Generic.List<ViewModelPropertyInfo> list) {
             base.FillProperties(list);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs0 = list;
             // The fourth flag is set for the enum-backed Language only, not for AutoPlay.
-            ViewModelPropertyInfo itemAs0 = new ViewModelPropertyInfo(this._LanguageProperty, false, false, true, false);
-            listedAs0.Add(itemAs0);
-            System.Collections.Generic.List<ViewModelPropertyInfo> listedAs1 = list;
-            ViewModelPropertyInfo itemAs1 = new ViewModelPropertyInfo(this._AutoPlayProperty, false, false, false, false);
-            listedAs1.Add(itemAs1);
+            list.Add(new ViewModelPropertyInfo(this._LanguageProperty, false, false, true, false));
+            list.Add(new ViewModelPropertyInfo(this._AutoPlayProperty, false, false, false, false));
         }
 
         protected override void FillCommands(System.Collections.Generic.List<ViewModelCommandInfo> list) {
