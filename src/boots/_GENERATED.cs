@@ -42,8 +42,7 @@ namespace boots
 		}
 				
 		/// <summary>
-		/// Private and never called inside the class, so any caller has to reach it through the
-		/// State base type or by name.
+		/// Private and never called inside the class, so only a call by name can reach it.
 		/// </summary>
 		private void ToWalkTransition()
 		{
@@ -195,8 +194,8 @@ namespace boots
 	}
 	
 	/// <summary>
-	/// The only state with a choice of three exits: winning, losing or going back to the menu. Each
-	/// one acts only if its transition has been assigned.
+	/// Has a choice of three exits: winning, losing or going back to the menu. Each one acts only
+	/// if its transition has been assigned.
 	/// </summary>
 	public class Playing : State
 	{
@@ -860,7 +859,7 @@ namespace boots
 	}
 	
 	/// <summary>
-	/// Has more exits than any other state, and Fall is found only here.
+	/// Has four exits, as Root has, and Fall is found only here.
 	/// </summary>
 	public class Running : State
 	{
