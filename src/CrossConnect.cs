@@ -57,16 +57,16 @@ public class CrossConnect : ObservableMonoBehaviour
 		}
 	}
 
-	void MakeInstance(string x)
+	void MakeInstance(string rawJson)
 	{
-		var d = Json.Deserialize(x) as List<System.Object>;
+		var items = Json.Deserialize(rawJson) as List<System.Object>;
 		//save the json list
-		PlayerPrefs.SetString(_rawJson, x);
+		PlayerPrefs.SetString(_rawJson, rawJson);
 
 		//let any subscriber know we have the data stored
 		dataStored.OnNext(true);
 		
-		foreach(var js in d)
+		foreach(var js in items)
 		{
 			var jsd = (Dictionary<string, object>)js;
 			var p = new PromoData(jsd);
