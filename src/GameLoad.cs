@@ -23,9 +23,7 @@ public class GameLoad : MonoBehaviour {
             async = Application.LoadLevelAsync("MainMenu");
             async.allowSceneActivation = false;
         }
-        float f = async.progress;
-
-        Shift(f);
+        Shift(async.progress);
     }
 
     void Shift(float t) {
