@@ -107,27 +107,27 @@ public class RotatePage : MonoBehaviour {
 			endTimer -= Time.deltaTime;
 			
 			//Figure out our speed
-			float a;
+			float speed;
 			if(rotateDirectionForward)
 			{
 				// The Lerp t is elapsed seconds, clamped to 1, so forward speed ramps from 20 to
 				// 60 degrees per second over the first second and then holds. At 0.5 s it is 40.
 				// Backwards ramps from 60 down to 20.
-				a = Mathf.Lerp (startingSpeed, endingSpeed, (endTimerStartValue - endTimer));
+				speed = Mathf.Lerp (startingSpeed, endingSpeed, (endTimerStartValue - endTimer));
 			}
 			else
 			{
-				a = Mathf.Lerp (endingSpeed, startingSpeed, (endTimerStartValue - endTimer));
+				speed = Mathf.Lerp (endingSpeed, startingSpeed, (endTimerStartValue - endTimer));
 			}
 			
 			//Rotate the page
 			if(rotateDirectionForward)
 			{
-				cachedTransform.Rotate (new Vector3 (0, a * Time.deltaTime, 0));
+				cachedTransform.Rotate (new Vector3 (0, speed * Time.deltaTime, 0));
 			}
 			else
 			{
-				cachedTransform.Rotate (new Vector3 (0, -a * Time.deltaTime, 0));
+				cachedTransform.Rotate (new Vector3 (0, -speed * Time.deltaTime, 0));
 			}
 			
 			// Forward total is about 40 + 60 = 100 degrees over the two seconds.
