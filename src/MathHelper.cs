@@ -11,11 +11,11 @@ public class MathHelper{
 	/// </summary>
 	public static Vector3 CapLerp(Vector3 current, Vector3 target, float amount)
 	{
-		var dist = Vector3.Lerp (current, target, (amount * Time.deltaTime));
-		if (Vector3.Distance (current,dist) < amount * 4f * Time.deltaTime) {
+		var lerped = Vector3.Lerp (current, target, (amount * Time.deltaTime));
+		if (Vector3.Distance (current,lerped) < amount * 4f * Time.deltaTime) {
 			return Vector3.MoveTowards(current, target,  amount * 4f *Time.deltaTime );
 		} else {
-			return dist;
+			return lerped;
 		}
 	}
 
@@ -25,11 +25,11 @@ public class MathHelper{
 	/// </summary>
 	public static Vector2 CapLerp2(Vector2 current, Vector2 target, float lerpamount, float minSpeed)
 	{
-		var dist = Vector2.Lerp (current, target, (lerpamount * Time.deltaTime));
-		if (Vector2.Distance (current,dist) < minSpeed * Time.deltaTime) {
+		var lerped = Vector2.Lerp (current, target, (lerpamount * Time.deltaTime));
+		if (Vector2.Distance (current,lerped) < minSpeed * Time.deltaTime) {
 			return Vector2.MoveTowards(current, target,  minSpeed *Time.deltaTime );
 		} else {
-			return dist;
+			return lerped;
 		}
 	}
 
@@ -81,13 +81,13 @@ public class MathHelper{
 	/// </summary>
 	public static Vector3 CapLerp2D(Vector3 current, Vector3 target, float amount)
 	{
-		var dist = Vector3.Lerp (current, target, (amount * Time.deltaTime));
+		var lerped = Vector3.Lerp (current, target, (amount * Time.deltaTime));
 		Vector3 newpos;
 		
-		if (Vector3.Distance (current,dist) < amount * 4f * Time.deltaTime) {
+		if (Vector3.Distance (current,lerped) < amount * 4f * Time.deltaTime) {
 			newpos = Vector3.MoveTowards(current, target,  amount * 4f *Time.deltaTime );
 		} else {
-			newpos = dist;
+			newpos = lerped;
 		}
 		newpos.z = current.z;
 		return newpos;
