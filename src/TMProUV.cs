@@ -6,7 +6,7 @@ using UnityEngine;
 public class TMProUV : MonoBehaviour {
     public TMPro.TextMeshPro m_textMeshPro;
 	// Use this for initialization
-    Vector2 v = new Vector2();
+    Vector2 faceOffset = new Vector2();
     public float ammount;
 	void Start () {
         
@@ -14,9 +14,9 @@ public class TMProUV : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        v = new Vector2(v.x + ammount,v.y);
+        faceOffset = new Vector2(faceOffset.x + ammount,faceOffset.y);
         // This is the shared material, so every text using it scrolls too.
-        m_textMeshPro.fontSharedMaterial.SetTextureOffset("_FaceTex", v);
-        print(v);
+        m_textMeshPro.fontSharedMaterial.SetTextureOffset("_FaceTex", faceOffset);
+        print(faceOffset);
 	}
 }
