@@ -19,7 +19,7 @@ public class MoveAlongPath : MonoBehaviour {
 	/// <summary>
 	/// Wraps the colour index; for example with 3 colours, idxCol 4 gives 1.
 	/// </summary>
-	int cp{get{return (int)Mathf.Repeat(idxCol,colorList.Count);}}
+	int targetColorIdx{get{return (int)Mathf.Repeat(idxCol,colorList.Count);}}
 
 	Light light;
 
@@ -53,9 +53,9 @@ public class MoveAlongPath : MonoBehaviour {
 
 	void AnimColor(float t)
 	{
-		float r = LerpColR(t, colorList[cp]);
-		float g = LerpColG(t, colorList[cp]);
-		float b = LerpColB(t, colorList[cp]);
+		float r = LerpColR(t, colorList[targetColorIdx]);
+		float g = LerpColG(t, colorList[targetColorIdx]);
+		float b = LerpColB(t, colorList[targetColorIdx]);
 		light.color = new Color(r,g,b);
 	}
 
