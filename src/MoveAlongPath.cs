@@ -61,31 +61,22 @@ public class MoveAlongPath : MonoBehaviour {
 
 	float LerpColR(float t, Color clor)
 	{
-		float ret;
 		float end = clor.r;
 		float start = current.r;
-		ret = Mathf.Lerp(start,end,t);
-
-		return ret;
+		return Mathf.Lerp(start,end,t);
 	}
 
 	float LerpColG(float t, Color clor)
 	{
-		float ret;
 		float end = clor.g;
 		float start = current.g;
-		ret = Mathf.Lerp(start,end,t);
-		
-		return ret;
+		return Mathf.Lerp(start,end,t);
 	}
 
 	float LerpColB(float t, Color clor)
 	{
-		float ret;
 		float end = clor.b;
 		float start = current.b;
-		ret = Mathf.Lerp(start,end,t);
-		
-		return ret;
+		return Mathf.Lerp(start,end,t);
 	}
 }

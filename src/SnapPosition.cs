@@ -96,7 +96,6 @@ public class SnapPosition : MonoBehaviour {
 
     private Vector3 IndexToPos() {
         int goingToArrive = PosCheck();
-        Vector3 vector;
         int ignoreCount = 1;
         if (ignoreFirstChild) {
             ignoreCount = 2;
@@ -114,7 +113,6 @@ public class SnapPosition : MonoBehaviour {
         if (isPosPositive) {
             xPos = xPos * -1f;
         }
-        vector = new Vector3(xPos,0);
-        return vector;
+        return new Vector3(xPos,0);
     }
 }
