@@ -19,7 +19,7 @@ public class MoveAlongPath : MonoBehaviour {
 	/// <summary>
 	/// Wraps the colour index; for example with 3 colours, idxCol 4 gives 1.
 	/// </summary>
-	int cp{get{return (int)Mathf.Repeat(idxCol,colorList.Count);}}
+	int targetColorIdx{get{return (int)Mathf.Repeat(idxCol,colorList.Count);}}
 
 	Light light;
 
@@ -53,39 +53,30 @@ public class MoveAlongPath : MonoBehaviour {
 
 	void AnimColor(float t)
 	{
-		float r = LerpColR(t, colorList[cp]);
-		float g = LerpColG(t, colorList[cp]);
-		float b = LerpColB(t, colorList[cp]);
+		float r = LerpColR(t, colorList[targetColorIdx]);
+		float g = LerpColG(t, colorList[targetColorIdx]);
+		float b = LerpColB(t, colorList[targetColorIdx]);
 		light.color = new Color(r,g,b);
 	}
 
 	float LerpColR(float t, Color clor)
 	{
-		float ret;
 		float end = clor.r;
 		float start = current.r;
-		ret = Mathf.Lerp(start,end,t);
-
-		return ret;
+		return Mathf.Lerp(start,end,t);
 	}
 
 	float LerpColG(float t, Color clor)
 	{
-		float ret;
 		float end = clor.g;
 		float start = current.g;
-		ret = Mathf.Lerp(start,end,t);
-		
-		return ret;
+		return Mathf.Lerp(start,end,t);
 	}
 
 	float LerpColB(float t, Color clor)
 	{
-		float ret;
 		float end = clor.b;
 		float start = current.b;
-		ret = Mathf.Lerp(start,end,t);
-		
-		return ret;
+		return Mathf.Lerp(start,end,t);
 	}
 }
