@@ -204,7 +204,7 @@ namespace king
 		
 		public List<CompleteTale> RequestDataList(string tag)
 		{
-			List<CompleteTale> reject = new List<CompleteTale>();
+			List<CompleteTale> result = new List<CompleteTale>();
 			// In Russian mode an unmatched tag becomes an empty string, so the filter then returns
 			// nothing.
 			string tagTrans = TranslateTag(tag);
@@ -223,11 +223,11 @@ namespace king
 				}
 				if (complete.Value.tale.tagList.Contains(tagTrans))
 				{
-					reject.Add(complete.Value);
+					result.Add(complete.Value);
 				}
 			}
 
-			return reject;
+			return result;
 		}
 
 		/// <summary>
@@ -252,7 +252,7 @@ namespace king
 
 		public List<CompleteTale> RequestUnFiltered()
 		{
-			List<CompleteTale> reject = new List<CompleteTale>();
+			List<CompleteTale> result = new List<CompleteTale>();
 
 			foreach (var complete in dComplete)
 			{
@@ -260,15 +260,15 @@ namespace king
 				{
 					continue;
 				}
-				reject.Add(complete.Value);
+				result.Add(complete.Value);
 			}
 
-			return reject;
+			return result;
 		}
 
 		public List<CompleteTale> RequestKingDataList(TaleData.Kingdom kingdom)
 		{
-			List<CompleteTale> reject = new List<CompleteTale>();
+			List<CompleteTale> result = new List<CompleteTale>();
 			
 			foreach (var complete in dComplete)
 			{
@@ -278,11 +278,11 @@ namespace king
 				}
 				if(complete.Value.tale.kingdom == kingdom)
 				{
-					reject.Add(complete.Value);
+					result.Add(complete.Value);
 				}
 			}
 			
-			return reject;
+			return result;
 		}
 
 		public string TranslateString(string eng)

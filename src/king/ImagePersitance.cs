@@ -39,9 +39,9 @@ namespace king{
 			});
 		}
 		public static void SaveImg(Texture2D img, string sys_name, int version){
-			var text = img.EncodeToPNG();
+			var png = img.EncodeToPNG();
 			var path = ImgPath(sys_name);
-			System.IO.File.WriteAllBytes(path, text);
+			System.IO.File.WriteAllBytes(path, png);
 			// The version is written only after the PNG bytes, so a recorded version always has a
 			// file written with it.
 			PlayerPrefs.SetInt(imgPref + sys_name, version);

@@ -10,10 +10,10 @@ public class InfoKingdom : MonoBehaviour
 	public CanvasGroup canvasGroup;
 	public ScreenChange change;
 	
-	public void SetText(TaleData.Kingdom text)
+	public void SetText(TaleData.Kingdom kingdom)
 	{
 		if(CrossDataControll.instance == null) return;
-		textTitle.text = CrossDataControll.instance.GetKingdomText(text);
+		textTitle.text = CrossDataControll.instance.GetKingdomText(kingdom);
 	}
 
 	public void TransGF(){

@@ -33,13 +33,13 @@ namespace king{
 		static void RecivedJson(string rawJson, Action<List<TaleData>> cb){
 			// The server must send a JSON array of objects; text of any other shape is dropped, and
 			// the saved list stays.
-			var dict = Json.Deserialize(rawJson) as List<object>;
-			if(dict == null){
+			var items = Json.Deserialize(rawJson) as List<object>;
+			if(items == null){
 				return;
 			}
 
 			List<TaleData> list = new List<TaleData>();
-			foreach(var item in dict){
+			foreach(var item in items){
 				list.Add(JsonToTaleData.Convert((Dictionary<string, object>)item));
 			}
 
@@ -58,8 +58,8 @@ namespace king{
 			if(string.IsNullOrEmpty(rawJson)){
 				return list;
 			}
-			var dict = Json.Deserialize(rawJson) as List<object>;
-			foreach(var item in dict){
+			var items = Json.Deserialize(rawJson) as List<object>;
+			foreach(var item in items){
 				list.Add(JsonToTaleData.Convert((Dictionary<string, object>)item));
 			}
 
