@@ -118,16 +118,16 @@ namespace king
 
 		public void EnsurePerImgHasSys()
 		{
-			var s = new List<string>();
+			var sysNames = new List<string>();
 			foreach (var p in persistedImages)
 			{
-				s.Add(p.sys_name);
+				sysNames.Add(p.sys_name);
 			}
 
 			// Adds an empty entry only for tale names not yet present; entries are never removed.
 			foreach (var td in taleList)
 			{
-				if(!s.Contains(td.sys_name))
+				if(!sysNames.Contains(td.sys_name))
 				{
 					var pi = new PersistedImage();
 					pi.sys_name = td.sys_name;

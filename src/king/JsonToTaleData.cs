@@ -37,35 +37,35 @@ namespace king
 			return td;
 		}
 
-		static void GetItemString(string s, ref string rej, Dictionary<string, object> dataConv)
+		static void GetItemString(string key, ref string target, Dictionary<string, object> dataConv)
 		{
 			object it = null;
-			dataConv.TryGetValue(s, out it);
+			dataConv.TryGetValue(key, out it);
 			if(it != null)
 			{
-				rej = (string)it;
+				target = (string)it;
 			}
 		}
 		
-		static void GetItemInt(string s, ref long rej, Dictionary<string, object> dataConv)
+		static void GetItemInt(string key, ref long target, Dictionary<string, object> dataConv)
 		{
 			object it = null;
-			dataConv.TryGetValue(s, out it);
+			dataConv.TryGetValue(key, out it);
 			if(it != null)
 			{
 				// MiniJSON gives whole numbers as long; any other numeric type would throw on the
 				// cast.
-				rej = (long)it;
+				target = (long)it;
 			}
 		}
 
-		static void GetItemBool(string s, ref bool rej, Dictionary<string, object> dataConv)
+		static void GetItemBool(string key, ref bool target, Dictionary<string, object> dataConv)
 		{
 			object it = null;
-			dataConv.TryGetValue(s, out it);
+			dataConv.TryGetValue(key, out it);
 			if (it != null)
 			{
-				rej = (bool)it;
+				target = (bool)it;
 			}
 		}
 	}
