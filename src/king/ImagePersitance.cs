@@ -20,8 +20,7 @@ namespace king{
 
 		}
 		public static int SavedVer(string sys_name){
-			var savedVer = PlayerPrefs.GetInt(imgPref + sys_name, -1);
-			return savedVer;
+			return PlayerPrefs.GetInt(imgPref + sys_name, -1);
 		}
 		public static bool ImageExists(string sys_name){
 			return System.IO.File.Exists( ImgPath( sys_name ) );
