@@ -13,7 +13,7 @@ namespace CleanRouteGame
 		public FiniteStateMachine<GoatBehaviour>	state;
 
 		[NonSerialized]
-		public	float	distanceRunSinceVictory;
+		public	float	timeRunSinceVictory;
 
 		public	bool	waitingForVictory;
 		public	bool	waitingForLoss;
@@ -100,7 +100,7 @@ namespace CleanRouteGame
 			// Flags are cleared before entering RunningState, because its Init reads them.
 			waitingForLoss = false;
 			waitingForVictory = false;
-			distanceRunSinceVictory = 0f;
+			timeRunSinceVictory = 0f;
 			CleanRouteGameManager.instance.badGuy.ResetEverything();
 			CleanRouteGameManager.instance.ResetEverything();
 

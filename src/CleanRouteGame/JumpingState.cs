@@ -46,7 +46,7 @@ namespace CleanRouteGame
 			if ( owner.waitingForVictory)
 			{
 				// Keeps the victory time running during a jump; only RunningState ends the game.
-				owner.distanceRunSinceVictory += Time.deltaTime;
+				owner.timeRunSinceVictory += Time.deltaTime;
 			}
 		
 		}

@@ -34,11 +34,10 @@ namespace CleanRouteGame
 			if ( owner.waitingForVictory )
 			{
 
-				// Counts seconds, not distance. With extraTimeForVictory at 4, the win comes after
-				// 4 s of running and jumping.
-				owner.distanceRunSinceVictory += Time.deltaTime;
+				// With extraTimeForVictory at 4, the win comes after 4 s of running and jumping.
+				owner.timeRunSinceVictory += Time.deltaTime;
 
-				if ( owner.distanceRunSinceVictory > CleanRouteGameManager.instance.extraTimeForVictory)
+				if ( owner.timeRunSinceVictory > CleanRouteGameManager.instance.extraTimeForVictory)
 				{
 					owner.state.ChangeState(new VictoryState());
 				}
