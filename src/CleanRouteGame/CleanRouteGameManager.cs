@@ -281,9 +281,9 @@ namespace CleanRouteGame
 			if ( nextObject && nextObject.activeSelf)
 			{
 				
-				ButtonMatchPair pair1 = GetMatchPairByButton( button );
+				ButtonMatchPair pair = GetMatchPairByButton( button );
 				
-				if ( pair1.hole == nextObject)
+				if ( pair.hole == nextObject)
 				{
 					currentButton = button.transform;
 					FillCurrentHole();
