@@ -616,12 +616,12 @@ public class UIRootController : UIRootControllerBase
         });
         // The tuple is read in order as screen name, message and callback.
         menuEvents.showMenuWithMessage.Subscribe(arg=>{
-            var temp = new MenuCallback(){
+            var callback = new MenuCallback(){
                 Name = arg.Item1,
                 message = arg.Item2,
                 callBack = arg.Item3
             };
-            ExecuteCommand(uIRoot.ShowMenu,temp);
+            ExecuteCommand(uIRoot.ShowMenu,callback);
         });
          
     }
@@ -669,8 +669,8 @@ public class UIRootController : UIRootControllerBase
     public override void ClickShowMenu(UIRootViewModel uIRoot, string arg)
     {
         base.ClickShowMenu(uIRoot, arg);
-        var temp = new MenuCallback(){Name = arg, callBack = (Action<string>)(_=>{})};
-        ExecuteCommand(uIRoot.ShowMenu,temp);
+        var callback = new MenuCallback(){Name = arg, callBack = (Action<string>)(_=>{})};
+        ExecuteCommand(uIRoot.ShowMenu,callback);
     }
 }
 	
