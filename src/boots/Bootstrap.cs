@@ -669,7 +669,7 @@ public class UIRootController : UIRootControllerBase
     public override void ClickShowMenu(UIRootViewModel uIRoot, string arg)
     {
         base.ClickShowMenu(uIRoot, arg);
-        var callback = new MenuCallback(){Name = arg, callBack = (Action<string>)(_=>{})};
+        var callback = new MenuCallback(){Name = arg, callBack = _=>{}};
         ExecuteCommand(uIRoot.ShowMenu,callback);
     }
 }
