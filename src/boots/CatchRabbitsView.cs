@@ -6,7 +6,7 @@ namespace boots
     {
         public Element catWinAnim;
         int spawnIdx = 0;
-        int prefList = 0;
+        int prefabIdx = 0;
 
         public List<GameObject> prefabList = new List<GameObject>();
 
@@ -40,9 +40,9 @@ namespace boots
         {
             base.SpawnExecuted();
 
-            // Prefabs are taken in turn through prefList, not chosen at random.
-            var randomP = prefabList.CircularNext(ref prefList);
-            GameObject rabbit = Instantiate(randomP) as GameObject;
+            // Prefabs are taken in turn through prefabIdx, not chosen at random.
+            var prefab = prefabList.CircularNext(ref prefabIdx);
+            GameObject rabbit = Instantiate(prefab) as GameObject;
             CatchableSpawnPointViewModel spawnPnt = CatchRabbits.SpawnPoints.CircularNext(ref spawnIdx);
             CatchableViewModel vm = rabbit.GetViewModel<CatchableViewModel>();
             rabbit.transform.parent = gameObject.transform;
