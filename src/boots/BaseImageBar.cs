@@ -18,19 +18,19 @@ namespace boots
             {
                 // Every image is hidden first, so lowering the value also clears images shown by a
                 // higher one.
-                foreach (GameObject i in barImages)
+                foreach (GameObject image in barImages)
                 {
-                    i.SetActive(false);
+                    image.SetActive(false);
                 }
 
-                int idxb = 0;
-                foreach (GameObject i in this.barImages)
+                int index = 0;
+                foreach (GameObject image in this.barImages)
                 {
-                    if (idxb < value)
+                    if (index < value)
                     {
-                        i.SetActive(true);
+                        image.SetActive(true);
                     }
-                    idxb++;
+                    index++;
                 }
 
                 // The stored value is clamped to 0..barImages.Count after drawing, so a value of 7
