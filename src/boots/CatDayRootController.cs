@@ -47,7 +47,7 @@ namespace boots{
 		/// </summary>
 		void CheckMenu(CatDayRootViewModel catDayRoot)
 		{
-			var pressd = catDayRoot.MenuItems.Where( cat => cat.Pressed );
+			var pressd = catDayRoot.MenuItems.Where( item => item.Pressed );
 			if(pressd.Count() == catDayRoot.MenuItems.Count)
 			{
 				Win(catDayRoot);

@@ -18,8 +18,8 @@ namespace boots{
         public override void InitializeCatchRabbits(CatchRabbitsViewModel catchRabbits)
         {
             // Win and Louse fire only when a condition turns true.
-            catchRabbits.EnoughRabbitsCaughtProperty.Subscribe(rabits => { if (rabits) catchRabbits.Win.Execute(catchRabbits); });
-            catchRabbits.TooManyRabbitsEscapedProperty.Subscribe(rabit => { if (rabit) catchRabbits.Louse.Execute(catchRabbits); });
+            catchRabbits.EnoughRabbitsCaughtProperty.Subscribe(enough => { if (enough) catchRabbits.Win.Execute(catchRabbits); });
+            catchRabbits.TooManyRabbitsEscapedProperty.Subscribe(tooMany => { if (tooMany) catchRabbits.Louse.Execute(catchRabbits); });
             catchRabbits.BubblesUsedUpProperty.Subscribe(p => { if (p) catchRabbits.Louse.Execute(catchRabbits); });
             // The menu state is copied to every rabbit's GamePaused flag.
             UIRoot.MenuOpenProperty.Subscribe(p => {
