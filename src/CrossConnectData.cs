@@ -80,23 +80,23 @@ public class PromoData
 	/// A missing key or null value keeps the field's default; a value of another type throws on the
 	/// cast.
 	/// </summary>
-	void GetItemString(string s, ref string rej)
+	void GetItemString(string key, ref string target)
 	{
 		object it = null;
-		dataConv.TryGetValue(s, out it);
+		dataConv.TryGetValue(key, out it);
 		if(it != null)
 		{
-			rej = (string)it;
+			target = (string)it;
 		}
 	}
 
-	void GetItemBool(string s, ref bool rej)
+	void GetItemBool(string key, ref bool target)
 	{
 		object it = null;
-		dataConv.TryGetValue(s, out it);
+		dataConv.TryGetValue(key, out it);
 		if (it != null)
 		{
-			rej = (bool)it;
+			target = (bool)it;
 		}
 	}
 
